@@ -1,0 +1,19 @@
+using ProtoBuf;
+
+namespace CommonEnum
+{
+	/// <summary>
+	/// Value order differs from declaration order: Feng is 1 and Bai is 2; only the numbers travel
+	/// on the wire.
+	/// </summary>
+	[ProtoContract(Name = "Camp_Type")]
+	public enum Camp_Type
+	{
+		[ProtoEnum(Name = "None", Value = 0)]
+		None = 0,
+		[ProtoEnum(Name = "Bai", Value = 2)]
+		Bai = 2,
+		[ProtoEnum(Name = "Feng", Value = 1)]
+		Feng = 1
+	}
+}

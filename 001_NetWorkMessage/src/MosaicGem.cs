@@ -1,0 +1,51 @@
+using UnityEngine;
+
+/// <summary>
+/// Needs exactly two fields; with any other count the required number stays 0 and any report
+/// completes it.
+/// </summary>
+public class MosaicGem : TaskTarget
+{
+    private int m_alreadyCompleteNumber;
+    private int m_completeNumber;
+    public MosaicGem(string[] s) : base(s)
+    {
+        m_alreadyCompleteNumber = 0;
+        if (s.Length == 2)
+        {
+            int.TryParse(s[1], out m_completeNumber);
+        }
+    }
+
+    public override void ProgressUpdate(int progress)
+    {
+        if (!m_isComplete)
+        {
+            // The value is an absolute total, and once complete the objective ignores further
+            // reports.
+            m_alreadyCompleteNumber = progress;
+
+            if (m_alreadyCompleteNumber >= m_completeNumber)
+            {
+                m_isComplete = true;
+            }
+        }
+    }
+
+    public override void ImplementTaskTarget(Task task) { }
+
+    public override string Target()
+    {
+        return string.Empty;
+    }
+
+    public override int Count()
+    {
+        return m_completeNumber;
+    }
+
+    public override int Number()
+    {
+        return m_alreadyCompleteNumber;
+    }
+}

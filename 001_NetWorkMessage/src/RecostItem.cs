@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+
+/// <summary>
+///制作道具
+/// </summary>
+public class RecostItem : MonoBehaviour
+{
+}

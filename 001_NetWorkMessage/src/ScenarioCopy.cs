@@ -1,0 +1,49 @@
+using UnityEngine;
+
+/// <summary>
+/// Accepts two or more fields and reads only the second, so extra fields are ignored.
+/// </summary>
+public class ScenarioCopy : TaskTarget
+{
+    private int m_alreadyCompleteNumber;
+    private int m_completeNumber;
+    public ScenarioCopy(string[] s) : base(s)
+    {
+        m_alreadyCompleteNumber = 0;
+        if (s.Length >= 2)
+        {
+            int.TryParse(s[1], out m_completeNumber);
+        }
+    }
+
+    public override void ProgressUpdate(int progress)
+    {
+        if (!m_isComplete)
+        {
+            // Absolute total; with count 2, a report of 2 completes it, and later reports are
+            // ignored.
+            m_alreadyCompleteNumber = progress;
+            if (m_alreadyCompleteNumber >= m_completeNumber)
+            {
+                m_isComplete = true;
+            }
+        }
+    }
+
+    public override void ImplementTaskTarget(Task task) { }
+
+    public override string Target()
+    {
+        return string.Empty;
+    }
+
+    public override int Count()
+    {
+        return m_completeNumber;
+    }
+
+    public override int Number()
+    {
+        return m_alreadyCompleteNumber;
+    }
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Builds a fresh IJsonWrapper each time it is called, for LitJson to fill while reading JSON.
+/// </summary>
+public delegate IJsonWrapper WrapperFactory();
