@@ -1,3 +1,4 @@
+global using CopyMapType = CommonEnum.CopyMapType;
 using ProtoBuf;
 
 namespace CommonEnum
@@ -13,6 +14,16 @@ namespace CommonEnum
 		[ProtoEnum(Name = "MultiMap", Value = 2)]
 		MultiMap = 2,
 		[ProtoEnum(Name = "ActionMap", Value = 3)]
-		ActionMap = 3
+		ActionMap = 3,
+		/// <summary>
+		/// Kinds of Copy_infoDef.m_mapType shown outside the three copy tabs (5 enters the dreamland);
+		/// the global alias above serves copyData.cs, which does not import CommonEnum.
+		/// </summary>
+		[ProtoEnum(Name = "Material", Value = 4)]
+		Material = 4,
+		[ProtoEnum(Name = "ExpCopy", Value = 6)]
+		ExpCopy = 6,
+		[ProtoEnum(Name = "DeviceLvUp", Value = 7)]
+		DeviceLvUp = 7
 	}
 }

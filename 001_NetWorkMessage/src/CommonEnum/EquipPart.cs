@@ -33,6 +33,12 @@ namespace CommonEnum
 		NeckLace = 10,
 		[ProtoEnum(Name = "Medal", Value = 11)]
 		Medal = 11,
+		/// <summary>
+		/// Last slot the character panel shows, and the only one there without a "+N" strengthen
+		/// level: the medal slot.
+		/// </summary>
+		[ProtoEnum(Name = "EquipPart_Fashion", Value = 11)]
+		EquipPart_Fashion = 11,
 		[ProtoEnum(Name = "WingPart", Value = 12)]
 		WingPart = 12,
 		[ProtoEnum(Name = "MaBiKing", Value = 13)]
