@@ -28,6 +28,28 @@ public enum HintType
     LeftAndCenterAndRightForUIRevive = 1 << 7,
     SpriteColor = 1 << 8,
     BuffInfo = 1 << 9,
+    /// <summary>
+    /// The callers' names for the layouts. Text and Center are the text and centre-button bits;
+    /// Normal3 and Detail the left/right-button and text bits. Every other name is the whole layout
+    /// of the SetHint form it is used with: text with one centre button, or text with left and
+    /// right buttons.
+    /// </summary>
+    Text = TextBox, Center = CenterButton, Normal3 = LeftAndRight, Detail = TextBox,
+    OneBtn = TextBox | CenterButton, AlertBox = OneBtn, Btn_65310 = OneBtn, ChooseHint = OneBtn,
+    CommonHint = OneBtn, HaveQuit = OneBtn, HaveUSE = OneBtn, HintText = OneBtn,
+    HintType1 = OneBtn, HintType_OkAndNo = OneBtn, HintType_Two = OneBtn, Hint_27802 = OneBtn,
+    NoGoldHint = OneBtn, None = OneBtn, OneButton = OneBtn, OneButtonOneLabel = OneBtn,
+    OnlyTitleAndTextNoCancel = OneBtn, SignleBtn = OneBtn, Sure = OneBtn, ThreeButton = OneBtn,
+    TwoBtn = TextBox | LeftAndRight, BuyItemGoGetItem = TwoBtn, Cancel = TwoBtn,
+    CenterCommon = TwoBtn, CommonCentence = TwoBtn, ConfirmBox = TwoBtn, DeleteBtn = TwoBtn,
+    DoubleButtonHint = TwoBtn, FlyShoseAndWalk = TwoBtn, Gold_Not_Enough = TwoBtn,
+    HINTTYPE_RECHARGE = TwoBtn, HT_Det = TwoBtn, HaveBoth = TwoBtn, Hint12 = TwoBtn,
+    Hint40 = TwoBtn, HintType2 = TwoBtn, HintTypeYesOrNo = TwoBtn, Item = TwoBtn,
+    ItemAnnouncementWindow = TwoBtn, L40_Hint = TwoBtn, LeftAndRightBtn = TwoBtn,
+    MoneyAffirm = TwoBtn, NO_HINT = TwoBtn, NeedConfirm = TwoBtn, Nohint = TwoBtn, OnlyOK = TwoBtn,
+    ReplaceTelecation = TwoBtn, SandGoin = TwoBtn, Soul_Coin = TwoBtn, TYPE3 = TwoBtn,
+    Token_Hint = TwoBtn, TwoButton = TwoBtn, Type_del = TwoBtn, YesOrNo = TwoBtn,
+    YesOrNoWithTitle = TwoBtn,
 }
 
 /// <summary>

@@ -127,6 +127,10 @@ public enum NpcServices_Type
     /// 委托
     /// </summary>
     Npc_OfferTask = 26,
+    /// <summary>
+    /// Plain talk; an NPC whose only service this is and who has no task talks at once.
+    /// </summary>
+    Npc_Talk = 27,
 
     /// <summary>
     /// Count sentinel, not a service; new services go above it so it stays equal to the number of
@@ -222,6 +226,10 @@ public enum Result_Type
 {
     Success = 0,//成功
     Fail = 1,//失败
+    /// <summary>
+    /// The count is used up; the team tower handles it as Fail.
+    /// </summary>
+    FullCount = 2,
 }
 public enum SocialSystem_Type
 {
@@ -427,6 +435,10 @@ public enum SkillType
     Actively = 0,
     Passivity = 1,
     Set = 2,
+    /// <summary>
+    /// The learned active skills, the same tab as Actively.
+    /// </summary>
+    Learned = Actively,
 }
 
 //------------------------------------------------------------------------
@@ -575,9 +587,15 @@ public enum ITEM_TYPE  //物品的类型
     ALL_ITEM = 12,
 
     /// <summary>
-    /// Value 13 is unassigned; ALL_ITEM (12) is a filter value, not a real item kind.
+    /// ALL_ITEM (12) is a filter value, not a real item kind.
     /// </summary>
     Fashion_Item = 14,
+    /// <summary>
+    /// Skill items; money and valuables are the coin and value items by other names.
+    /// </summary>
+    SKIL_ITEM = 13,
+    MONEY_ITEM = COIN_ITEM,
+    VALUABLES_ITEM = VALUE_ITEM,
 }
 //------------------------------------------------------------------------
 public enum SettingBtnType
@@ -624,10 +642,20 @@ public enum SettingTogType
 //------------------------------------------------------------------------
 public enum ShoesUse_Type
 {
+    /// <summary>
+    /// None is no pending use. 6 is sent by number from the world-boss windows, so the uses added
+    /// after Task skip it: UITask task shortcut, ShoesUse_Camp camp kill tips, UT_Capital and
+    /// UT_Direct from the map panels.
+    /// </summary>
+    None = 0,
     NPC = 1,
     Monster = 2,
     TransferDoor = 3,
     Task = 4,
+    UITask = 5,
+    ShoesUse_Camp = 7,
+    UT_Capital = 8,
+    UT_Direct = 9,
 }
 //------------------------------------------------------------------------
 public enum NetWorkEventEnum

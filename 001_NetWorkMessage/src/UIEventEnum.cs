@@ -585,4 +585,16 @@ public enum UIEventEnum
 	/// Highest code in use; the next new event takes 562.
 	/// </summary>
 	RefRewordBox = 561,
+	/// <summary>
+	/// Names CharacterBase.ChangeStates raises its HP/MP/level/VIP changes under, for the main
+	/// character and for the selected target; they are the head-info events the panels listen to.
+	/// </summary>
+	MainSelfHp = MainHeadHpInfoChange,
+	MainSelfMp = MainHeadMpInfoChange,
+	MainSelfLevel = MainHeadLevelInfoChange,
+	MainSelfVIP = MainHeadVipLvChange,
+	OtherUITargetHpChange = OtherHeadHpInfoChange,
+	OtherUITargetMpChange = OtherHeadMpInfoChange,
+	OtherUITargetLevelChange = OtherHeadLevelInfoChange,
+	OtherUITargetVIPChange = OtherHeadVipLvChange,
 }

@@ -1,0 +1,7 @@
+/// <summary>
+/// Result codes of server replies; 0 is success, as Result_Type.Success.
+/// </summary>
+public enum RetNum
+{
+    SUCCESS = 0,
+}
