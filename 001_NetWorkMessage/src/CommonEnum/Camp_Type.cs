@@ -9,11 +9,11 @@ namespace CommonEnum
 	[ProtoContract(Name = "Camp_Type")]
 	public enum Camp_Type
 	{
-		[ProtoEnum(Name = "None", Value = 0)]
+		[ProtoEnum(Name = "None")]
 		None = 0,
-		[ProtoEnum(Name = "Bai", Value = 2)]
+		[ProtoEnum(Name = "Bai")]
 		Bai = 2,
-		[ProtoEnum(Name = "Feng", Value = 1)]
+		[ProtoEnum(Name = "Feng")]
 		Feng = 1
 	}
 }

@@ -8,13 +8,13 @@ namespace CommonEnum
 	[ProtoContract(Name = "Career_Type")]
 	public enum Career_Type
 	{
-		[ProtoEnum(Name = "Warrior", Value = 1)]
+		[ProtoEnum(Name = "Warrior")]
 		Warrior = 1,
-		[ProtoEnum(Name = "Master", Value = 2)]
+		[ProtoEnum(Name = "Master")]
 		Master = 2,
-		[ProtoEnum(Name = "Taoist", Value = 3)]
+		[ProtoEnum(Name = "Taoist")]
 		Taoist = 3,
-		[ProtoEnum(Name = "Assassin", Value = 4)]
+		[ProtoEnum(Name = "Assassin")]
 		Assassin = 4
 	}
 }

@@ -9,28 +9,28 @@ namespace CommonEnum
 	[ProtoContract(Name = "ChatChannel_Type")]
 	public enum ChatChannel_Type
 	{
-		[ProtoEnum(Name = "System", Value = 1)]
+		[ProtoEnum(Name = "System")]
 		System = 1,
-		[ProtoEnum(Name = "World", Value = 2)]
+		[ProtoEnum(Name = "World")]
 		World = 2,
-		[ProtoEnum(Name = "Faction", Value = 4)]
+		[ProtoEnum(Name = "Faction")]
 		Faction = 4,
-		[ProtoEnum(Name = "Private", Value = 8)]
+		[ProtoEnum(Name = "Private")]
 		Private = 8,
-		[ProtoEnum(Name = "Team", Value = 16)]
+		[ProtoEnum(Name = "Team")]
 		Team = 16,
-		[ProtoEnum(Name = "Current", Value = 32)]
+		[ProtoEnum(Name = "Current")]
 		Current = 32,
-		[ProtoEnum(Name = "Camp", Value = 64)]
+		[ProtoEnum(Name = "Camp")]
 		Camp = 64,
-		[ProtoEnum(Name = "General", Value = 128)]
+		[ProtoEnum(Name = "General")]
 		General = 128,
-		[ProtoEnum(Name = "Command", Value = 256)]
+		[ProtoEnum(Name = "Command")]
 		Command = 256,
 		/// <summary>
 		/// Highest bit in use; a new channel takes 1024.
 		/// </summary>
-		[ProtoEnum(Name = "Anchor", Value = 512)]
+		[ProtoEnum(Name = "Anchor")]
 		Anchor = 512
 	}
 }

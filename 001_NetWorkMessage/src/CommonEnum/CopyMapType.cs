@@ -8,11 +8,11 @@ namespace CommonEnum
 	[ProtoContract(Name = "CopyMapType")]
 	public enum CopyMapType
 	{
-		[ProtoEnum(Name = "SingleMap", Value = 1)]
+		[ProtoEnum(Name = "SingleMap")]
 		SingleMap = 1,
-		[ProtoEnum(Name = "MultiMap", Value = 2)]
+		[ProtoEnum(Name = "MultiMap")]
 		MultiMap = 2,
-		[ProtoEnum(Name = "ActionMap", Value = 3)]
+		[ProtoEnum(Name = "ActionMap")]
 		ActionMap = 3
 	}
 }

@@ -8,30 +8,30 @@ namespace CommonEnum
 	[ProtoContract(Name = "Effect_Type")]
 	public enum Effect_Type
 	{
-		[ProtoEnum(Name = "Elude", Value = 1)]
+		[ProtoEnum(Name = "Elude")]
 		Elude = 1,
-		[ProtoEnum(Name = "Hit", Value = 2)]
+		[ProtoEnum(Name = "Hit")]
 		Hit = 2,
-		[ProtoEnum(Name = "HitAni", Value = 3)]
+		[ProtoEnum(Name = "HitAni")]
 		HitAni = 3,
-		[ProtoEnum(Name = "Recovery", Value = 4)]
+		[ProtoEnum(Name = "Recovery")]
 		Recovery = 4,
-		[ProtoEnum(Name = "Dead", Value = 5)]
+		[ProtoEnum(Name = "Dead")]
 		Dead = 5,
-		[ProtoEnum(Name = "SkillTransferComplete", Value = 6)]
+		[ProtoEnum(Name = "SkillTransferComplete")]
 		SkillTransferComplete = 6,
-		[ProtoEnum(Name = "RecoverLife", Value = 7)]
+		[ProtoEnum(Name = "RecoverLife")]
 		RecoverLife = 7,
-		[ProtoEnum(Name = "Suck_Blood", Value = 8)]
+		[ProtoEnum(Name = "Suck_Blood")]
 		Suck_Blood = 8,
-		[ProtoEnum(Name = "Rebound", Value = 9)]
+		[ProtoEnum(Name = "Rebound")]
 		Rebound = 9,
-		[ProtoEnum(Name = "Boom_Hit", Value = 10)]
+		[ProtoEnum(Name = "Boom_Hit")]
 		Boom_Hit = 10,
 		/// <summary>
 		/// Marks the end of the list, not an effect; it is one past the last real code, 10.
 		/// </summary>
-		[ProtoEnum(Name = "EffectLength", Value = 11)]
+		[ProtoEnum(Name = "EffectLength")]
 		EffectLength = 11
 	}
 }

@@ -9,43 +9,43 @@ namespace CommonEnum
 	[ProtoContract(Name = "EquipPart")]
 	public enum EquipPart
 	{
-		[ProtoEnum(Name = "Head", Value = 0)]
+		[ProtoEnum(Name = "Head")]
 		Head = 0,
-		[ProtoEnum(Name = "Clothe", Value = 1)]
+		[ProtoEnum(Name = "Clothe")]
 		Clothe = 1,
-		[ProtoEnum(Name = "Belt", Value = 2)]
+		[ProtoEnum(Name = "Belt")]
 		Belt = 2,
-		[ProtoEnum(Name = "LeftBracelet", Value = 3)]
+		[ProtoEnum(Name = "LeftBracelet")]
 		LeftBracelet = 3,
-		[ProtoEnum(Name = "LeftRing", Value = 4)]
+		[ProtoEnum(Name = "LeftRing")]
 		LeftRing = 4,
-		[ProtoEnum(Name = "Weapon", Value = 5)]
+		[ProtoEnum(Name = "Weapon")]
 		Weapon = 5,
-		[ProtoEnum(Name = "Assistant", Value = 6)]
+		[ProtoEnum(Name = "Assistant")]
 		Assistant = 6,
-		[ProtoEnum(Name = "RightRing", Value = 7)]
+		[ProtoEnum(Name = "RightRing")]
 		RightRing = 7,
-		[ProtoEnum(Name = "RightBracelet", Value = 8)]
+		[ProtoEnum(Name = "RightBracelet")]
 		RightBracelet = 8,
-		[ProtoEnum(Name = "Boot", Value = 9)]
+		[ProtoEnum(Name = "Boot")]
 		Boot = 9,
-		[ProtoEnum(Name = "NeckLace", Value = 10)]
+		[ProtoEnum(Name = "NeckLace")]
 		NeckLace = 10,
-		[ProtoEnum(Name = "Medal", Value = 11)]
+		[ProtoEnum(Name = "Medal")]
 		Medal = 11,
-		[ProtoEnum(Name = "WingPart", Value = 12)]
+		[ProtoEnum(Name = "WingPart")]
 		WingPart = 12,
-		[ProtoEnum(Name = "MaBiKing", Value = 13)]
+		[ProtoEnum(Name = "MaBiKing")]
 		MaBiKing = 13,
-		[ProtoEnum(Name = "HuShenKing", Value = 14)]
+		[ProtoEnum(Name = "HuShenKing")]
 		HuShenKing = 14,
-		[ProtoEnum(Name = "FuHuoKing", Value = 15)]
+		[ProtoEnum(Name = "FuHuoKing")]
 		FuHuoKing = 15,
 		/// <summary>
 		/// Count of slots, 16, not a slot itself; it works as an array size, with valid slots 0 to
 		/// 15.
 		/// </summary>
-		[ProtoEnum(Name = "Length", Value = 16)]
+		[ProtoEnum(Name = "Length")]
 		Length = 16
 	}
 }
