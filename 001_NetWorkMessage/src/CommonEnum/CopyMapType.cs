@@ -9,21 +9,21 @@ namespace CommonEnum
 	[ProtoContract(Name = "CopyMapType")]
 	public enum CopyMapType
 	{
-		[ProtoEnum(Name = "SingleMap", Value = 1)]
+		[ProtoEnum(Name = "SingleMap")]
 		SingleMap = 1,
-		[ProtoEnum(Name = "MultiMap", Value = 2)]
+		[ProtoEnum(Name = "MultiMap")]
 		MultiMap = 2,
-		[ProtoEnum(Name = "ActionMap", Value = 3)]
+		[ProtoEnum(Name = "ActionMap")]
 		ActionMap = 3,
 		/// <summary>
 		/// Kinds of Copy_infoDef.m_mapType shown outside the three copy tabs (5 enters the dreamland);
 		/// the global alias above serves copyData.cs, which does not import CommonEnum.
 		/// </summary>
-		[ProtoEnum(Name = "Material", Value = 4)]
+		[ProtoEnum(Name = "Material")]
 		Material = 4,
-		[ProtoEnum(Name = "ExpCopy", Value = 6)]
+		[ProtoEnum(Name = "ExpCopy")]
 		ExpCopy = 6,
-		[ProtoEnum(Name = "DeviceLvUp", Value = 7)]
+		[ProtoEnum(Name = "DeviceLvUp")]
 		DeviceLvUp = 7
 	}
 }
