@@ -1,0 +1,23 @@
+// Stand-in for UnityEngine.AndroidJavaClass/AndroidJavaObject: there is no Java VM here, so calls do nothing and return default.
+using System;
+
+namespace UnityEngine
+{
+    public class AndroidJavaObject : IDisposable
+    {
+        public AndroidJavaObject(string className, params object[] args) { }
+        public void Call(string methodName, params object[] args) { }
+        public ReturnType Call<ReturnType>(string methodName, params object[] args) { return default(ReturnType); }
+        public void CallStatic(string methodName, params object[] args) { }
+        public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return default(ReturnType); }
+        public FieldType Get<FieldType>(string fieldName) { return default(FieldType); }
+        public void Set<FieldType>(string fieldName, FieldType val) { }
+        public FieldType GetStatic<FieldType>(string fieldName) { return default(FieldType); }
+        public void Dispose() { }
+    }
+
+    public class AndroidJavaClass : AndroidJavaObject
+    {
+        public AndroidJavaClass(string className) : base(className) { }
+    }
+}
