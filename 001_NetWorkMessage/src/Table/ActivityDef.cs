@@ -1,0 +1,19 @@
+/// <summary>
+/// A row of the Activity table (Resources/Table/ActivityDef.json).
+/// </summary>
+public class ActivityDef
+{
+    public int m_iD;
+    public int m_type;
+    public int m_detailType;
+    public int m_name;
+    public int m_content;
+    public int m_time;
+    public int m_details;
+    public int m_order;
+    public int m_level;
+    public int m_viplevel;
+    public int m_mapId;
+    public string m_times;
+    public string m_args;
+}

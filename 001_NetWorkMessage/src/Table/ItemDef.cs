@@ -1,0 +1,20 @@
+/// <summary>
+/// A row of the Item table (Resources/Table/ItemDef.json).
+/// </summary>
+public class ItemDef
+{
+    public int m_id;
+    public int m_item_name;
+    public string m_description;
+    public int m_descriptionID;
+    public string m_bagicon;
+    public int m_quality;
+    public int m_type;
+    public int m_detailtype;
+    public int m_usecareer;
+    public int m_uselevel;
+    public int m_item_showlevel;
+    public string m_equipMesh;
+    public int m_param1;
+    public int m_param2;
+}
