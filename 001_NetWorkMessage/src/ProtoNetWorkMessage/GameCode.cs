@@ -132,10 +132,12 @@ namespace ProtoNetWorkMessage
     public const int cmd_c2gs_shop_buy = 21006;
     public const int cmd_c2gs_login = 25001;
     public const int cmd_gs2c_login_ret = 25002;
+    public const int cmd_c2gs_create_player = 25003;
     public const int cmd_gs2c_create_player_ret = 25004;
     public const int cmd_c2gs_enter_game = 25005;
     public const int cmd_gs2c_enter_game_ret = 25006;
     public const int cmd_gs2c_delete_player_ret = 25009;
+    public const int cmd_c2gs_return_select_role = 25010;
     public const int cmd_gs2c_return_select_role = 25011;
     public const int cmd_gs2c_reconnect_key = 25012;
     public const int cmd_gs2c_reconnect = 25014;

@@ -1,0 +1,286 @@
+// Stand-in for the game's login and game servers: answers the login handshake from what the client sent and prints every message.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using System.Threading;
+using Assets.Script.NetWorkHandler.ServerMessage;
+using Net;
+using ProtoNetWorkMessage;
+
+public class StandInServer
+{
+    /// <summary>
+    /// The map the game starts on; it is a row of the map table.
+    /// </summary>
+    public const int FirstMap = 1001;
+
+    private class Session
+    {
+        public TcpClient client;
+        public Stream stream;
+        public long userId;
+    }
+
+    private class Account
+    {
+        public long userId;
+        public List<player_info> roles = new List<player_info>();
+    }
+
+    private static readonly JsonSerializerOptions s_json = new JsonSerializerOptions { PreferredObjectCreationHandling = JsonObjectCreationHandling.Populate };
+
+    private readonly TextWriter m_log;
+    private readonly Dictionary<int, Type> m_requests = new Dictionary<int, Type>();
+    private readonly Dictionary<Type, int> m_answers = new Dictionary<Type, int>();
+    private readonly Dictionary<string, Account> m_accounts = new Dictionary<string, Account>();
+    private TcpListener m_loginListener;
+    private TcpListener m_gameListener;
+    private Session m_loginSession;
+    private Session m_gameSession;
+    private string m_gameHost;
+
+    public int loginPort { get; private set; }
+    public int gamePort { get; private set; }
+
+    public StandInServer(TextWriter log)
+    {
+        m_log = log;
+        // Client messages by the id their GameCode names: cmd_c2gs_login is c2gs_login, and
+        // CMD_C2LS_RequestGameServerList is c2ls_request_game_server_list (case and '_' aside).
+        Dictionary<string, Type> messages = typeof(GameCode).Assembly.GetTypes()
+            .Where(t => t.Namespace == "ProtoNetWorkMessage" && t.IsClass)
+            .GroupBy(t => Plain(t.Name)).ToDictionary(g => g.Key, g => g.First());
+        foreach (FieldInfo code in typeof(GameCode).GetFields(BindingFlags.Public | BindingFlags.Static))
+        {
+            Type type;
+            if (messages.TryGetValue(Plain(code.Name).Substring(3), out type))
+            {
+                m_requests[(int)code.GetRawConstantValue()] = type;
+            }
+        }
+        // Server messages by the id of the client processor that handles them.
+        foreach (KeyValuePair<int, Type> processer in MessageDispatcher.processers.OrderBy(p => p.Key))
+        {
+            m_answers.TryAdd(MessageDispatcher.MessageTypeOf(processer.Value), processer.Key);
+        }
+    }
+
+    private static string Plain(string name)
+    {
+        return name.Replace("_", string.Empty).ToLowerInvariant();
+    }
+
+    /// <summary>
+    /// Listens on both ports; port 0 takes a free one (see loginPort and gamePort).
+    /// </summary>
+    public void Start(string loginHost, int loginPort, string gameHost, int gamePort)
+    {
+        m_gameHost = gameHost;
+        m_loginListener = Listen(loginHost, loginPort, true);
+        m_gameListener = Listen(gameHost, gamePort, false);
+        this.loginPort = ((IPEndPoint)m_loginListener.LocalEndpoint).Port;
+        this.gamePort = ((IPEndPoint)m_gameListener.LocalEndpoint).Port;
+    }
+
+    public void Stop()
+    {
+        m_loginListener.Stop();
+        m_gameListener.Stop();
+        foreach (Session s in new[] { m_loginSession, m_gameSession })
+        {
+            if (s != null)
+            {
+                s.client.Close();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Builds the named message from JSON and sends it to the connected client: ls2c_* to the
+    /// login connection, anything else to the game connection.
+    /// </summary>
+    public string Push(string name, string json)
+    {
+        Type type = typeof(GameCode).Assembly.GetType("ProtoNetWorkMessage." + name);
+        if (type == null || !m_answers.ContainsKey(type))
+        {
+            return "no client processor for " + name;
+        }
+        Session session = name.StartsWith("ls2c") ? m_loginSession : m_gameSession;
+        if (session == null)
+        {
+            return "no client connected";
+        }
+        object msg;
+        try
+        {
+            msg = JsonSerializer.Deserialize(json, type, s_json);
+        }
+        catch (JsonException e)
+        {
+            return e.Message;
+        }
+        Send(session, msg);
+        return "sent";
+    }
+
+    private TcpListener Listen(string host, int port, bool login)
+    {
+        TcpListener listener = new TcpListener(IPAddress.Parse(host), port);
+        listener.Start();
+        new Thread(() =>
+        {
+            try
+            {
+                while (true)
+                {
+                    TcpClient client = listener.AcceptTcpClient();
+                    Session session = new Session { client = client, stream = client.GetStream() };
+                    if (login)
+                    {
+                        m_loginSession = session;
+                    }
+                    else
+                    {
+                        m_gameSession = session;
+                    }
+                    new Thread(() => Serve(session)) { IsBackground = true }.Start();
+                }
+            }
+            catch (SocketException)
+            {
+            }
+        }) { IsBackground = true }.Start();
+        return listener;
+    }
+
+    private void Serve(Session session)
+    {
+        try
+        {
+            int id;
+            byte[] body;
+            while (MessageFrame.Read(session.stream, out id, out body))
+            {
+                Type type;
+                if (!m_requests.TryGetValue(id, out type))
+                {
+                    m_log.WriteLine("<- unknown message " + id);
+                    continue;
+                }
+                object msg = MessageFrame.Unpack(type, body);
+                m_log.WriteLine("<- " + type.Name + " " + JsonSerializer.Serialize(msg, type, s_json));
+                lock (m_accounts)
+                {
+                    Answer(session, msg);
+                }
+            }
+        }
+        catch (IOException)
+        {
+        }
+        catch (ObjectDisposedException)
+        {
+        }
+    }
+
+    private void Send(Session session, object msg)
+    {
+        Type type = msg.GetType();
+        byte[] frame = MessageFrame.Pack(m_answers[type], msg);
+        lock (session)
+        {
+            session.stream.Write(frame, 0, frame.Length);
+        }
+        m_log.WriteLine("-> " + type.Name + " " + JsonSerializer.Serialize(msg, type, s_json));
+    }
+
+    private Account AccountOf(string name)
+    {
+        Account account;
+        if (!m_accounts.TryGetValue(name, out account))
+        {
+            account = new Account { userId = m_accounts.Count + 1 };
+            m_accounts.Add(name, account);
+        }
+        return account;
+    }
+
+    private Account AccountOf(long userId)
+    {
+        return m_accounts.Values.FirstOrDefault(a => a.userId == userId);
+    }
+
+    /// <summary>
+    /// The login handshake: each answer is made from what the client sent.
+    /// </summary>
+    private void Answer(Session session, object request)
+    {
+        switch (request)
+        {
+            case c2ls_register_test m:
+                AccountOf(m.account);
+                // Type 1: the client logs in with the new account at once.
+                Send(session, new ls2c_register_ret { result = 0, account = m.account, sign = m.sign, type = 1 });
+                break;
+            case c2ls_login_test m:
+                Send(session, new ls2c_login_ret { result = 0, user_id = AccountOf(m.account).userId });
+                session.userId = AccountOf(m.account).userId;
+                break;
+            case c2ls_request_game_server_list:
+                {
+                    Account account = AccountOf(session.userId);
+                    ls2c_gameserverlist_ret list = new ls2c_gameserverlist_ret { last_game_server = 1 };
+                    list.game_servers.Add(new gameserverinfo
+                    {
+                        id = 1,
+                        name = "1," + m_gameHost,
+                        region_name = m_gameHost,
+                        level = account == null || account.roles.Count == 0 ? 0 : account.roles.Max(r => r.level),
+                    });
+                    Send(session, list);
+                }
+                break;
+            case c2ls_request_sel_gameserver m:
+                Send(session, new ls2c_sel_gameserver_ret { ret_code = 0, ip = m_gameHost, port = gamePort, sign = session.userId.ToString() });
+                break;
+            case c2gs_login m:
+                {
+                    session.userId = m.account_id;
+                    gs2c_login_ret ret = new gs2c_login_ret { ret_code = 0 };
+                    ret.player_list.AddRange(AccountOf(m.account_id).roles);
+                    Send(session, ret);
+                }
+                break;
+            case c2gs_create_player m:
+                {
+                    Account account = AccountOf(session.userId);
+                    player_info role = new player_info { player_id = account.userId * 100 + account.roles.Count + 1, name = m.name, career = m.career, level = 1 };
+                    account.roles.Add(role);
+                    Send(session, new gs2c_create_player_ret { ret_code = 0, player = role });
+                }
+                break;
+            case c2gs_return_select_role:
+                {
+                    gs2c_return_select_role ret = new gs2c_return_select_role();
+                    ret.player_list.AddRange(AccountOf(session.userId).roles);
+                    Send(session, ret);
+                }
+                break;
+            case c2gs_enter_game m:
+                {
+                    player_info role = AccountOf(session.userId).roles.First(r => r.player_id == m.player_id);
+                    Send(session, new gs2c_enter_game_ret { map_data_id = FirstMap });
+                    Send(session, new gs2c_player_property { player_id = role.player_id, name = role.name, career = role.career, level = role.level });
+                    Send(session, new gs2c_change_map { map_id = FirstMap, line_id = 1 });
+                }
+                break;
+        }
+    }
+}
