@@ -7,7 +7,7 @@ namespace UnityEngine
 {
     public class TextAsset : Object
     {
-        readonly byte[] m_bytes;
+        [SerializeField] byte[] m_bytes;
 
         public TextAsset() : this("") { }
         public TextAsset(string text) { m_bytes = Encoding.UTF8.GetBytes(text ?? ""); }

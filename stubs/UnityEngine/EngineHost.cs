@@ -147,6 +147,18 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Ends the program as the engine does: OnApplicationQuit on every awake behaviour, then every object is destroyed.</summary>
+        public static void Quit()
+        {
+            foreach (MonoBehaviour mb in s_behaviours.ToArray())
+            {
+                var m = Life.FindMethod(mb.GetType(), "OnApplicationQuit", null);
+                if (!mb.m_destroyed && m != null && m.GetParameters().Length == 0) Life.Invoke(mb, m, null);
+            }
+            foreach (GameObject go in s_roots.ToArray()) go.DestroyNow();
+            QuitRequested = true;
+        }
+
         /// <summary>Destroys every scene object and clears time, queued work, loaded resources and the PlayerPrefs cache.</summary>
         public static void Reset()
         {

@@ -19,7 +19,11 @@ namespace UnityEngine
             if (!s_messages.TryGetValue(type, out MethodInfo[] ms))
             {
                 ms = new MethodInfo[(int)Msg.Count];
-                for (int i = 0; i < ms.Length; i++) ms[i] = FindMethod(type, ((Msg)i).ToString(), null);
+                for (int i = 0; i < ms.Length; i++)
+                {
+                    MethodInfo m = FindMethod(type, ((Msg)i).ToString(), null);
+                    ms[i] = m != null && m.GetParameters().Length == 0 ? m : null;
+                }
                 s_messages[type] = ms;
             }
             return ms[(int)msg];
