@@ -48,39 +48,9 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        static Texture2D s_white, s_black;
-
         public Texture2D() { }
         public Texture2D(int width, int height) { m_Width = width; m_Height = height; }
 
-        public static Texture2D whiteTexture { get { return s_white ??= new Texture2D(4, 4) { name = "white" }; } }
-        public static Texture2D blackTexture { get { return s_black ??= new Texture2D(4, 4) { name = "black" }; } }
-
-        /// <summary>Takes the size from a PNG or JPEG header; no pixels are kept.</summary>
-        public bool LoadImage(byte[] data)
-        {
-            if (data == null || data.Length < 24) return false;
-            if (data[0] == 0x89 && data[1] == 'P' && data[2] == 'N' && data[3] == 'G')
-            {
-                m_Width = (data[16] << 24) | (data[17] << 16) | (data[18] << 8) | data[19];
-                m_Height = (data[20] << 24) | (data[21] << 16) | (data[22] << 8) | data[23];
-                return true;
-            }
-            for (int i = 2; i + 8 < data.Length; )
-            {
-                if (data[i] != 0xFF) return false;
-                byte marker = data[i + 1];
-                int len = (data[i + 2] << 8) | data[i + 3];
-                if (marker >= 0xC0 && marker <= 0xC3)
-                {
-                    m_Height = (data[i + 5] << 8) | data[i + 6];
-                    m_Width = (data[i + 7] << 8) | data[i + 8];
-                    return true;
-                }
-                i += 2 + len;
-            }
-            return false;
-        }
         public void Apply() { }
     }
 
@@ -118,8 +88,6 @@ namespace UnityEngine
         public int renderQueue { get { return m_renderQueue >= 0 ? m_renderQueue : m_Shader != null ? m_Shader.renderQueue : 2000; } set { m_renderQueue = value; } }
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-        public Vector2 mainTextureOffset { get { return (Vector2)GetVector("_MainTex_ST_Offset"); } set { SetVector("_MainTex_ST_Offset", value); } }
-        public Vector2 mainTextureScale { get { return m_props.TryGetValue("_MainTex_ST_Scale", out object v) ? (Vector2)(Vector4)v : Vector2.one; } set { SetVector("_MainTex_ST_Scale", value); } }
 
         public bool HasProperty(string propertyName) { return m_props.ContainsKey(propertyName); }
         public void SetColor(string propertyName, Color color) { m_props[propertyName] = color; }
@@ -132,7 +100,6 @@ namespace UnityEngine
         public Vector4 GetVector(string propertyName) { return m_props.TryGetValue(propertyName, out object v) && v is Vector4 f ? f : Vector4.zero; }
         public void SetTexture(string propertyName, Texture texture) { m_props[propertyName] = texture; }
         public Texture GetTexture(string propertyName) { return m_props.TryGetValue(propertyName, out object v) ? v as Texture : null; }
-        public void CopyPropertiesFromMaterial(Material mat) { foreach (var kv in mat.m_props) m_props[kv.Key] = kv.Value; }
     }
 
     public sealed class Font : Object

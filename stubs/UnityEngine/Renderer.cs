@@ -14,7 +14,6 @@ namespace UnityEngine
         public string sortingLayerName { get; set; } = "Default";
         public bool castShadows { get; set; }
         public bool receiveShadows { get; set; }
-        public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
         /// <summary>The first shared material, copied for this renderer on first use (as the engine does).</summary>
         public Material material
@@ -51,7 +50,6 @@ namespace UnityEngine
 
         public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
         public bool isTrigger { get { return m_IsTrigger; } set { m_IsTrigger = value; } }
-        public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
         public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = default(RaycastHit); return false; }
     }
 
@@ -62,7 +60,6 @@ namespace UnityEngine
 
         public Vector3 size { get { return m_Size; } set { m_Size = value; } }
         public Vector3 center { get { return m_Center; } set { m_Center = value; } }
-        public override Bounds bounds { get { return new Bounds(transform.TransformPoint(m_Center), Vector3.Scale(transform.lossyScale, m_Size)); } }
     }
 
     public static class Physics

@@ -6,7 +6,7 @@
 //                                            inactive template outside the scene; every load returns that object
 //   .txt .xml .json .bytes .csv .html .fnt -> TextAsset (text = UTF-8 without BOM, bytes = the file; ToString() = text)
 //   .wav .mp3 .ogg                        -> AudioClip placeholder (name, length 0)
-//   .png .jpg .jpeg                       -> Texture2D placeholder (name, size from the file header)
+//   .png .jpg .jpeg                       -> Texture2D placeholder (name, size 0)
 // Load(path, type)/Load<T> only returns an asset of that type (a component type asks for that component on the
 // prefab's root); with several files of one name the first kind above wins. Unknown paths give null.
 // Each asset is loaded once and cached until EngineHost.Reset.
@@ -72,7 +72,7 @@ namespace UnityEngine
             if (kind == Prefab) asset = ViewLoader.Load(file);
             else if (kind == Text) asset = new TextAsset(File.ReadAllBytes(file));
             else if (kind == Audio) asset = new AudioClip();
-            else { Texture2D t = new Texture2D(); t.LoadImage(File.ReadAllBytes(file)); asset = t; }
+            else asset = new Texture2D();
             if (asset != null) { asset.name = name; s_cache[key] = asset; }
             return asset;
         }

@@ -78,8 +78,7 @@ namespace UnityEngine
         {
             get
             {
-                if (m_texture == null) { m_texture = new Texture2D(); m_texture.LoadImage(bytes); }
-                return m_texture;
+                return m_texture ??= new Texture2D { name = Path.GetFileNameWithoutExtension(url ?? "") };
             }
         }
         public AudioClip audioClip { get { return m_audioClip ??= new AudioClip { name = Path.GetFileNameWithoutExtension(url ?? "") }; } }
