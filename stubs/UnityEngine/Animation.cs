@@ -8,8 +8,8 @@ namespace UnityEngine
         readonly Dictionary<string, object> m_params = new Dictionary<string, object>();
         readonly HashSet<string> m_triggers = new HashSet<string>();
 
-        public float speed { get; set; } = 1f;
-        public bool applyRootMotion { get; set; }
+        [field: SerializeField] public float speed { get; set; } = 1f;
+        [field: SerializeField] public bool applyRootMotion { get; set; }
         /// <summary>The state last asked for by Play or CrossFade.</summary>
         public string currentState { get; private set; } = "";
 
@@ -34,8 +34,8 @@ namespace UnityEngine
     {
         string m_playing;
 
-        public bool playAutomatically { get; set; } = true;
-        public WrapMode wrapMode { get; set; }
+        [field: SerializeField] public bool playAutomatically { get; set; } = true;
+        [field: SerializeField] public WrapMode wrapMode { get; set; }
         public bool isPlaying { get { return m_playing != null; } }
         public bool IsPlaying(string name) { return m_playing == name; }
         public bool Play() { m_playing = ""; return true; }

@@ -42,8 +42,8 @@ namespace UnityEngine
         [SerializeField] internal int m_Width, m_Height;
         public virtual int width { get { return m_Width; } set { m_Width = value; } }
         public virtual int height { get { return m_Height; } set { m_Height = value; } }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; }
+        [field: SerializeField] public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
+        [field: SerializeField] public TextureWrapMode wrapMode { get; set; }
     }
 
     public class Texture2D : Texture

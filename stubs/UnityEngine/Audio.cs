@@ -26,7 +26,7 @@ namespace UnityEngine
         public float minDistance { get { return m_MinDistance; } set { m_MinDistance = value; } }
         public float maxDistance { get { return m_MaxDistance; } set { m_MaxDistance = value; } }
         public AudioRolloffMode rolloffMode { get { return m_RolloffMode; } set { m_RolloffMode = value; } }
-        public float spatialBlend { get; set; }
+        [field: SerializeField] public float spatialBlend { get; set; }
         public float time { get { return m_playing ? Time.time - m_startTime : 0f; } }
 
         /// <summary>Playing until stopped or paused; a clip that doesn't loop ends after its length (placeholder clips are 0 s long).</summary>

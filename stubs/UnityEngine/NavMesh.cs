@@ -56,18 +56,18 @@ namespace UnityEngine
 
         public NavMeshAgent() { s_agents.Add(this); }
 
-        public float speed { get; set; } = 3.5f;
-        public float angularSpeed { get; set; } = 120f;
-        public float acceleration { get; set; } = 8f;
-        public float radius { get; set; } = 0.5f;
-        public float height { get; set; } = 2f;
-        public float stoppingDistance { get; set; }
-        public float baseOffset { get; set; }
-        public bool autoBraking { get; set; } = true;
-        public bool updatePosition { get; set; } = true;
-        public bool updateRotation { get; set; } = true;
-        public int areaMask { get; set; } = NavMesh.AllAreas;
-        public ObstacleAvoidanceType obstacleAvoidanceType { get; set; } = ObstacleAvoidanceType.HighQualityObstacleAvoidance;
+        [field: SerializeField] public float speed { get; set; } = 3.5f;
+        [field: SerializeField] public float angularSpeed { get; set; } = 120f;
+        [field: SerializeField] public float acceleration { get; set; } = 8f;
+        [field: SerializeField] public float radius { get; set; } = 0.5f;
+        [field: SerializeField] public float height { get; set; } = 2f;
+        [field: SerializeField] public float stoppingDistance { get; set; }
+        [field: SerializeField] public float baseOffset { get; set; }
+        [field: SerializeField] public bool autoBraking { get; set; } = true;
+        [field: SerializeField] public bool updatePosition { get; set; } = true;
+        [field: SerializeField] public bool updateRotation { get; set; } = true;
+        [field: SerializeField] public int areaMask { get; set; } = NavMesh.AllAreas;
+        [field: SerializeField] public ObstacleAvoidanceType obstacleAvoidanceType { get; set; } = ObstacleAvoidanceType.HighQualityObstacleAvoidance;
         public bool isStopped { get; set; }
         public bool isOnNavMesh { get { return enabled && gameObject.activeInHierarchy; } }
         public bool pathPending { get { return false; } }

@@ -11,9 +11,9 @@ namespace UnityEngine
         public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
         public bool isVisible { get { return m_Enabled && gameObject.activeInHierarchy; } }
         public int sortingOrder { get { return m_SortingOrder; } set { m_SortingOrder = value; } }
-        public string sortingLayerName { get; set; } = "Default";
-        public bool castShadows { get; set; }
-        public bool receiveShadows { get; set; }
+        [field: SerializeField] public string sortingLayerName { get; set; } = "Default";
+        [field: SerializeField] public bool castShadows { get; set; }
+        [field: SerializeField] public bool receiveShadows { get; set; }
 
         /// <summary>The first shared material, copied for this renderer on first use (as the engine does).</summary>
         public Material material

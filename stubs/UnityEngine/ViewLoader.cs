@@ -142,7 +142,14 @@ namespace UnityEngine
 
         static void SetMembers(object target, JsonElement obj, Ctx ctx)
         {
-            foreach (JsonProperty p in obj.EnumerateObject()) SetMember(target, p.Name, p.Value, ctx);
+            foreach (JsonProperty p in obj.EnumerateObject())
+            {
+                try { SetMember(target, p.Name, p.Value, ctx); }
+                catch (Exception e) when (e is FormatException || e is InvalidOperationException || e is ArgumentException || e is OverflowException || e is KeyNotFoundException)
+                {
+                    Debug.LogWarning("View file " + ctx.file + ": " + target.GetType().Name + "." + p.Name + ": " + e.Message);
+                }
+            }
         }
 
         static void SetMember(object target, string name, JsonElement v, Ctx ctx)
