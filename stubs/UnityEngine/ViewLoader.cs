@@ -142,7 +142,14 @@ namespace UnityEngine
 
         static void SetMembers(object target, JsonElement obj, Ctx ctx)
         {
-            foreach (JsonProperty p in obj.EnumerateObject()) SetMember(target, p.Name, p.Value, ctx);
+            foreach (JsonProperty p in obj.EnumerateObject())
+            {
+                try { SetMember(target, p.Name, p.Value, ctx); }
+                catch (Exception e) when (e is FormatException || e is InvalidOperationException || e is ArgumentException || e is OverflowException || e is KeyNotFoundException)
+                {
+                    Debug.LogWarning("View file " + ctx.file + ": " + target.GetType().Name + "." + p.Name + ": " + e.Message);
+                }
+            }
         }
 
         static void SetMember(object target, string name, JsonElement v, Ctx ctx)
@@ -208,7 +215,7 @@ namespace UnityEngine
             set(Value(v, t));
         }
 
-        static bool IsEngineValue(Type t) { return t.IsValueType && t.Assembly == typeof(Object).Assembly && t != typeof(Rect) && t != typeof(Bounds); }
+        static bool IsEngineValue(Type t) { return t.IsValueType && t.Assembly == typeof(Object).Assembly && t != typeof(Rect); }
 
         static object Resolve(string path, Type t, Ctx ctx)
         {
