@@ -1,0 +1,4 @@
+// Stands in for NGUI's UISlider: a progress bar the player drags (here: whose value is set).
+public class UISlider : UIProgressBar
+{
+}
