@@ -55,11 +55,7 @@ public class UICamera : MonoBehaviour
     {
         if (mNotifying > 10 || !NGUITools.GetActive(go)) return;
         ++mNotifying;
-        try
-        {
-            if (obj == null) go.SendMessage(funcName, SendMessageOptions.DontRequireReceiver);
-            else go.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);
-        }
+        try { go.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver); }
         finally { --mNotifying; }
     }
 }
