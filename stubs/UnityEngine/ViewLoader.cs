@@ -215,7 +215,7 @@ namespace UnityEngine
             set(Value(v, t));
         }
 
-        static bool IsEngineValue(Type t) { return t.IsValueType && t.Assembly == typeof(Object).Assembly && t != typeof(Rect); }
+        static bool IsEngineValue(Type t) { return t.IsValueType && t.Assembly == typeof(Object).Assembly && t != typeof(Rect) && t != typeof(Bounds); }
 
         static object Resolve(string path, Type t, Ctx ctx)
         {
