@@ -31,6 +31,7 @@
 // child named after the field under the component's object; a Component type: such a child with that
 // component added; an asset type: a blank asset named after the field); null arrays and lists become empty;
 // null strings become ""; null [Serializable] class fields get a new instance (filled the same way, at most 7 levels deep).
+// A placeholder component's own fields get only the empty arrays/lists, "" strings and new [Serializable] instances.
 // Components of a prefab get no Awake/OnEnable until an instance is placed into the scene (Instantiate).
 using System;
 using System.Collections;
