@@ -27,9 +27,9 @@ public class BatteryTimePing : MonoBehaviour {
 
     private void Awake()
     {
-        UIEventManager singleInstance = UIEventManager.instance;
+        var singleInstance = UIEventManager.instance;
         singleInstance.AddEvent<long>(UIEventEnum.PingValue, SetPing_Show);
-        UIEventManager uIEventManager = UIEventManager.instance;
+        var uIEventManager = UIEventManager.instance;
         uIEventManager.AddEvent<int>(UIEventEnum.BatteryChange, SetBatteryPer);
     }
 
@@ -48,9 +48,9 @@ public class BatteryTimePing : MonoBehaviour {
     {
         // Must remove the same handlers added in Awake, or the manager keeps calling into a
         // destroyed object.
-        UIEventManager singleInstance = UIEventManager.instance;
+        var singleInstance = UIEventManager.instance;
         singleInstance.RemoveEvent<long>(UIEventEnum.PingValue, SetPing_Show);
-        UIEventManager uIEventManager = UIEventManager.instance;
+        var uIEventManager = UIEventManager.instance;
         uIEventManager.RemoveEvent<int>(UIEventEnum.BatteryChange, SetBatteryPer);
     }
 

@@ -942,16 +942,6 @@ public enum ShowGoodTipsType
     SHOW_COMPER = 0, SHOW_EQUIP, SHOW_PACKAGE, SHOW_OTHER
 }
 //------------------------------------------------------------------------  
-public enum UICommonHintSprite
-{
-    /// <summary>
-    /// Used as indices into the hint sprites; reorder only together with that list.
-    /// </summary>
-    ReviveRed = 0,
-    ReviveGreen,
-    Color_Green,
-    Color_Yellow
-}
 //------------------------------------------------------------------------ 
 /// <summary>
 /// 日常活动的背景图片索引

@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Data of the logged-in game that many screens share. Members needing an area's classes (player,
+/// map, settings data...) are added with that area.
+/// </summary>
+public class GameGlobalData : SingleInstance<GameGlobalData>
+{
+    /// <summary>
+    /// Type name of the panel opened last.
+    /// </summary>
+    public static string last_UIname = string.Empty;
+
+    /// <summary>
+    /// Payment channel the login server allows (ls2c_pay_type).
+    /// </summary>
+    public static int s_paytype = 0;
+
+    public bool isEnterBoss = false;
+
+    /// <summary>
+    /// Experience the god reward gives now.
+    /// </summary>
+    public int GodRewordEXP = 0;
+
+    public bool m_isShowPlayerMesh = true;
+
+    public SettingTogType ShowPlayerType = SettingTogType.High;
+
+    /// <summary>
+    /// Times each experience ball was used today.
+    /// </summary>
+    public List<int> m_expballUseCount = new List<int>();
+
+    /// <summary>
+    /// Work left to do once the current reward panel closes.
+    /// </summary>
+    public System.Action m_pendingAction;
+
+    public void ImplementAction()
+    {
+        System.Action action = m_pendingAction;
+        m_pendingAction = null;
+        if (action != null)
+            action();
+    }
+}
