@@ -122,14 +122,6 @@ public class EventDelegate
         }
     }
 
-    public static bool IsValid(List<EventDelegate> list)
-    {
-        if (list == null) return false;
-        foreach (EventDelegate del in list)
-            if (del != null && del.isValid) return true;
-        return false;
-    }
-
     public static EventDelegate Set(List<EventDelegate> list, Callback callback)
     {
         if (list == null) return null;
@@ -174,20 +166,6 @@ public class EventDelegate
         for (int i = 0; i < list.Count; ++i)
         {
             if (list[i] != null && list[i].Equals(callback))
-            {
-                list.RemoveAt(i);
-                return true;
-            }
-        }
-        return false;
-    }
-
-    public static bool Remove(List<EventDelegate> list, EventDelegate ev)
-    {
-        if (list == null) return false;
-        for (int i = 0; i < list.Count; ++i)
-        {
-            if (list[i] != null && list[i].Equals(ev))
             {
                 list.RemoveAt(i);
                 return true;

@@ -20,7 +20,6 @@ public class HUDText : MonoBehaviour
     readonly List<Entry> mList = new List<Entry>();
 
     public List<Entry> entries { get { return mList; } }
-    public bool isVisible { get { return mList.Count != 0; } }
 
     /// <summary>Adds a text (numbers get a sign, as damage does) kept for stayDuration plus the fade.
     /// place is the game's ShowHUDType (typed Enum here: that enum lives in a file of the game).</summary>

@@ -12,7 +12,6 @@ public class UIButtonColor : UIWidgetContainer
     }
 
     public GameObject tweenTarget;
-    public Color hover = new Color(225f / 255f, 200f / 255f, 150f / 255f, 1f);
     public Color pressed = new Color(183f / 255f, 163f / 255f, 123f / 255f, 1f);
     public Color disabledColor = Color.grey;
 
@@ -43,11 +42,6 @@ public class UIButtonColor : UIWidgetContainer
         if (isEnabled) SetState(isPressed ? State.Pressed : State.Normal, false);
     }
 
-    protected virtual void OnHover(bool isOver)
-    {
-        if (isEnabled) SetState(isOver ? State.Hover : State.Normal, false);
-    }
-
     /// <summary>Switches the state and tints the target widget at once (no tween is run).</summary>
     public virtual void SetState(State state, bool instant)
     {
@@ -57,7 +51,6 @@ public class UIButtonColor : UIWidgetContainer
         if (mWidget == null) return;
         switch (state)
         {
-            case State.Hover: mWidget.color = hover; break;
             case State.Pressed: mWidget.color = pressed; break;
             case State.Disabled: mWidget.color = disabledColor; break;
             default: mWidget.color = mDefaultColor; break;

@@ -4,22 +4,16 @@ using UnityEngine;
 
 public class UICamera : MonoBehaviour
 {
-    /// <summary>One touch (or the mouse): where it is and what it pressed.</summary>
+    /// <summary>One touch (or the mouse): where it is on the screen and how far it last moved.</summary>
     public class MouseOrTouch
     {
         public Vector2 pos;
         public Vector2 delta;
-        public GameObject current;
-        public GameObject pressed;
     }
 
     public static List<UICamera> list = new List<UICamera>();
-    public static UICamera current;
-    public static Camera currentCamera;
     public static MouseOrTouch currentTouch;
-    public static int currentTouchID = -1;
     public static RaycastHit lastHit;
-    public static GameObject selectedObject;
 
     static int mNotifying = 0;
 

@@ -14,7 +14,6 @@ public class UIScrollView : MonoBehaviour
 
     public Movement movement = Movement.Horizontal;
     public UIWidget.Pivot contentPivot = UIWidget.Pivot.TopLeft;
-    public OnDragNotification onDragStarted;
     public OnDragNotification onDragFinished;
 
     [System.NonSerialized] UIPanel mPanel;
@@ -91,13 +90,10 @@ public class UIScrollView : MonoBehaviour
         MoveRelative(new Vector3(canMoveHorizontally ? delta.x : 0f, canMoveVertically ? delta.y : 0f, 0f));
     }
 
+    /// <summary>A press or release on the content; a release ends a drag.</summary>
     public void Press(bool pressed)
     {
-        if (pressed)
-        {
-            if (onDragStarted != null) onDragStarted();
-        }
-        else if (onDragFinished != null) onDragFinished();
+        if (!pressed && onDragFinished != null) onDragFinished();
     }
 
     void DisableSpring()

@@ -28,14 +28,6 @@ public class UIToggle : UIWidgetContainer
         }
     }
 
-    /// <summary>The active toggle of a group, or null.</summary>
-    public static UIToggle GetActiveToggle(int group)
-    {
-        foreach (UIToggle toggle in list)
-            if (toggle != null && toggle.group == group && toggle.mIsActive) return toggle;
-        return null;
-    }
-
     void OnEnable() { list.Add(this); }
     void OnDisable() { list.Remove(this); }
 
