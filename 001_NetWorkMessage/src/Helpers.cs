@@ -54,14 +54,104 @@ public class Helpers : SingleInstance<Helpers>
         get { return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).ToLocalTime(); }
     }
 
+    /// <summary>
+    /// The game's global settings (row 1 of the GlobalVariable table).
+    /// </summary>
+    public static GlobalVariableDef globalVariable
+    {
+        get { return SingleInstance<GlobalVariableDefManager>.instance.GetDataByID(1); }
+    }
+
     #region client state
     public bool IsApptionDead = false;
     public bool m_isJoykeyPress = false;
     public int batteryValue = 100;
+    /// <summary>
+    /// Map line the player is on, the map's line count, the line asked for, and each line's load.
+    /// </summary>
     public int CurrentLines = 0;
     public int LinesMax = 0;
     public int NextLines = 0;
+    public Dictionary<int, int> m_lineStates = new Dictionary<int, int>();
+    public bool IsChangeMap = false;
+    public bool IsBeginFight = false;
+    public bool b_openfirstpay = false;
+    public MainCharacterPkPattern MainPkModel;
+    public int NpcMapID = 0;
+    /// <summary>
+    /// Highest level the server allows now.
+    /// </summary>
+    public int curServerLvLimit = 0;
+    /// <summary>
+    /// Server ids of the equipped items.
+    /// </summary>
+    public List<long> equipNum = new List<long>();
+    /// <summary>
+    /// Level and gold that open each next five bag slots.
+    /// </summary>
+    public List<int> openBagLv = new List<int>();
+    public List<int> openBagGold = new List<int>();
+    public PackageLeftMenu CURRENT_PACKAGELEFT;
+    public bool IsOpenBookShop = false;
+    public bool IsOpenBagShop = false;
+    public bool IsCurrentShop = false;
+    public bool IsKeepShopScroll = false;
+    public bool SandState = false;
+    public bool isOpenRechargeRanking = false;
+    /// <summary>
+    /// Locks chosen in the refining and gem-recast panels, and their maxima.
+    /// </summary>
+    public int CurrentLockNum = 0;
+    public int CurrentLockMax = 0;
+    public int CurRecostLockNum = 0;
+    public int CurRecostLockMax = 0;
+    /// <summary>
+    /// Panel a push notification asked to open.
+    /// </summary>
+    public string pushPanel = string.Empty;
     #endregion
+
+    /// <summary>
+    /// A career's name.
+    /// </summary>
+    public static string GetCareer(CommonEnum.Career_Type career)
+    {
+        switch (career)
+        {
+            case CommonEnum.Career_Type.Warrior: return Language(Define.ID_CareerWarrior);
+            case CommonEnum.Career_Type.Master: return Language(Define.ID_CareerMaster);
+            case CommonEnum.Career_Type.Taoist: return Language(Define.ID_CareerTaoist);
+            default: return career.ToString();
+        }
+    }
+
+    /// <summary>
+    /// Name of the career an item is for.
+    /// </summary>
+    public string GetOccupationString(int career)
+    {
+        return GetCareer((CommonEnum.Career_Type)career);
+    }
+
+    /// <summary>
+    /// The text in its quality's colour (NGUI colour tags); also shown on label when one is given.
+    /// </summary>
+    public string GetStringByQuality(string text, int quality, UILabel label = null)
+    {
+        string colour;
+        switch ((CommonEnum.Item_Quality)quality)
+        {
+            case CommonEnum.Item_Quality.Green: colour = "00ff00"; break;
+            case CommonEnum.Item_Quality.Blue: colour = "00a2ff"; break;
+            case CommonEnum.Item_Quality.Purple: colour = "c040ff"; break;
+            case CommonEnum.Item_Quality.Gold: colour = "ffc000"; break;
+            default: colour = "ffffff"; break;
+        }
+        string coloured = "[" + colour + "]" + text + "[-]";
+        if (label != null)
+            label.text = coloured;
+        return coloured;
+    }
 
     /// <summary>
     /// Styles a tab's label: the chosen colour for a selected tab, the plain one otherwise; a language
