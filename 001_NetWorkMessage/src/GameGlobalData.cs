@@ -33,6 +33,11 @@ public class GameGlobalData : SingleInstance<GameGlobalData>
     public List<int> m_expballUseCount = new List<int>();
 
     /// <summary>
+    /// The box item being opened, kept until the server says what was inside.
+    /// </summary>
+    public Item OpenRewordSaveItem;
+
+    /// <summary>
     /// Work left to do once the current reward panel closes.
     /// </summary>
     public System.Action m_pendingAction;
