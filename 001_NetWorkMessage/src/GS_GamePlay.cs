@@ -1,15 +1,52 @@
+using Scene;
+using SingleInstance;
+
 /// <summary>
-/// Playing: the main game screen.
+/// Playing: the scene state machine loads the map the game entered, and loads again each time the
+/// server moves the player to another map.
 /// </summary>
 public class GS_GamePlay : GameState
 {
+    private SceneFSM m_sceneFSM;
+    private int m_loadedMap = -1;
+
     public override GameStateEnum StateType
     {
         get { return GameStateEnum.Game_Play; }
     }
 
-    protected override string PanelName
+    public override void Enter(Game game)
     {
-        get { return "UIMain"; }
+        base.Enter(game);
+        m_sceneFSM = new SceneFSM();
+        m_sceneFSM.m_data = new SceneStateData();
+        m_sceneFSM.m_data.m_fsm = m_sceneFSM;
+        SingleInstance<NetWorkEventMananger>.instance.AddEvent(NetWorkEventEnum.ChangeMap_MessageGet, MapChanged);
+        Load(ChangeMapTypeEnum.EnterGame);
+    }
+
+    public override void Execute(Game game)
+    {
+        m_sceneFSM.Update();
+    }
+
+    public override void Exit(Game game)
+    {
+        SingleInstance<NetWorkEventMananger>.instance.RemoveEvent(NetWorkEventEnum.ChangeMap_MessageGet, MapChanged);
+        base.Exit(game);
+    }
+
+    // The server's map change answer: a map other than the loaded one is loaded.
+    void MapChanged()
+    {
+        if (SingleInstance<GameGlobalData>.instance.mapData.m_mapID != m_loadedMap)
+            Load(ChangeMapTypeEnum.ChangeMap);
+    }
+
+    void Load(ChangeMapTypeEnum type)
+    {
+        m_loadedMap = SingleInstance<GameGlobalData>.instance.mapData.m_mapID;
+        m_sceneFSM.m_data.m_changeMapType = type;
+        m_sceneFSM.NextState(new SceneLoadState());
     }
 }

@@ -16,6 +16,11 @@ public class GameGlobalData : SingleInstance<GameGlobalData>
     /// </summary>
     public static int s_paytype = 0;
 
+    /// <summary>
+    /// The map the player is on.
+    /// </summary>
+    public MapData mapData = new MapData();
+
     public bool isEnterBoss = false;
 
     /// <summary>
