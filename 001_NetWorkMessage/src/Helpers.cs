@@ -12,11 +12,6 @@ public class Helpers : SingleInstance<Helpers>
     public const int secondOfDay = 86400;
 
     /// <summary>
-    /// Slots of the bag.
-    /// </summary>
-    public static int MAX_PACKAGE = 200;
-
-    /// <summary>
     /// Text of a language id.
     /// </summary>
     public static string Language(int id)
