@@ -18,6 +18,14 @@ public abstract class CharacterState<TType, TOwner> : IState<TOwner>
         get { return m_type; }
     }
 
+    /// <summary>
+    /// Whether the character may start walking from this state.
+    /// </summary>
+    public virtual bool IsCanMove()
+    {
+        return true;
+    }
+
     public bool KindOf(TType type)
     {
         return EqualityComparer<TType>.Default.Equals(m_type, type);

@@ -8,13 +8,29 @@ public class FSMMachine<TData, TState> where TState : class, IState<TData>
 
     protected TState m_currentState;
 
+    /// <summary>
+    /// State queued to follow the current one when it ends; any direct change drops it.
+    /// </summary>
+    protected TState m_nextState;
+
     public TState GetState()
     {
         return m_currentState;
     }
 
+    public TState GetNextState()
+    {
+        return m_nextState;
+    }
+
+    public void SetNextState(TState state)
+    {
+        m_nextState = state;
+    }
+
     public virtual void NextState(TState state)
     {
+        m_nextState = null;
         TState last = m_currentState;
         m_currentState = state;
         if (last != null)

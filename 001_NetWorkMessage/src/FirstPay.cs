@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using CommonEnum;
 using ProtoNetWorkMessage;
 using SingleInstance;
-using UISystem;
 using UnityEngine;
 
 /// <summary>

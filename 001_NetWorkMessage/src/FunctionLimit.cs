@@ -1,6 +1,5 @@
 using UnityEngine;
 using SingleInstance;
-using Task;
 using UICommon;
 using UnityCommon;
 /// <summary>

@@ -36,11 +36,12 @@ public class GS_GamePlay : GameState
         base.Exit(game);
     }
 
-    // The server's map change answer: a map other than the loaded one is loaded.
+    // The server's map change answer: a map other than the loaded one is loaded, and the same map
+    // again after a line change.
     void MapChanged()
     {
-        if (SingleInstance<GameGlobalData>.instance.mapData.m_mapID != m_loadedMap)
-            Load(ChangeMapTypeEnum.ChangeMap);
+        if (SingleInstance<GameGlobalData>.instance.mapData.m_mapID != m_loadedMap || SceneHelper.LineChanging)
+            Load(SceneHelper.TakeChangeType());
     }
 
     void Load(ChangeMapTypeEnum type)

@@ -17,9 +17,29 @@ public class GameGlobalData : SingleInstance<GameGlobalData>
     public static int s_paytype = 0;
 
     /// <summary>
+    /// The account logged in on the login server.
+    /// </summary>
+    public UserData userData = new UserData();
+
+    /// <summary>
     /// The map the player is on.
     /// </summary>
     public MapData mapData = new MapData();
+
+    /// <summary>
+    /// The logged-in player: info, money, bag, equipment, skills.
+    /// </summary>
+    public PlayerData playerData = new PlayerData();
+
+    /// <summary>
+    /// The copy the player is in.
+    /// </summary>
+    public CopyData copyData = new CopyData();
+
+    /// <summary>
+    /// The box the player opened last, kept until the server's box result arrives.
+    /// </summary>
+    public Item OpenRewordSaveItem;
 
     public bool isEnterBoss = false;
 
@@ -30,17 +50,22 @@ public class GameGlobalData : SingleInstance<GameGlobalData>
 
     public bool m_isShowPlayerMesh = true;
 
+    /// <summary>
+    /// The main character's target (selected or found by auto fight); null for none.
+    /// </summary>
+    public MessageCharacterController m_seleteChatacter;
+
+    /// <summary>
+    /// Auto potion and quick key settings.
+    /// </summary>
+    public SettingData settingData = new SettingData();
+
     public SettingTogType ShowPlayerType = SettingTogType.High;
 
     /// <summary>
     /// Times each experience ball was used today.
     /// </summary>
     public List<int> m_expballUseCount = new List<int>();
-
-    /// <summary>
-    /// The box item being opened, kept until the server says what was inside.
-    /// </summary>
-    public Item OpenRewordSaveItem;
 
     /// <summary>
     /// Work left to do once the current reward panel closes.

@@ -279,7 +279,7 @@ public class InfoPanel : MonoBehaviour
         Item itemLeft = SingleInstance<FashionMaterialData>.Instance.GetItemByID(_materialLeftID);
         if (itemLeft != null && _materialLeftID != 0)
         {
-            _itemLeft.SetView(itemLeft.Icon, itemLeft.count.number, _materialLeftNum, itemLeft);
+            _itemLeft.SetView(itemLeft.Icon, itemLeft.number, _materialLeftNum, itemLeft);
         }
         else if (itemLeft == null && _materialLeftID != 0)
         {
@@ -289,7 +289,7 @@ public class InfoPanel : MonoBehaviour
         Item itemRight = SingleInstance<FashionMaterialData>.Instance.GetItemByID(_materialRightID);
         if (itemRight != null && _materialRightID != 0)
         {
-            _itemRight.SetView(itemRight.Icon, itemRight.count.number, _materialRightNum, itemRight);
+            _itemRight.SetView(itemRight.Icon, itemRight.number, _materialRightNum, itemRight);
         }
         else if (itemRight == null && _materialRightID != 0)
         {
@@ -300,11 +300,11 @@ public class InfoPanel : MonoBehaviour
         // from the previous outfit. Here having exactly the required count is enough.
         if (itemLeft != null)
         {
-            _enoughLeftMaterail = (itemLeft.count.number) >= _materialLeftNum;
+            _enoughLeftMaterail = (itemLeft.number) >= _materialLeftNum;
         }
         if (itemRight != null)
         {
-            _enoughRightMaterail = (itemRight.count.number) >= _materialRightNum;
+            _enoughRightMaterail = (itemRight.number) >= _materialRightNum;
         }
 
         // With a single material the left slot is centred, the right slot is hidden and the right

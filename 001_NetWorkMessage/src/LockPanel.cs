@@ -218,7 +218,7 @@ public class LockPanel : MonoBehaviour
         Item itemLeft = SingleInstance<FashionMaterialData>.Instance.GetItemByID(_materialLeftID);
         if (itemLeft != null)
         {
-            _itemLeft.SetView(itemLeft.Icon, itemLeft.count.number, _materialLeftNum, itemLeft);
+            _itemLeft.SetView(itemLeft.Icon, itemLeft.number, _materialLeftNum, itemLeft);
         }
         else
         {
@@ -228,7 +228,7 @@ public class LockPanel : MonoBehaviour
         Item itemRight = SingleInstance<FashionMaterialData>.Instance.GetItemByID(_materialRightID);
         if (itemRight != null && _materialRightID != 0) 
         {
-            _itemRight.SetView(itemRight.Icon, itemRight.count.number, _materialRightNum, itemRight);
+            _itemRight.SetView(itemRight.Icon, itemRight.number, _materialRightNum, itemRight);
         }
         else if (itemRight == null && _materialRightID != 0)
         {
@@ -239,11 +239,11 @@ public class LockPanel : MonoBehaviour
         {
             // Here the held count must be strictly greater than the requirement, e.g. 5 held
             // against 5 needed fails, unlike the upgrade check in InfoPanel.
-            _enoughLeftMaterail = (itemLeft.count.number) > _materialLeftNum;
+            _enoughLeftMaterail = (itemLeft.number) > _materialLeftNum;
         }
         if (itemRight != null)
         {
-            _enoughRightMaterail = (itemRight.count.number) > _materialRightNum;
+            _enoughRightMaterail = (itemRight.number) > _materialRightNum;
         }
 
         if (_materialRightID == 0)

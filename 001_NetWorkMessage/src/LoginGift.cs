@@ -40,7 +40,7 @@ public class LoginGift : MonoBehaviour
         {
             for (int i = 0; i < data.prize.Count; i++)
             {
-                if (data.prize[i].prizeState == Prize_State.CanGot)
+                if (data.prize[i].prizeState == ActivityPrizeState_Type.Can)
                 {
                     // Only the first prize that can be collected is tracked, and the button shows
                     // only when one exists.

@@ -25,6 +25,19 @@ public class MainCharacterDeadState : CharacterState<CharacterStateType, MainCha
         get { return m_playDie; }
     }
 
+    public override bool IsCanMove()
+    {
+        return false;
+    }
+
+    /// <summary>
+    /// The character falls (or already lies) dead.
+    /// </summary>
+    public override void Enter(MainCharacterController owner)
+    {
+        owner.Play("Dead", 0, m_playDie ? 0f : 1f);
+    }
+
     public void Send()
     {
         SingleInstance<UIManager>.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint(

@@ -485,9 +485,7 @@ public class MosaicRight : MonoBehaviour {
                 else if (type > 0 && type < 12)
                 {
                     m_label.text = Helpers.Language(990501);
-                    // The match tests hole_id - 1 against the 1-based index, which picks a
-                    // different socket from the one clicked.
-                    curType = (Item_Stone_Type)curEquipMent.GetStone_Item_Info.Find(x => (x.hole_id - 1).Equals(index)).type;
+                    curType = (Item_Stone_Type)curEquipMent.GetStone_Item_Info.Find(x => x.hole_id.Equals(index)).type;
                 }
                 else
                 {

@@ -1,7 +1,3 @@
-// The game shipped part of LitJson's source (JsonDefines.cs, WrapperFactory.cs) beside the library;
-// their global copies name the library's wrapper interface unqualified.
-global using IJsonWrapper = LitJson.IJsonWrapper;
-
 // Namespaces the game's scripts import but take nothing from (their types came from plug-ins or code not
 // shipped); each needs a declaration for the imports to bind. Remove a line when a real type lands there.
 namespace Asset { internal static class NamespaceMarker { } }

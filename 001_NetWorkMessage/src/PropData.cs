@@ -7,6 +7,10 @@ public class PropData
     public ItemDef def;
     public int number;
     public bool bind;
+    /// <summary>
+    /// The worn equipment shown, when the data stands for one (forge panels); else null.
+    /// </summary>
+    public EquipMent equip;
 
     private Item m_prop;
 
@@ -17,6 +21,16 @@ public class PropData
     public PropData(int id, int number, bool bind = false)
     {
         Set(id, number, bind);
+    }
+
+    /// <summary>
+    /// A worn piece of equipment: its own item (with its strengthening) is shown.
+    /// </summary>
+    public PropData(EquipMent equip, int number, bool bind = false)
+    {
+        Set(equip.m_Item.ItemID, number, bind);
+        this.equip = equip;
+        m_prop = equip.m_Item;
     }
 
     public int id
@@ -40,11 +54,24 @@ public class PropData
         }
     }
 
+    /// <summary>
+    /// A new count for the same item (the item shown follows it).
+    /// </summary>
+    public void UpdateNumber(int number)
+    {
+        this.number = number;
+        if (equip == null)
+        {
+            m_prop = null;
+        }
+    }
+
     public void Set(int id, int number, bool bind)
     {
         def = SingleInstance<ItemDefManager>.instance.GetDataByID(id);
         this.number = number;
         this.bind = bind;
+        equip = null;
         m_prop = null;
     }
 }

@@ -353,10 +353,6 @@ public enum TaskBroadcast
 }
 /******************** Task begin Define ********************/
 
-public enum TaskState
-{
-    TaskCannotGet = 0, TaskCanGet = 1, TaskGoing = 2, TaskCanComplete = 3, TaskYetComplete = 4
-}
 public enum TaskTargetState
 {
     TargetNotStart = 0, TargetGoing = 1, TargetComplete = 2

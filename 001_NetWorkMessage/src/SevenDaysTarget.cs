@@ -159,7 +159,7 @@ public class SevenDaysTarget : MonoBehaviour
                 {
                     foreach (SevenactiveData d in list)
                     {
-                        if (d.prizeState == ActivePrizeState_Type.noGet)
+                        if (d.prizeState == PrizeStateEnum.Mailbox)
                         {
                             active = true;
                             break;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DebugTools;
+using UnityCommon.DebugTools;
 using SingleInstance;
 
 public class SpecialCopyData : SingleInstance<SpecialCopyData>

@@ -5,7 +5,6 @@ using CommonEnum;
 using ProtoNetWorkMessage;
 using Events;
 using SingleInstance;
-using UISystem;
 using UnityEngine;
 
 

@@ -1,6 +1,5 @@
 using Events;
 using SingleInstance;
-using UISystem;
 using UnityEngine;
 
 

@@ -9,7 +9,6 @@ using System.Reflection;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Threading;
-using Assets.Script.NetWorkHandler.ServerMessage;
 using Net;
 using ProtoNetWorkMessage;
 
@@ -19,6 +18,13 @@ public class StandInServer
     /// The map the game starts on; it is a row of the map table.
     /// </summary>
     public const int FirstMap = 1001;
+
+    /// <summary>
+    /// Where a role enters the first map (server units, hundredths of a world unit), and the life,
+    /// mana and walking speed (hundredths of a unit a second) a role has.
+    /// </summary>
+    public const int StartX = 9000, StartY = 9000;
+    public const int RoleLife = 1000, RoleMana = 500, RoleSpeed = 350;
 
     private class Session
     {
@@ -36,8 +42,8 @@ public class StandInServer
     private static readonly JsonSerializerOptions s_json = new JsonSerializerOptions { PreferredObjectCreationHandling = JsonObjectCreationHandling.Populate };
 
     private readonly TextWriter m_log;
-    private readonly Dictionary<int, Type> m_requests = new Dictionary<int, Type>();
-    private readonly Dictionary<Type, int> m_answers = new Dictionary<Type, int>();
+    private readonly Dictionary<int, Type> m_messages = new Dictionary<int, Type>();
+    private readonly Dictionary<Type, int> m_ids = new Dictionary<Type, int>();
     private readonly Dictionary<string, Account> m_accounts = new Dictionary<string, Account>();
     private TcpListener m_loginListener;
     private TcpListener m_gameListener;
@@ -51,23 +57,19 @@ public class StandInServer
     public StandInServer(TextWriter log)
     {
         m_log = log;
-        // Client messages by the id their GameCode names: cmd_c2gs_login is c2gs_login, and
+        // Messages by the id their GameCode names: cmd_c2gs_login is c2gs_login, and
         // CMD_C2LS_RequestGameServerList is c2ls_request_game_server_list (case and '_' aside).
-        Dictionary<string, Type> messages = typeof(GameCode).Assembly.GetTypes()
+        Dictionary<string, Type> messages = typeof(ProtoNetWorkMessage.GameCode).Assembly.GetTypes()
             .Where(t => t.Namespace == "ProtoNetWorkMessage" && t.IsClass)
             .GroupBy(t => Plain(t.Name)).ToDictionary(g => g.Key, g => g.First());
-        foreach (FieldInfo code in typeof(GameCode).GetFields(BindingFlags.Public | BindingFlags.Static))
+        foreach (FieldInfo code in typeof(ProtoNetWorkMessage.GameCode).GetFields(BindingFlags.Public | BindingFlags.Static))
         {
             Type type;
             if (messages.TryGetValue(Plain(code.Name).Substring(3), out type))
             {
-                m_requests[(int)code.GetRawConstantValue()] = type;
+                m_messages[(int)code.GetRawConstantValue()] = type;
+                m_ids.TryAdd(type, (int)code.GetRawConstantValue());
             }
-        }
-        // Server messages by the id of the client processor that handles them.
-        foreach (KeyValuePair<int, Type> processer in MessageDispatcher.processers.OrderBy(p => p.Key))
-        {
-            m_answers.TryAdd(MessageDispatcher.MessageTypeOf(processer.Value), processer.Key);
         }
     }
 
@@ -107,10 +109,10 @@ public class StandInServer
     /// </summary>
     public string Push(string name, string json)
     {
-        Type type = typeof(GameCode).Assembly.GetType("ProtoNetWorkMessage." + name);
-        if (type == null || !m_answers.ContainsKey(type))
+        Type type = typeof(ProtoNetWorkMessage.GameCode).Assembly.GetType("ProtoNetWorkMessage." + name);
+        if (type == null || !m_ids.ContainsKey(type))
         {
-            return "no client processor for " + name;
+            return "no message " + name + " in GameCode";
         }
         Session session = name.StartsWith("ls2c") ? m_loginSession : m_gameSession;
         if (session == null)
@@ -169,7 +171,7 @@ public class StandInServer
             while (MessageFrame.Read(session.stream, out id, out body))
             {
                 Type type;
-                if (!m_requests.TryGetValue(id, out type))
+                if (!m_messages.TryGetValue(id, out type))
                 {
                     m_log.WriteLine("<- unknown message " + id);
                     continue;
@@ -178,7 +180,14 @@ public class StandInServer
                 m_log.WriteLine("<- " + type.Name + " " + JsonSerializer.Serialize(msg, type, s_json));
                 lock (m_accounts)
                 {
-                    Answer(session, msg);
+                    try
+                    {
+                        Answer(session, msg);
+                    }
+                    catch (Exception e) when (!(e is IOException))
+                    {
+                        m_log.WriteLine("! " + type.Name + ": " + e.Message);
+                    }
                 }
             }
         }
@@ -193,7 +202,7 @@ public class StandInServer
     private void Send(Session session, object msg)
     {
         Type type = msg.GetType();
-        byte[] frame = MessageFrame.Pack(m_answers[type], msg);
+        byte[] frame = MessageFrame.Pack(m_ids[type], msg);
         lock (session)
         {
             session.stream.Write(frame, 0, frame.Length);
@@ -276,8 +285,8 @@ public class StandInServer
             case c2gs_enter_game m:
                 {
                     player_info role = AccountOf(session.userId).roles.First(r => r.player_id == m.player_id);
-                    Send(session, new gs2c_enter_game_ret { map_data_id = FirstMap });
-                    Send(session, new gs2c_player_property { player_id = role.player_id, name = role.name, career = role.career, level = role.level });
+                    Send(session, new gs2c_enter_game_ret { map_data_id = FirstMap, x = StartX, y = StartY });
+                    Send(session, new gs2c_player_property { player_id = role.player_id, name = role.name, career = role.career, level = role.level, hp = RoleLife, hp_total = RoleLife, mp = RoleMana, mp_total = RoleMana, speed = RoleSpeed });
                     Send(session, new gs2c_change_map { map_id = FirstMap, line_id = 1 });
                 }
                 break;

@@ -102,8 +102,33 @@ public static class Program
                     Console.WriteLine("typed " + UITree.PathOf(go));
                 }
                 return 1;
+            case "press":
+            case "release":
+            case "drag":
+                {
+                    GameObject target = parts.Length > 1 ? UITree.Find(parts[1]) : null;
+                    float dx = 0, dy = 0;
+                    if (target == null || (parts[0] == "drag" && (parts.Length < 4 || !float.TryParse(parts[2], out dx) || !float.TryParse(parts[3], out dy))))
+                    {
+                        Console.WriteLine("usage: press PATH | drag PATH DX DY | release PATH (an active object)");
+                        return 0;
+                    }
+                    // A touch held on the object, as NGUI reports a finger: press, moves, release.
+                    if (UICamera.currentTouch == null)
+                        UICamera.currentTouch = new UICamera.MouseOrTouch { pos = new Vector2(Screen.width / 2, Screen.height / 2) };
+                    if (parts[0] == "drag")
+                    {
+                        UICamera.currentTouch.delta = new Vector2(dx, dy);
+                        UICamera.currentTouch.pos += UICamera.currentTouch.delta;
+                        UICamera.Notify(target, "OnDrag", UICamera.currentTouch.delta);
+                    }
+                    else
+                        UICamera.Notify(target, "OnPress", parts[0] == "press");
+                    Console.WriteLine(parts[0] + (parts[0] == "drag" ? "ged " : (parts[0] == "press" ? "ed " : "d ")) + UITree.PathOf(target));
+                    return 1;
+                }
             default:
-                Console.WriteLine("commands: ui | click PATH | type PATH TEXT | frames N | quit");
+                Console.WriteLine("commands: ui | click PATH | type PATH TEXT | press PATH | drag PATH DX DY | release PATH | frames N | quit");
                 return 0;
         }
     }

@@ -1,4 +1,4 @@
-// Part of the player stand-in: prints the active UI tree and finds objects by path for the ui/click/type commands.
+// Part of the player stand-in: prints the active UI tree and the scene's characters, and finds objects by path for the ui/click/type commands.
 using System.Text;
 using UnityEngine;
 
@@ -19,7 +19,31 @@ public static class UITree
             return sb.ToString();
         }
         Print(uiRoot.transform.root, 0, sb);
+        PrintScene(sb);
         return sb.ToString();
+    }
+
+    /// <summary>
+    /// The characters in the scene: server id, kind, ground position, life, the action played and
+    /// the name their head shows; the main character is marked.
+    /// </summary>
+    static void PrintScene(StringBuilder sb)
+    {
+        foreach (CharacterBase c in Object.FindObjectsOfType<CharacterBase>())
+        {
+            if (!c.gameObject.activeInHierarchy || c.m_info == null)
+                continue;
+            Vector3 p = c.transform.position;
+            Animator animator = c.GetComponentInChildren<Animator>();
+            HUDHead head = c.GetComponentInChildren<HUDHead>();
+            UILabel name = head != null ? head.GetComponentInChildren<UILabel>() : null;
+            sb.Append("unit ").Append(c.m_info.m_ID).Append(c.mMainCharacter ? " [main]" : "").Append(' ').Append(c.m_info.m_objType)
+              .Append(" pos=(").Append(p.x.ToString("0.#")).Append(", ").Append(p.z.ToString("0.#")).Append(')')
+              .Append(" hp=").Append(c.m_info.m_HP).Append('/').Append(c.m_info.m_maxHP);
+            if (animator != null) sb.Append(" action=").Append(animator.currentState);
+            if (name != null) sb.Append(" head=\"").Append(name.text).Append('"');
+            sb.AppendLine();
+        }
     }
 
     static void Print(Transform t, int depth, StringBuilder sb)

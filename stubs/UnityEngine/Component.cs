@@ -68,6 +68,8 @@ namespace UnityEngine
                 if (this is MonoBehaviour mb && !m_destroyed && m_gameObject != null && m_gameObject.IsLive) Life.EnabledChanged(mb, value);
             }
         }
+        [Obsolete("use gameObject.activeSelf/SetActive")]
+        public bool active { get { return m_gameObject.activeInHierarchy; } set { m_gameObject.SetActive(value); } }
         public bool isActiveAndEnabled { get { return m_Enabled && m_gameObject != null && m_gameObject.activeInHierarchy; } }
     }
 }

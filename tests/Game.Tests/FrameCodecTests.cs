@@ -26,4 +26,13 @@ public class FrameCodecTests
         }
         Assert.False(MessageFrame.Read(stream, out _, out _));
     }
+
+    [Fact]
+    public void EmptyMessageIsHeadOnly()
+    {
+        byte[] frame = MessageFrame.Pack(GameCode.CMD_C2LS_RequestGameServerList, new c2ls_request_game_server_list());
+        Assert.Equal(new byte[] { 0, 0, 0, 4, 0, 0, 0x27, 0x15 }, frame);
+        Assert.True(MessageFrame.Read(new MemoryStream(frame), out int id, out byte[] body));
+        Assert.Equal((10005, 0), (id, body.Length));
+    }
 }

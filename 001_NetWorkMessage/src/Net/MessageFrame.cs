@@ -15,6 +15,7 @@ namespace Net
         public static byte[] Pack(int id, object msg)
         {
             MemoryStream stream = new MemoryStream();
+            stream.SetLength(HeadSize);
             stream.Position = HeadSize;
             ProtoBuf.Serializer.NonGeneric.Serialize(stream, msg);
             byte[] frame = stream.ToArray();

@@ -1,6 +1,7 @@
 using UnityEngine;
 using ProtoNetWorkMessage;
 using UnityCommon.DebugTools;
+using DebugTools = UnityCommon.DebugTools;
 
 namespace NetWorkMessage
 {

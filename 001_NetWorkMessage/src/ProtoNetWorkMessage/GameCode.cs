@@ -23,6 +23,7 @@ namespace ProtoNetWorkMessage
     public const int cmd_gs2c_buffer_attach = 12013;
     public const int cmd_gs2c_buffer_remove = 12014;
     public const int cmd_gs2c_role_effect = 12016;
+    public const int cmd_c2gs_use_skill = 12017;
     public const int cmd_gs2c_use_skill = 12018;
     public const int cmd_gs2c_skill_effect = 12020;
     public const int cmd_c2gs_recover_life = 12023;
@@ -35,7 +36,9 @@ namespace ProtoNetWorkMessage
     public const int cmd_c2gs_choose_camp = 12045;
     public const int cmd_c2gs_open_skill = 12046;
     public const int cmd_c2gs_set_skill = 12047;
+    public const int cmd_c2gs_change_line = 13000;
     public const int cmd_gs2c_change_map = 13001;
+    public const int cmd_c2gs_pre_changemap_at_transport = 13002;
     public const int cmd_gs2c_pre_changemap_at_transport = 13003;
     public const int cmd_c2gs_get_lines = 13005;
     public const int cmd_gs2c_get_lines = 13006;
@@ -63,7 +66,11 @@ namespace ProtoNetWorkMessage
     public const int cmd_gs2c_tower_challenge_num = 13037;
     public const int cmd_gs2c_team_copy_wave = 13038;
     public const int cmd_c2gs_buy_copy_map_cd = 13039;
+    public const int cmd_gs2c_all_dreamland_boss_info = 13040;
+    public const int cmd_gs2c_dreamland_boss_info_update = 13041;
+    public const int cmd_c2gs_player_move = 14001;
     public const int cmd_gs2c_player_move = 14002;
+    public const int cmd_c2gs_player_stop_move = 14003;
     public const int cmd_gs2c_player_stop_move = 14004;
     public const int cmd_gs2c_player_sync_pos = 14005;
     public const int cmd_gs2c_look_info_player = 14006;
@@ -82,6 +89,8 @@ namespace ProtoNetWorkMessage
     public const int cmd_gs2c_pet_info = 14020;
     public const int cmd_gs2c_skill_push_role_list = 14022;
     public const int cmd_gs2c_monster_sync_pos = 14023;
+    public const int cmd_c2gs_gather = 14024;
+    public const int cmd_c2gs_pick_item = 14025;
     public const int cmd_gs2c_chat = 15002;
     public const int cmd_gs2c_chat_private_to_recver = 15004;
     public const int cmd_gs2c_chat_private_to_sender = 15006;
@@ -124,6 +133,17 @@ namespace ProtoNetWorkMessage
     public const int cmd_c2gs_stone_hole = 17050;
     public const int cmd_c2gs_stone_inlay = 17051;
     public const int cmd_c2gs_unequip_item = 17052;
+    public const int cmd_gs2c_equip_streng = 17060;
+    public const int cmd_gs2c_equip_xilian = 17061;
+    public const int cmd_gs2c_stone_inlay = 17062;
+    public const int cmd_gs2c_equip_star = 17063;
+    public const int cmd_gs2c_combine = 17064;
+    public const int cmd_c2gs_accept_task = 18001;
+    public const int cmd_gs2c_accept_task = 18002;
+    public const int cmd_c2gs_complete_task = 18003;
+    public const int cmd_gs2c_complete_task = 18004;
+    public const int cmd_gs2c_task_progress = 18005;
+    public const int cmd_gs2c_task_list = 18006;
     public const int cmd_gs2c_return_comment_link = 20032;
     public const int cmd_c2gs_get_shop_items = 21002;
     public const int cmd_gs2c_get_shop_items = 21003;
@@ -152,13 +172,19 @@ namespace ProtoNetWorkMessage
     public const int cmd_gs2c_get_league_list = 29002;
     public const int cmd_c2gs_create_league = 29003;
     public const int cmd_gs2c_create_league = 29004;
+    public const int cmd_c2gs_get_league_info = 29005;
     public const int cmd_gs2c_get_league_info = 29006;
+    public const int cmd_c2gs_get_league_member = 29007;
     public const int cmd_gs2c_get_league_member = 29008;
     public const int cmd_c2gs_apply_league = 29009;
     public const int cmd_gs2c_apply_league = 29010;
+    public const int cmd_c2gs_open_apply_league = 29011;
     public const int cmd_gs2c_open_apply_league = 29012;
+    public const int cmd_c2gs_apply_op_league = 29013;
     public const int cmd_gs2c_apply_op_league = 29014;
+    public const int cmd_c2gs_op_role_league = 29015;
     public const int cmd_gs2c_op_role_league = 29016;
+    public const int cmd_c2gs_change_leader_league = 29017;
     public const int cmd_gs2c_change_leader_league = 29018;
     public const int cmd_c2gs_devote_league = 29020;
     public const int cmd_gs2c_devote_league = 29021;
@@ -174,8 +200,20 @@ namespace ProtoNetWorkMessage
     public const int cmd_gs2c_league_lv_building_skill = 29062;
     public const int cmd_gs2c_league_lv_cjg = 29066;
     public const int cmd_gs2c_worship_info = 29068;
+    public const int cmd_c2gs_worship = 29069;
     public const int cmd_gs2c_worship_state = 29070;
     public const int cmd_c2gs_level_up_league = 29071;
+    public const int cmd_c2gs_shabake_time = 29080;
+    public const int cmd_gs2c_shabake_time = 29081;
+    public const int cmd_c2gs_open_shabake = 29082;
+    public const int cmd_gs2c_open_shabake = 29083;
+    public const int cmd_c2gs_get_shabake_award = 29084;
+    public const int cmd_c2gs_open_copy_league = 29085;
+    public const int cmd_c2gs_house_open = 29086;
+    public const int cmd_c2gs_house_donate = 29087;
+    public const int cmd_c2gs_house_logs = 29088;
+    public const int cmd_c2gs_open_league_auction = 29089;
+    public const int cmd_c2gs_close_league_auction = 29090;
     public const int cmd_c2gs_pre_enter_map_activity = 31001;
     public const int cmd_gs2c_pre_enter_map_activity = 31002;
     public const int cmd_gs2c_offline_exp = 32001;
@@ -205,6 +243,18 @@ namespace ProtoNetWorkMessage
     public const int cmd_c2gs_rank_reward_info = 32102;
     public const int cmd_c2gs_resource_recovery_akey = 32103;
     public const int cmd_c2gs_resource_recovery_commen = 32104;
+    public const int cmd_gs2c_active_info = 32105;
+    public const int cmd_gs2c_active_state = 32106;
+    public const int cmd_gs2c_get_active_award = 32107;
+    public const int cmd_gs2c_sign_in_info = 32108;
+    public const int cmd_gs2c_get_sign_in_award = 32109;
+    public const int cmd_gs2c_friend_list = 32120;
+    public const int cmd_gs2c_friend_update = 32121;
+    public const int cmd_c2gs_invite_team = 32122;
+    public const int cmd_gs2c_get_pay_list = 32130;
+    public const int cmd_gs2c_pay_type = 32131;
+    public const int cmd_gs2c_vip_info = 32132;
+    public const int cmd_gs2c_auction_open = 32123;
   }
 }
 

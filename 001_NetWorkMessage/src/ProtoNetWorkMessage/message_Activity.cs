@@ -692,6 +692,142 @@ namespace ProtoNetWorkMessage
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
     { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
   }
+
+  // An activity's progress (state) and its taken prizes (prize_state, bit n for the prize of order n).
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"gs2c_active_state")]
+  public class gs2c_active_state : global::ProtoBuf.IExtensible
+  {
+    private int _id;
+    private int _state;
+    private int _prize_state;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int id
+    {
+      get { return _id; }
+      set { _id = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int state
+    {
+      get { return _state; }
+      set { _state = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"prize_state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int prize_state
+    {
+      get { return _prize_state; }
+      set { _prize_state = value; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  // The month's sign-in: signed days (sign, bit n for day n), today's order, the streak and the taken streak rewards (bits by streak day).
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"gs2c_sign_in_info")]
+  public class gs2c_sign_in_info : global::ProtoBuf.IExtensible
+  {
+    private int _sign;
+    private int _order;
+    private int _serial_days;
+    private int _serial_sign;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"sign", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int sign
+    {
+      get { return _sign; }
+      set { _sign = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"order", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int order
+    {
+      get { return _order; }
+      set { _order = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"serial_days", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int serial_days
+    {
+      get { return _serial_days; }
+      set { _serial_days = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"serial_sign", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int serial_sign
+    {
+      get { return _serial_sign; }
+      set { _serial_sign = value; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  // Answer to c2gs_get_sign_in_award: ret 1 when the day was signed.
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"gs2c_get_sign_in_award")]
+  public class gs2c_get_sign_in_award : global::ProtoBuf.IExtensible
+  {
+    private int _ret;
+    private int _order;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"ret", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int ret
+    {
+      get { return _ret; }
+      set { _ret = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"order", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int order
+    {
+      get { return _order; }
+      set { _order = value; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  // Answer to c2gs_get_active_award: ret 1 when the prize was given.
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"gs2c_get_active_award")]
+  public class gs2c_get_active_award : global::ProtoBuf.IExtensible
+  {
+    private int _id;
+    private int _order;
+    private int _ret;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int id
+    {
+      get { return _id; }
+      set { _id = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"order", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int order
+    {
+      get { return _order; }
+      set { _order = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"ret", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int ret
+    {
+      get { return _ret; }
+      set { _ret = value; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
 }
 
 // PrizeNode.cs names this request without importing ProtoNetWorkMessage; a class deriving from

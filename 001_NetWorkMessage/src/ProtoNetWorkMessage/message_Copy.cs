@@ -439,7 +439,15 @@ namespace ProtoNetWorkMessage
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"gs2c_team_copy_award")]
   public class gs2c_team_copy_award : global::ProtoBuf.IExtensible
   {
+    private int _star;
     private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"star", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int star
+    {
+      get { return _star; }
+      set { _star = value; }
+    }
 
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
     { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
@@ -533,6 +541,7 @@ namespace ProtoNetWorkMessage
   {
     private int _monster_data_id;
     private long _next_time;
+    private int _line_id;
     private global::ProtoBuf.IExtension extensionObject;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"monster_data_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
@@ -547,6 +556,13 @@ namespace ProtoNetWorkMessage
     {
       get { return _next_time; }
       set { _next_time = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"line_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int line_id
+    {
+      get { return _line_id; }
+      set { _line_id = value; }
     }
 
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

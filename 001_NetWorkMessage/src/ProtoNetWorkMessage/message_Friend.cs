@@ -319,4 +319,16 @@ namespace ProtoNetWorkMessage
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
     { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
   }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_invite_team")]
+  public class c2gs_invite_team : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"player_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long player_id { get; set; }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
 }

@@ -778,4 +778,150 @@ namespace ProtoNetWorkMessage
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
     { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
   }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"gs2c_equip_streng")]
+  public class gs2c_equip_streng : global::ProtoBuf.IExtensible
+  {
+    private int _result;
+    private readonly global::System.Collections.Generic.List<properity> _base_strong = new global::System.Collections.Generic.List<properity>();
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int result
+    {
+      get { return _result; }
+      set { _result = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, Name=@"base_strong", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<properity> base_strong
+    {
+      get { return _base_strong; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"gs2c_equip_xilian")]
+  public class gs2c_equip_xilian : global::ProtoBuf.IExtensible
+  {
+    private int _is_xilian;
+    private readonly global::System.Collections.Generic.List<properity> _props = new global::System.Collections.Generic.List<properity>();
+    private int _bind;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"is_xilian", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int is_xilian
+    {
+      get { return _is_xilian; }
+      set { _is_xilian = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, Name=@"props", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<properity> props
+    {
+      get { return _props; }
+    }
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"bind", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int bind
+    {
+      get { return _bind; }
+      set { _bind = value; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"gs2c_stone_inlay")]
+  public class gs2c_stone_inlay : global::ProtoBuf.IExtensible
+  {
+    private int _result;
+    private int _stone_id;
+    private long _equip_id;
+    private readonly global::System.Collections.Generic.List<stone_item_info> _stones = new global::System.Collections.Generic.List<stone_item_info>();
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int result
+    {
+      get { return _result; }
+      set { _result = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"stone_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int stone_id
+    {
+      get { return _stone_id; }
+      set { _stone_id = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"equip_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long equip_id
+    {
+      get { return _equip_id; }
+      set { _equip_id = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(4, Name=@"stones", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<stone_item_info> stones
+    {
+      get { return _stones; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"gs2c_equip_star")]
+  public class gs2c_equip_star : global::ProtoBuf.IExtensible
+  {
+    private long _equip_id;
+    private long _rise_star;
+    private int _bind;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"equip_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long equip_id
+    {
+      get { return _equip_id; }
+      set { _equip_id = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"rise_star", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long rise_star
+    {
+      get { return _rise_star; }
+      set { _rise_star = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"bind", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int bind
+    {
+      get { return _bind; }
+      set { _bind = value; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"gs2c_combine")]
+  public class gs2c_combine : global::ProtoBuf.IExtensible
+  {
+    private int _count;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int count
+    {
+      get { return _count; }
+      set { _count = value; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
 }

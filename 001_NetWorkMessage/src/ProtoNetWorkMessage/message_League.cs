@@ -156,6 +156,9 @@ namespace ProtoNetWorkMessage
   {
     private global::ProtoBuf.IExtension extensionObject;
 
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public league_detail info { get; set; }
+
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
     { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
   }
@@ -165,6 +168,9 @@ namespace ProtoNetWorkMessage
   {
     private global::ProtoBuf.IExtension extensionObject;
 
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public league_detail info { get; set; }
+
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
     { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
   }
@@ -173,6 +179,9 @@ namespace ProtoNetWorkMessage
   public class gs2c_get_league_member : global::ProtoBuf.IExtensible
   {
     private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, Name=@"member_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<league_member> member_list { get; } = new global::System.Collections.Generic.List<league_member>();
 
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
     { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
@@ -216,6 +225,9 @@ namespace ProtoNetWorkMessage
   public class gs2c_open_apply_league : global::ProtoBuf.IExtensible
   {
     private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, Name=@"apply_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<league_member> apply_list { get; } = new global::System.Collections.Generic.List<league_member>();
 
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
     { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
@@ -368,6 +380,9 @@ namespace ProtoNetWorkMessage
       get { return _refresh_time; }
       set { _refresh_time = value; }
     }
+
+    [global::ProtoBuf.ProtoMember(2, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<leagueshop_item> items { get; } = new global::System.Collections.Generic.List<leagueshop_item>();
 
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
     { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
@@ -560,6 +575,11 @@ namespace ProtoNetWorkMessage
   {
     private global::ProtoBuf.IExtension extensionObject;
 
+    [global::ProtoBuf.ProtoMember(1, Name=@"league_names", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<string> league_names { get; } = new global::System.Collections.Generic.List<string>();
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"end_time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int end_time { get; set; }
+
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
     { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
   }
@@ -577,6 +597,10 @@ namespace ProtoNetWorkMessage
       set { _id = value; }
     }
 
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"league_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string league_name { get; set; } = "";
+
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
     { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
   }
@@ -585,6 +609,10 @@ namespace ProtoNetWorkMessage
   public class gs2c_worship_info : global::ProtoBuf.IExtensible
   {
     private int _have_host;
+    private string _host_name = "";
+    private int _flower;
+    private int _rotten_egg;
+    private readonly global::System.Collections.Generic.List<int> _left_count = new global::System.Collections.Generic.List<int>();
     private global::ProtoBuf.IExtension extensionObject;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"have_host", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
@@ -592,6 +620,34 @@ namespace ProtoNetWorkMessage
     {
       get { return _have_host; }
       set { _have_host = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"host_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string host_name
+    {
+      get { return _host_name; }
+      set { _host_name = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"flower", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int flower
+    {
+      get { return _flower; }
+      set { _flower = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"rotten_egg", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int rotten_egg
+    {
+      get { return _rotten_egg; }
+      set { _rotten_egg = value; }
+    }
+
+    // The daily count left of each worship kind, in Worship_Type order.
+    [global::ProtoBuf.ProtoMember(5, Name=@"left_count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public global::System.Collections.Generic.List<int> left_count
+    {
+      get { return _left_count; }
     }
 
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -634,6 +690,320 @@ namespace ProtoNetWorkMessage
       get { return _state_count; }
       set { _state_count = value; }
     }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_worship")]
+  public class c2gs_worship : global::ProtoBuf.IExtensible
+  {
+    private int _operation_type;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"operation_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int operation_type
+    {
+      get { return _operation_type; }
+      set { _operation_type = value; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"league_detail")]
+  public class league_detail : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long id { get; set; }
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string name { get; set; } = "";
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int level { get; set; }
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"leader_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long leader_id { get; set; }
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"leader_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string leader_name { get; set; } = "";
+    [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"fund", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int fund { get; set; }
+    [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name=@"wuzi", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int wuzi { get; set; }
+    [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"announcement", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string announcement { get; set; } = "";
+    [global::ProtoBuf.ProtoMember(9, IsRequired = true, Name=@"role", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int role { get; set; }
+    [global::ProtoBuf.ProtoMember(10, IsRequired = true, Name=@"devote", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int devote { get; set; }
+    [global::ProtoBuf.ProtoMember(11, IsRequired = true, Name=@"total_devote", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int total_devote { get; set; }
+    [global::ProtoBuf.ProtoMember(12, IsRequired = true, Name=@"devote_count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int devote_count { get; set; }
+    [global::ProtoBuf.ProtoMember(13, IsRequired = true, Name=@"shop_lv", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int shop_lv { get; set; }
+    [global::ProtoBuf.ProtoMember(14, IsRequired = true, Name=@"collec_lv", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int collec_lv { get; set; }
+    [global::ProtoBuf.ProtoMember(15, IsRequired = true, Name=@"person_lv", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int person_lv { get; set; }
+    [global::ProtoBuf.ProtoMember(16, Name=@"cjg_ids", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public global::System.Collections.Generic.List<int> cjg_ids { get; } = new global::System.Collections.Generic.List<int>();
+    [global::ProtoBuf.ProtoMember(17, Name=@"copy_info", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public global::System.Collections.Generic.Dictionary<int, int> copy_info { get; } = new global::System.Collections.Generic.Dictionary<int, int>();
+    [global::ProtoBuf.ProtoMember(18, IsRequired = true, Name=@"warehouse_num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int warehouse_num { get; set; }
+    [global::ProtoBuf.ProtoMember(19, IsRequired = true, Name=@"warehouse_total_num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int warehouse_total_num { get; set; }
+    [global::ProtoBuf.ProtoMember(20, IsRequired = true, Name=@"house_devote_num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int house_devote_num { get; set; }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"league_member")]
+  public class league_member : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"player_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long player_id { get; set; }
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string name { get; set; } = "";
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int level { get; set; }
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"career", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int career { get; set; }
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"role", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int role { get; set; }
+    [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"devote", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int devote { get; set; }
+    [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name=@"online", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int online { get; set; }
+    [global::ProtoBuf.ProtoMember(8, IsRequired = true, Name=@"fight", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int fight { get; set; }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"leagueshop_item")]
+  public class leagueshop_item : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"shop_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int shop_id { get; set; }
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"item_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int item_id { get; set; }
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"price", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int price { get; set; }
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"left_num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int left_num { get; set; }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_get_league_info")]
+  public class c2gs_get_league_info : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_get_league_member")]
+  public class c2gs_get_league_member : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"page", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int page { get; set; }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_open_apply_league")]
+  public class c2gs_open_apply_league : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"page", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int page { get; set; }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_apply_op_league")]
+  public class c2gs_apply_op_league : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"player_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long player_id { get; set; }
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"agree", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int agree { get; set; }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_op_role_league")]
+  public class c2gs_op_role_league : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"role_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long role_id { get; set; }
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int type { get; set; }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_change_leader_league")]
+  public class c2gs_change_leader_league : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"new_leader_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long new_leader_id { get; set; }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_shabake_time")]
+  public class c2gs_shabake_time : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"gs2c_shabake_time")]
+  public class gs2c_shabake_time : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"push", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int push { get; set; }
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int state { get; set; }
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int time { get; set; }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_open_shabake")]
+  public class c2gs_open_shabake : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"gs2c_open_shabake")]
+  public class gs2c_open_shabake : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"war_round_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int war_round_type { get; set; }
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"activity_state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int activity_state { get; set; }
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"host_league_daily_award", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int host_league_daily_award { get; set; }
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"host_player_award", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int host_player_award { get; set; }
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"loser_award", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int loser_award { get; set; }
+    [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"winer_award", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int winer_award { get; set; }
+    [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name=@"end_time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int end_time { get; set; }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_get_shabake_award")]
+  public class c2gs_get_shabake_award : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int id { get; set; }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_open_copy_league")]
+  public class c2gs_open_copy_league : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_house_open")]
+  public class c2gs_house_open : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_house_donate")]
+  public class c2gs_house_donate : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long id { get; set; }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_house_logs")]
+  public class c2gs_house_logs : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_open_league_auction")]
+  public class c2gs_open_league_auction : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_close_league_auction")]
+  public class c2gs_close_league_auction : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
 
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
     { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }

@@ -225,6 +225,16 @@ namespace ProtoNetWorkMessage
   public class gs2c_look_info_player : global::ProtoBuf.IExtensible
   {
     private long _id;
+    private string _name = "";
+    private int _level;
+    private int _career;
+    private int _pos_x;
+    private int _pos_y;
+    private int _pos_z;
+    private int _hp;
+    private int _hp_total;
+    private int _speed;
+    private int _state;
     private global::ProtoBuf.IExtension extensionObject;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
@@ -232,6 +242,77 @@ namespace ProtoNetWorkMessage
     {
       get { return _id; }
       set { _id = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string name
+    {
+      get { return _name; }
+      set { _name = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int level
+    {
+      get { return _level; }
+      set { _level = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"career", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int career
+    {
+      get { return _career; }
+      set { _career = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"pos_x", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos_x
+    {
+      get { return _pos_x; }
+      set { _pos_x = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"pos_y", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos_y
+    {
+      get { return _pos_y; }
+      set { _pos_y = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name=@"pos_z", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos_z
+    {
+      get { return _pos_z; }
+      set { _pos_z = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(8, IsRequired = true, Name=@"hp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int hp
+    {
+      get { return _hp; }
+      set { _hp = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(9, IsRequired = true, Name=@"hp_total", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int hp_total
+    {
+      get { return _hp_total; }
+      set { _hp_total = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(10, IsRequired = true, Name=@"speed", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int speed
+    {
+      get { return _speed; }
+      set { _speed = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(11, IsRequired = true, Name=@"state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int state
+    {
+      get { return _state; }
+      set { _state = value; }
     }
 
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -242,6 +323,14 @@ namespace ProtoNetWorkMessage
   public class gs2c_look_info_monster : global::ProtoBuf.IExtensible
   {
     private long _id;
+    private int _monster_data_id;
+    private int _pos_x;
+    private int _pos_y;
+    private int _pos_z;
+    private int _hp;
+    private int _hp_total;
+    private int _speed;
+    private int _state;
     private global::ProtoBuf.IExtension extensionObject;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
@@ -249,6 +338,62 @@ namespace ProtoNetWorkMessage
     {
       get { return _id; }
       set { _id = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"monster_data_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int monster_data_id
+    {
+      get { return _monster_data_id; }
+      set { _monster_data_id = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"pos_x", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos_x
+    {
+      get { return _pos_x; }
+      set { _pos_x = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"pos_y", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos_y
+    {
+      get { return _pos_y; }
+      set { _pos_y = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"pos_z", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos_z
+    {
+      get { return _pos_z; }
+      set { _pos_z = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"hp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int hp
+    {
+      get { return _hp; }
+      set { _hp = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name=@"hp_total", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int hp_total
+    {
+      get { return _hp_total; }
+      set { _hp_total = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(8, IsRequired = true, Name=@"speed", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int speed
+    {
+      get { return _speed; }
+      set { _speed = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(9, IsRequired = true, Name=@"state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int state
+    {
+      get { return _state; }
+      set { _state = value; }
     }
 
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -259,6 +404,10 @@ namespace ProtoNetWorkMessage
   public class gs2c_look_info_npc : global::ProtoBuf.IExtensible
   {
     private long _id;
+    private int _npc_data_id;
+    private int _pos_x;
+    private int _pos_y;
+    private int _pos_z;
     private global::ProtoBuf.IExtension extensionObject;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
@@ -266,6 +415,34 @@ namespace ProtoNetWorkMessage
     {
       get { return _id; }
       set { _id = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"npc_data_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int npc_data_id
+    {
+      get { return _npc_data_id; }
+      set { _npc_data_id = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"pos_x", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos_x
+    {
+      get { return _pos_x; }
+      set { _pos_x = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"pos_y", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos_y
+    {
+      get { return _pos_y; }
+      set { _pos_y = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"pos_z", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos_z
+    {
+      get { return _pos_z; }
+      set { _pos_z = value; }
     }
 
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -514,6 +691,15 @@ namespace ProtoNetWorkMessage
   {
     private long _id;
     private int _first;
+    private long _owner_id;
+    private int _pet_type;
+    private int _monster_data_id;
+    private int _pos_x;
+    private int _pos_y;
+    private int _pos_z;
+    private int _hp;
+    private int _hp_total;
+    private int _speed;
     private global::ProtoBuf.IExtension extensionObject;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
@@ -528,6 +714,69 @@ namespace ProtoNetWorkMessage
     {
       get { return _first; }
       set { _first = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"owner_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long owner_id
+    {
+      get { return _owner_id; }
+      set { _owner_id = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"pet_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pet_type
+    {
+      get { return _pet_type; }
+      set { _pet_type = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"monster_data_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int monster_data_id
+    {
+      get { return _monster_data_id; }
+      set { _monster_data_id = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"pos_x", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos_x
+    {
+      get { return _pos_x; }
+      set { _pos_x = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name=@"pos_y", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos_y
+    {
+      get { return _pos_y; }
+      set { _pos_y = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(8, IsRequired = true, Name=@"pos_z", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos_z
+    {
+      get { return _pos_z; }
+      set { _pos_z = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(9, IsRequired = true, Name=@"hp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int hp
+    {
+      get { return _hp; }
+      set { _hp = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(10, IsRequired = true, Name=@"hp_total", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int hp_total
+    {
+      get { return _hp_total; }
+      set { _hp_total = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(11, IsRequired = true, Name=@"speed", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int speed
+    {
+      get { return _speed; }
+      set { _speed = value; }
     }
 
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -1149,4 +1398,162 @@ namespace ProtoNetWorkMessage
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
     { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
   }
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_player_move")]
+  public class c2gs_player_move : global::ProtoBuf.IExtensible
+  {
+    private int _pos_x;
+    private int _pos_y;
+    private int _pos_z;
+    private pos_info _pos_infos;
+    private long _time;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"pos_x", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos_x
+    {
+      get { return _pos_x; }
+      set { _pos_x = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"pos_y", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos_y
+    {
+      get { return _pos_y; }
+      set { _pos_y = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"pos_z", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos_z
+    {
+      get { return _pos_z; }
+      set { _pos_z = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"pos_infos", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public pos_info pos_infos
+    {
+      get { return _pos_infos; }
+      set { _pos_infos = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long time
+    {
+      get { return _time; }
+      set { _time = value; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_player_stop_move")]
+  public class c2gs_player_stop_move : global::ProtoBuf.IExtensible
+  {
+    private int _pos_x;
+    private int _pos_y;
+    private int _pos_z;
+    private long _time;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"pos_x", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos_x
+    {
+      get { return _pos_x; }
+      set { _pos_x = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"pos_y", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos_y
+    {
+      get { return _pos_y; }
+      set { _pos_y = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"pos_z", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos_z
+    {
+      get { return _pos_z; }
+      set { _pos_z = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long time
+    {
+      get { return _time; }
+      set { _time = value; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_pre_changemap_at_transport")]
+  public class c2gs_pre_changemap_at_transport : global::ProtoBuf.IExtensible
+  {
+    private int _transport_id;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"transport_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int transport_id
+    {
+      get { return _transport_id; }
+      set { _transport_id = value; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_change_line")]
+  public class c2gs_change_line : global::ProtoBuf.IExtensible
+  {
+    private int _line_id;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"line_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int line_id
+    {
+      get { return _line_id; }
+      set { _line_id = value; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_gather")]
+  public class c2gs_gather : global::ProtoBuf.IExtensible
+  {
+    private long _npc_id;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"npc_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long npc_id
+    {
+      get { return _npc_id; }
+      set { _npc_id = value; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_pick_item")]
+  public class c2gs_pick_item : global::ProtoBuf.IExtensible
+  {
+    private long _id;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long id
+    {
+      get { return _id; }
+      set { _id = value; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
 }

@@ -363,6 +363,9 @@ namespace ProtoNetWorkMessage
   public class gs2c_use_skill : global::ProtoBuf.IExtensible
   {
     private long _casterid;
+    private int _skillid;
+    private long _targetid;
+    private long _time;
     private global::ProtoBuf.IExtension extensionObject;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"casterid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
@@ -370,6 +373,27 @@ namespace ProtoNetWorkMessage
     {
       get { return _casterid; }
       set { _casterid = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"skillid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int skillid
+    {
+      get { return _skillid; }
+      set { _skillid = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"targetid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long targetid
+    {
+      get { return _targetid; }
+      set { _targetid = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long time
+    {
+      get { return _time; }
+      set { _time = value; }
     }
 
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -658,4 +682,37 @@ namespace ProtoNetWorkMessage
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
     { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
   }
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_use_skill")]
+  public class c2gs_use_skill : global::ProtoBuf.IExtensible
+  {
+    private int _skill_id;
+    private long _target_id;
+    private long _time;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"skill_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int skill_id
+    {
+      get { return _skill_id; }
+      set { _skill_id = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"target_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long target_id
+    {
+      get { return _target_id; }
+      set { _target_id = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long time
+    {
+      get { return _time; }
+      set { _time = value; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
 }

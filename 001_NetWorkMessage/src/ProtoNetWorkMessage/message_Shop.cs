@@ -456,4 +456,97 @@ namespace ProtoNetWorkMessage
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
     { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
   }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"gs2c_get_pay_list")]
+  public class gs2c_get_pay_list : global::ProtoBuf.IExtensible
+  {
+    private readonly global::System.Collections.Generic.List<pay_info> _pay_infos = new global::System.Collections.Generic.List<pay_info>();
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, Name=@"pay_infos", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<pay_info> pay_infos
+    {
+      get { return _pay_infos; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"gs2c_pay_type")]
+  public class gs2c_pay_type : global::ProtoBuf.IExtensible
+  {
+    private int _type;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int type
+    {
+      get { return _type; }
+      set { _type = value; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"gs2c_vip_info")]
+  public class gs2c_vip_info : global::ProtoBuf.IExtensible
+  {
+    private int _first_pay_id;
+    private int _first_pay_state;
+    private readonly global::System.Collections.Generic.List<int> _vip_award = new global::System.Collections.Generic.List<int>();
+    private int _daily_get;
+    private int _guest_state;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"first_pay_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int first_pay_id
+    {
+      get { return _first_pay_id; }
+      set { _first_pay_id = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"first_pay_state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int first_pay_state
+    {
+      get { return _first_pay_state; }
+      set { _first_pay_state = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(3, Name=@"vip_award", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public global::System.Collections.Generic.List<int> vip_award
+    {
+      get { return _vip_award; }
+    }
+
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"daily_get", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int daily_get
+    {
+      get { return _daily_get; }
+      set { _daily_get = value; }
+    }
+
+    [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"guest_state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int guest_state
+    {
+      get { return _guest_state; }
+      set { _guest_state = value; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"gs2c_auction_open")]
+  public class gs2c_auction_open : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, Name=@"role_auction_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<auction_info> role_auction_list { get; } = new global::System.Collections.Generic.List<auction_info>();
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
 }

@@ -4,7 +4,6 @@ using System.Linq;
 using SingleInstance;
 using UIDefine;
 using UnityEngine;
-using UIManager;
 using CommonEnum;
 using Scene;
 
@@ -16,7 +15,7 @@ namespace RoleAutoAction
     /// potions and sells or breaks down equipment. All timers count down by Time.fixedDeltaTime, so
     /// calling it from anywhere other than a fixed step changes every interval.
     /// </summary>
-    public class AutoRealize
+    public class AutoRealize : SingleInstance<AutoRealize>
     {
         public delegate void OnStopFindWayEvent();
 
@@ -285,7 +284,7 @@ namespace RoleAutoAction
         /// Pickup is switched together with fighting. Turning fighting on cancels any active route.
         /// Turning it off stops the character and forgets the current drop.
         /// </summary>
-        public void BeginAutoFight(bool bAuto, float ftourRang = 15f)
+        public void BeginAutoFight(bool bAuto = true, float ftourRang = 15f)
         {
             m_bAutoFight = bAuto;
             bAutoPickup = bAuto;

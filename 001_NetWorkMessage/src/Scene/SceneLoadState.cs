@@ -4,8 +4,8 @@ using SingleInstance;
 namespace Scene
 {
     /// <summary>
-    /// Loads the scene of the map the game is on (GameGlobalData.mapData.m_mapID, the scene named after
-    /// it) and its map config, with the loading panel showing the progress; when both the scene and the
+    /// Loads the scene of the map the game is on (GameGlobalData.mapData.m_mapID, the scene of its
+    /// SceneGroup) and its map config, with the loading panel showing the progress; when both the scene and the
     /// panel's bar are done the map is played.
     /// </summary>
     public class SceneLoadState : SceneState, IState<SceneStateData>
@@ -19,10 +19,10 @@ namespace Scene
 
             MapData map = SingleInstance<GameGlobalData>.instance.mapData;
             map.m_isChangingMap = true;
-            data.m_mapData = new XmlConfigMap();
-            data.m_mapData.LoadFile("Xml/" + map.m_mapID);
+            SceneHelper.LeaveScene();
+            data.m_mapData = CacheScene.Get(map.m_mapID);
             map.m_mapData = data.m_mapData;
-            MonoSingleInstanceDontDestroy<SceneLoader>.instance.LoadScene(map.m_mapID.ToString(), () => data.m_operationOver = true);
+            MonoSingleInstanceDontDestroy<SceneLoader>.instance.LoadScene(SingleInstance<SceneGroup>.instance.Get(map.m_mapID), () => data.m_operationOver = true);
         }
 
         public void Execute(SceneStateData data)

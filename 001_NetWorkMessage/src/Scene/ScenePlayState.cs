@@ -10,6 +10,7 @@ namespace Scene
         public void Enter(SceneStateData data)
         {
             SingleInstance<GameGlobalData>.instance.mapData.m_isChangingMap = false;
+            SceneHelper.EnterScene(data);
             if (data.m_loadingUI != null)
                 data.m_loadingUI.close();
             data.m_loadingUI = null;

@@ -16,4 +16,8 @@ public class ActivityDef
     public int m_mapId;
     public string m_times;
     public string m_args;
+    /// <summary>
+    /// Items the activity shows (a daily activity's drops), "id,count;id,count".
+    /// </summary>
+    public string m_props;
 }

@@ -27,4 +27,6 @@ public class Copy_infoDef
     public int m_free_cd;
     public string m_vip_BuyCount;
     public int m_tips_id;
+    public int m_fighting;
+    public int m_copy_monster_name;
 }

@@ -15,7 +15,7 @@ public class FreestyleDef
     public int m_max_level;
     public int m_next_id;
     public string m_cost_item;
-    public int m_activation_cost_coin;
+    public string m_activation_cost_coin;
     public int m_hp;
     public int m_atk_min;
     public int m_atk_max;

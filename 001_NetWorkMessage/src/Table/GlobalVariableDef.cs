@@ -20,10 +20,15 @@ public class GlobalVariableDef
     public int m_kilo_tower_team_max_time;
     public int m_newProtectLevel;
     public int[] m_openGridGold;
+    public int[] m_openGridLv;
     public string m_properties;
     public int m_recoverLifeGold;
     public int m_shopself_viplevel;
     public int m_viplevel_autostrength_equip;
     public int m_warehouse_type;
     public string m_guildItem;
+    public string m_kilo_tower_promote;
+    public string m_kilo_tower_sweep;
+    public string m_kilo_tower_forbid_item;
+    public string m_pkInterval;
 }

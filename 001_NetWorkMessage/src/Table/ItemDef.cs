@@ -17,4 +17,16 @@ public class ItemDef
     public string m_equipMesh;
     public int m_param1;
     public int m_param2;
+    public float m_param4;
+    public int m_param5;
+    public int m_sell_value;
+    public int m_sell_type;
+    public int m_buy_type;
+    public int m_buy_value;
+    public int m_overlaycnt;
+    public int m_autodrink;
+    public int m_quick_use;
+    public int m_can_show;
+    public int m_if_use;
+    public int m_can_sele;
 }

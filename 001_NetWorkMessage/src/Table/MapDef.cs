@@ -7,4 +7,5 @@ public class MapDef
     public int m_mapName;
     public int m_type;
     public int m_minLevel;
+    public string m_scene;
 }

@@ -9,4 +9,5 @@ public class MonsterPropertyDef
     public int m_level;
     public string m_head;
     public string m_name;
+    public string m_model;
 }

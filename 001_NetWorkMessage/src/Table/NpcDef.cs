@@ -11,4 +11,5 @@ public class NpcDef
     public int m_map;
     public string m_uiname;
     public int m_type;
+    public string m_model;
 }

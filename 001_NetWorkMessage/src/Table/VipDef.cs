@@ -11,4 +11,13 @@ public class VipDef
     public int m_devote_times;
     public string m_add_exp_item;
     public int m_offline_exp;
+    /// <summary>
+    /// The level's one-time reward and its daily reward, "id,count;id,count".
+    /// </summary>
+    public string m_vip_award;
+    public string m_daily_award;
+    /// <summary>
+    /// Exp scrolls the level may use a day.
+    /// </summary>
+    public int m_exp_reel;
 }

@@ -1,0 +1,9 @@
+/// <summary>
+/// Fighting power ranking activity.
+/// </summary>
+public class FightingRankingActivityData : RankingActivityDataBase
+{
+    public FightingRankingActivityData(ActivityDef def) : base(def)
+    {
+    }
+}

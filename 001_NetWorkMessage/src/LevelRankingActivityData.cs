@@ -1,0 +1,9 @@
+/// <summary>
+/// Level ranking activity.
+/// </summary>
+public class LevelRankingActivityData : RankingActivityDataBase
+{
+    public LevelRankingActivityData(ActivityDef def) : base(def)
+    {
+    }
+}

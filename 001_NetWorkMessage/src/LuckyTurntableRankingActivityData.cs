@@ -1,0 +1,9 @@
+/// <summary>
+/// Lucky turntable ranking activity.
+/// </summary>
+public class LuckyTurntableRankingActivityData : RankingActivityDataBase
+{
+    public LuckyTurntableRankingActivityData(ActivityDef def) : base(def)
+    {
+    }
+}

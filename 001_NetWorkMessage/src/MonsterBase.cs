@@ -1,0 +1,6 @@
+/// <summary>
+/// A monster in view, kept by MonsterManager.
+/// </summary>
+public class MonsterBase : MessageCharacterController
+{
+}

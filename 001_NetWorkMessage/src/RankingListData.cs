@@ -1,0 +1,6 @@
+/// <summary>
+/// An entry of a ranking (RankingData.data).
+/// </summary>
+public class RankingListData
+{
+}

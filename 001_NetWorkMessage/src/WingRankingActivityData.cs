@@ -1,0 +1,9 @@
+/// <summary>
+/// Wing ranking activity.
+/// </summary>
+public class WingRankingActivityData : RankingActivityDataBase
+{
+    public WingRankingActivityData(ActivityDef def) : base(def)
+    {
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Year card activity.
+/// </summary>
+public class YearCardActivityData : PointCardActivityDataBase
+{
+    public YearCardActivityData(ActivityDef def) : base(def)
+    {
+    }
+}

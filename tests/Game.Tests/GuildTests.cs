@@ -1,0 +1,154 @@
+using SingleInstance;
+using UnityEngine;
+using Xunit;
+using static ServerHost;
+
+public class GuildTests
+{
+    const string Joined = "UIGuild(Clone)/Join/";
+    const string Info = "{'info':{'id':7,'name':'Alpha','level':2,'leader_id':9,'leader_name':'Bob','fund':5000,'wuzi':30,'announcement':'hello','role':2,'devote':40,'total_devote':90,'devote_count':0,'shop_lv':1,'collec_lv':0,'person_lv':0}}";
+
+    static GuildInfo Guild { get { return SingleInstance<GuildInfo>.instance; } }
+
+    static UIGuild OpenGuild()
+    {
+        UIGuild ui = UI.OpenUI<UIGuild>(PanelShowStyle.CenterScaleBigNomal);
+        Until(() => View(ui, "UIGuild(Clone)") != null);
+        Frames(2);
+        return ui;
+    }
+
+    static void Click(UIGuild ui, string path)
+    {
+        UICamera.Notify(View(ui, path), "OnClick", null);
+        Frames(1);
+    }
+
+    static UIGuild Joined_()
+    {
+        Start();
+        EnterScene();
+        Guild.Clear();
+        Push("gs2c_get_league_info", Info);
+        UIGuild ui = OpenGuild();
+        Assert.True(View(ui, "UIGuild(Clone)/Join").activeSelf);
+        return ui;
+    }
+
+    [Fact]
+    public void ListFindAndApply()
+    {
+        Start();
+        Guild.Clear();
+        UIGuild ui = OpenGuild();
+        Assert.Contains("\"page\":1", Request("c2gs_get_league_list"));
+        Push("gs2c_get_league_list", "{'league_list':[{'id':7,'name':'Alpha','level':2,'leader':'Bob','camp':1,'limit':10,'count':3,'max_count':20}]}");
+        Assert.Equal("Alpha", Text(ui, "UIGuild(Clone)/Find/List/Node/Name"));
+        Assert.Equal("3/20", Text(ui, "UIGuild(Clone)/Find/List/Node/Number"));
+        Assert.Equal("Alpha", Guild.GetLeagueName(7));
+
+        Click(ui, "UIGuild(Clone)/Find/List/Node");
+        Click(ui, "UIGuild(Clone)/Find/JoinButton");
+        Assert.Contains("\"league_id\":7", Request("c2gs_apply_league"));
+        Push("gs2c_apply_league", "{'league_id':7}");
+        // The applied guild shows as asked for (limit -1).
+        Assert.Equal(-1, SingleInstance<GuildFindInfoManager>.instance.m_findInfo[7].m_limit);
+    }
+
+    [Fact]
+    public void InfoShowsTheGuildAndItsBuildings()
+    {
+        UIGuild ui = Joined_();
+        Assert.Equal("hello", Text(ui, Joined + "Info/Announcement"));
+        Assert.Equal("2", Text(ui, Joined + "Info/Level"));
+        Assert.Equal("5000/2000", Text(ui, Joined + "Info/Money"));
+        Assert.Equal("1", Text(ui, Joined + "Info/ShopBtn/Lv"));
+        // The shop (level 1) asks for its goods; the bonus buildings (level 0) stay shut.
+        Assert.NotNull(Request("c2gs_get_leagueshop_items"));
+        Assert.False(Sent("c2gs_league_open_building_skill"));
+        // Fund 5000 covers the shop's next level (500) below the guild level: its glow is on.
+        Assert.True(View(ui, Joined + "Info/ShopBtn/ui_qiandao_shengji").activeSelf);
+    }
+
+    [Fact]
+    public void BuildingUpgradeAsksAndTheAnswerRaisesTheLevel()
+    {
+        UIGuild ui = Joined_();
+        Click(ui, Joined + "Info/ShopBtn");
+        // The confirm dialog: cancel on the left, confirm on the right.
+        Until(() => UITree.Find("UICommonHint(Clone)/Right") != null);
+        UICamera.Notify(UITree.Find("UICommonHint(Clone)/Right"), "OnClick", null);
+        Assert.Contains("\"buildingtype\":1", Request("c2gs_level_up_leaguebuilding"));
+        Push("gs2c_level_up_leaguebuilding", "{'buildingtype':1,'buildinglevel':2,'fund':4500}");
+        Assert.Equal(2, Guild.m_shopLv);
+        Assert.Equal("2", Text(ui, Joined + "Info/ShopBtn/Lv"));
+        Assert.Equal(4500, Guild.m_fund);
+    }
+
+    [Fact]
+    public void MembersListAndRoles()
+    {
+        UIGuild ui = Joined_();
+        Click(ui, Joined + "MemberButton");
+        Assert.Contains("\"page\":0", Request("c2gs_get_league_member"));
+        Push("gs2c_get_league_member", "{'member_list':[{'player_id':9,'name':'Bob','level':30,'role':2},{'player_id':11,'name':'Cid','level':20,'role':0}]}");
+        GameObject grid = View(ui, Joined + "Member/Grid");
+        Assert.Equal(2, grid.transform.childCount);
+        Assert.Equal("Cid", grid.transform.GetChild(1).Find("Name").GetComponent<UILabel>().text);
+        Assert.Equal(Helpers.Language(Define.ID_Faction_Position2), grid.transform.GetChild(0).Find("Post").GetComponent<UILabel>().text);
+
+        UICamera.Notify(grid.transform.GetChild(1).gameObject, "OnClick", null);
+        Click(ui, Joined + "Member/Deputy");
+        Assert.Contains("\"role_id\":11,\"type\":1", Request("c2gs_op_role_league"));
+        Click(ui, Joined + "Member/ChangeLeader");
+        Assert.Contains("\"new_leader_id\":11", Request("c2gs_change_leader_league"));
+        Push("gs2c_change_leader_league", "{'new_leader_id':11,'new_leader_name':'Cid','old_leader_id':9}");
+        Assert.Equal(2, Guild.GetMember(11).m_role);
+        Assert.Equal(0, Guild.GetMember(9).m_role);
+        Assert.Equal(Helpers.Language(Define.ID_Faction_Position2), grid.transform.GetChild(1).Find("Post").GetComponent<UILabel>().text);
+
+        // An expelled member leaves the list; any other post change asks for the list again.
+        Push("gs2c_op_role_league", "{'role_id':9,'type':3}");
+        Assert.Null(Guild.GetMember(9));
+        Push("gs2c_op_role_league", "{'role_id':11,'type':4}");
+        Assert.NotNull(Request("c2gs_get_league_member"));
+    }
+
+    [Fact]
+    public void DonationUpToTheDailyTimes()
+    {
+        UIGuild ui = Joined_();
+        Click(ui, Joined + "Info/DonateBtn");
+        Click(ui, Joined + "Info/Donation/Node1/Give");
+        Assert.Contains("\"type\":1", Request("c2gs_devote_league"));
+        Push("gs2c_devote_league", "{'league_fund':5100,'devote':50,'total_devote':100}");
+        Assert.Equal((5100, 50, 100, 1), (Guild.m_fund, Guild.m_roleDevote, Guild.m_roleTotalDevote, Guild.m_devote));
+        // A devote of 0 donated nothing: only the fund moves.
+        Push("gs2c_devote_league", "{'league_fund':5200,'devote':0,'total_devote':0}");
+        Assert.Equal((5200, 50, 1), (Guild.m_fund, Guild.m_roleDevote, Guild.m_devote));
+    }
+
+    [Fact]
+    public void ShopAndBuildingSkills()
+    {
+        Joined_();
+        Push("gs2c_get_leagueshop_items", "{'refresh_time':60,'items':[{'shop_id':1,'item_id':80000001,'price':5,'left_num':3}]}");
+        Assert.Equal((1, 3, 60), (Guild.m_guildShop[0].m_id, Guild.m_guildShop[0].m_limit, Guild.m_shopTime));
+        Push("gs2c_leagueshop_buy", "{'shop_id':1,'left_num':2,'left_devote':35}");
+        Assert.Equal((2, 35), (Guild.m_guildShop[0].m_limit, Guild.m_roleDevote));
+
+        Push("gs2c_league_open_building_skill", "{'skill_ids':[1,4]}");
+        Push("gs2c_league_lv_building_skill", "{'old_id':4,'new_id':5,'devote':20}");
+        Assert.Equal(new[] { 1, 5 }, Guild.m_skillInfos.ConvertAll(s => s.id).ToArray());
+    }
+
+    [Fact]
+    public void LeavingForgetsTheGuild()
+    {
+        Joined_();
+        Push("gs2c_op_role_league", "{'role_id':" + Helpers.playerData.m_info.m_ID + ",'type':2}");
+        Assert.False(Guild.m_haveGuild);
+        Assert.Equal(string.Empty, Guild.m_name);
+        Assert.Equal(0, Guild.m_role);
+    }
+}

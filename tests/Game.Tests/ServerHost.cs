@@ -1,0 +1,120 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using SingleInstance;
+using UnityEngine;
+
+/// <summary>
+/// The game as the player starts it, its map connection joined to the game server stand-in run in
+/// this process: Request waits for what the game sends, Push plays the server's part.
+/// </summary>
+static class ServerHost
+{
+    static StandInServer s_server;
+    static StringWriter s_log;
+    static int s_read;
+
+    public static UIManager UI { get { return SingleInstance<UIManager>.instance; } }
+
+    public static void Start()
+    {
+        EngineHost.Reset();
+        UI.Destroy();
+        SingleInstance<GlobalServer>.instance.Close();
+        StartScene.Load();
+        Frames(10);
+        if (s_server == null)
+        {
+            s_log = new StringWriter();
+            s_server = new StandInServer(TextWriter.Synchronized(s_log));
+            s_server.Start("127.0.0.1", 0, "127.0.0.1", 0);
+        }
+        SingleInstance<MapServer>.instance.Connect("127.0.0.1", s_server.gamePort);
+        Until(() => SingleInstance<MapServer>.instance.isConnected);
+        if (UI.GetUI<UICommonHint>() != null)
+            UI.CloseUI<UICommonHint>();
+        s_read = Log().Length;
+    }
+
+    /// <summary>
+    /// The player stands on the first map, as the scene loading puts him there.
+    /// </summary>
+    public static void EnterScene()
+    {
+        SingleInstance<GameGlobalData>.instance.mapData.m_mapID = 1001;
+        SceneHelper.EnterScene(new Scene.SceneStateData());
+        Frames(2);
+    }
+
+    public static void Frames(int n)
+    {
+        for (int i = 0; i < n; i++)
+            EngineHost.Frame();
+    }
+
+    /// <summary>
+    /// Runs frames until the condition holds (at most about two seconds).
+    /// </summary>
+    public static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 400 && !done(); i++)
+        {
+            System.Threading.Thread.Sleep(5);
+            EngineHost.Frame();
+        }
+    }
+
+    static string Log()
+    {
+        lock (s_log)
+            return s_log.ToString();
+    }
+
+    /// <summary>
+    /// The JSON of the next request of that name the game sent, or null when none came.
+    /// </summary>
+    public static string Request(string name)
+    {
+        Match m = null;
+        Until(() => (m = new Regex("<- " + name + " (.*)").Match(Log(), s_read)).Success);
+        if (!m.Success)
+            return null;
+        s_read = m.Index + m.Length;
+        return m.Groups[1].Value.Trim();
+    }
+
+    /// <summary>
+    /// Whether the game sent a request of that name since the last one read.
+    /// </summary>
+    public static bool Sent(string name)
+    {
+        Frames(2);
+        return Log().IndexOf("<- " + name + " ", s_read, StringComparison.Ordinal) >= 0;
+    }
+
+    /// <summary>
+    /// The server sends the message (JSON with ' for "); frames run for the game to take it in.
+    /// </summary>
+    public static void Push(string name, string json)
+    {
+        string result = s_server.Push(name, json.Replace('\'', '"'));
+        if (result != "sent")
+            throw new InvalidOperationException(result);
+        for (int i = 0; i < 20; i++)
+        {
+            System.Threading.Thread.Sleep(5);
+            EngineHost.Frame();
+        }
+    }
+
+    public static GameObject View(Component panel, string path)
+    {
+        Transform t = panel.transform.Find(path);
+        return t != null ? t.gameObject : null;
+    }
+
+    public static string Text(Component panel, string path)
+    {
+        return View(panel, path).GetComponent<UILabel>().text;
+    }
+}

@@ -1,0 +1,54 @@
+using SingleInstance;
+using UnityEngine;
+using Xunit;
+using static ServerHost;
+
+public class SettingsAuctionTests
+{
+    [Fact]
+    public void SettingsShowAndKeepThePlayersChoices()
+    {
+        Start();
+        LocallySaveFile save = SingleInstance<LocallySaveFile>.instance;
+        save.account = "g7settings";
+        UISystem ui = UI.OpenUI<UISystem>(PanelShowStyle.CenterScaleBigNomal);
+        Until(() => View(ui, "UISystem(Clone)/Base/ImgLow") != null);
+        Frames(2);
+        const string Base = "UISystem(Clone)/Base/";
+        // Saved mid levels show as the mid toggles.
+        Assert.True(View(ui, Base + "ScreenMid").GetComponent<UIToggle>().value);
+
+        UICamera.Notify(View(ui, Base + "ScreenHigh"), "OnClick", null);
+        UICamera.Notify(View(ui, Base + "ImgLow"), "OnClick", null);
+        View(ui, Base + "Music").GetComponent<UISlider>().value = 0.25f;
+        Assert.Equal((4, 1, 0.25f), (save.screenNumLevel, save.qualityLevel, save.soundVolume));
+        Assert.False(View(ui, Base + "ScreenMid").GetComponent<UIToggle>().value);
+        Assert.Equal(960, Screen.width);
+
+        // A restart reads them back.
+        save.Save();
+        save.Destroy();
+        SingleInstance<LocallySaveFile>.instance.GetAcc("g7settings");
+        save = SingleInstance<LocallySaveFile>.instance;
+        Assert.Equal((4, 1, 0.25f), (save.screenNumLevel, save.qualityLevel, save.soundVolume));
+    }
+
+    [Fact]
+    public void AuctionHouseListsTheShelfAndTakesGoodsDown()
+    {
+        Start();
+        UIActionHouse ui = UI.OpenUI<UIActionHouse>(PanelShowStyle.CenterScaleBigNomal);
+        Assert.NotNull(Request("c2gs_auction_open"));
+        Until(() => View(ui, "UIAuctionHouse(Clone)/Shelf") != null);
+        Frames(2);
+        Push("gs2c_auction_open", "{'role_auction_list':[{'id':501,'owner_name':'me','price':7,'total_price':14,'item':{'item_id':80000001,'count':2},'expire':3600},{'id':502,'price':3,'total_price':3,'item':{'item_id':80000004,'count':1},'expire':60}]}");
+        const string Shelf = "UIAuctionHouse(Clone)/Shelf/";
+        Assert.Equal("2", Text(ui, Shelf + "GoodNum"));
+        Assert.Equal(2, View(ui, Shelf + "Panel/Grid").transform.childCount);
+        // The first row is chosen at once: taking it down sends its id and unit price.
+        UICamera.Notify(View(ui, Shelf + "DownShelf"), "OnClick", null);
+        string down = Request("c2gs_auction_down");
+        Assert.Contains("\"id\":501", down);
+        Assert.Contains("\"price\":7", down);
+    }
+}
