@@ -27,9 +27,9 @@ public class BatteryTimePing : MonoBehaviour {
 
     private void Awake()
     {
-        var singleInstance = UIEventManager.instance;
+        UIEventManager singleInstance = UIEventManager.instance;
         singleInstance.AddEvent<long>(UIEventEnum.PingValue, SetPing_Show);
-        var uIEventManager = UIEventManager.instance;
+        UIEventManager uIEventManager = UIEventManager.instance;
         uIEventManager.AddEvent<int>(UIEventEnum.BatteryChange, SetBatteryPer);
     }
 
@@ -48,9 +48,9 @@ public class BatteryTimePing : MonoBehaviour {
     {
         // Must remove the same handlers added in Awake, or the manager keeps calling into a
         // destroyed object.
-        var singleInstance = UIEventManager.instance;
+        UIEventManager singleInstance = UIEventManager.instance;
         singleInstance.RemoveEvent<long>(UIEventEnum.PingValue, SetPing_Show);
-        var uIEventManager = UIEventManager.instance;
+        UIEventManager uIEventManager = UIEventManager.instance;
         uIEventManager.RemoveEvent<int>(UIEventEnum.BatteryChange, SetBatteryPer);
     }
 

@@ -335,8 +335,8 @@ public class EndlessPurgatoryManager : SingleInstance<EndlessPurgatoryManager>
     }
 
     /// <summary>
-    /// Leaving the tower map after a result: the pending result task is dropped and the UI,
-    /// shielded for the result panel, is released; a team exit also ends the wave count.
+    /// Leaving the tower map after a result: a result still pending is dropped (it would open its
+    /// panel on the next map); a team exit also ends the wave count.
     /// </summary>
     public void SetMapLifecycle(MapLifecycle_Type type)
     {
@@ -353,7 +353,6 @@ public class EndlessPurgatoryManager : SingleInstance<EndlessPurgatoryManager>
         {
             wave = 0;
         }
-        MonoSingleInstanceDontDestroy<UIRootInstrance>.instance.ShieldAllUI(false);
     }
     #endregion
 

@@ -60,9 +60,10 @@ public class EquipMents
                 MedalDef medalDef = SingleInstance<MedalDefManager>.instance.GetDataByID(medal.ItemID);
                 if (medalDef != null)
                 {
-                    // m_cost_item is read as "itemId,count", for example "1001,5" meaning five of
-                    // package item 1001. Both parts must parse as int.
-                    string[] costItemStrs = medalDef.m_cost_item.Split(',');
+                    // m_cost_item is "itemId,count;itemId,count" (UIMedal reads it so): the main
+                    // material is the first pair, for example "1001,5;" meaning five of package
+                    // item 1001. Both parts must parse as int.
+                    string[] costItemStrs = medalDef.m_cost_item.Split(';')[0].Split(',');
 
                     if (Helpers.playerData.m_items.GetPackageIDItemNum(int.Parse(costItemStrs[0])) >= int.Parse(costItemStrs[1]) &&
                         MonoSingleInstanceNoCreate<MainCharacter>.instance.m_control.Info.m_honor >= medalDef.m_cost_honor &&

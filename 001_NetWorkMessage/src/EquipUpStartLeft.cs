@@ -217,8 +217,8 @@ public class EquipUpStartLeft : MonoBehaviour {
             }
             //消耗的道具itemid：num，itemid：num
             string[] needitemid = SingleInstance.SingleInstance<Helpers>.instance.NormalDecode(info.m_cost_item);
-            // Each entry is "itemid:num", e.g. "1001:5" becomes Item(1001, 5); a bad entry stops
-            // the whole refresh, so no cost or stat is shown.
+            // Each entry is "itemid,num" (as EquipMent reads the same field), e.g. "1001,5" becomes
+            // Item(1001, 5); a bad entry stops the whole refresh, so no cost or stat is shown.
             for (int i = 0; i < needitemid.Length; i++)
             {
                 if (needitemid[i].Equals(string.Empty))
@@ -226,7 +226,7 @@ public class EquipUpStartLeft : MonoBehaviour {
                     Debug.LogError("升星需要道具配置出错:" + needitemid[i]);
                     return;
                 }
-                int[] itemids = SingleInstance.SingleInstance<Helpers>.instance.NormalDecodeToInt(needitemid[i]);
+                int[] itemids = SingleInstance.SingleInstance<Helpers>.instance.NormalDecodeToInt(needitemid[i], ',');
                 if (itemids.Length <= 1)
                 {
                     Debug.LogError("升星需要道具配置出错:" + itemids);

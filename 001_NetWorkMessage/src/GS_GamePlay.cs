@@ -2,8 +2,8 @@ using Scene;
 using SingleInstance;
 
 /// <summary>
-/// Playing: the scene state machine loads the map the game entered, and loads again each time the
-/// server moves the player to another map.
+/// Playing: heart beats go out, the scene state machine loads the map the game entered, and loads
+/// again each time the server moves the player to another map.
 /// </summary>
 public class GS_GamePlay : GameState
 {
@@ -22,6 +22,8 @@ public class GS_GamePlay : GameState
         m_sceneFSM.m_data = new SceneStateData();
         m_sceneFSM.m_data.m_fsm = m_sceneFSM;
         SingleInstance<NetWorkEventMananger>.instance.AddEvent(NetWorkEventEnum.ChangeMap_MessageGet, MapChanged);
+        // Heart beats run while playing (leaving the play ends them, NetworkHelper).
+        MonoSingleInstanceDontDestroy<WinMain>.instance.StartSendHearttime();
         Load(ChangeMapTypeEnum.EnterGame);
     }
 

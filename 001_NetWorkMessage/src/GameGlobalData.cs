@@ -41,7 +41,11 @@ public class GameGlobalData : SingleInstance<GameGlobalData>
     /// </summary>
     public Item OpenRewordSaveItem;
 
-    public bool isEnterBoss = false;
+    /// <summary>
+    /// Whether the player may go to a world boss: yes, except while a special copy holds him (it
+    /// clears this on entry and sets it again on leaving) or the arena's countdown says otherwise.
+    /// </summary>
+    public bool isEnterBoss = true;
 
     /// <summary>
     /// Experience the god reward gives now.

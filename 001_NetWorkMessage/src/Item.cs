@@ -121,10 +121,13 @@ public class Item
     public int EquipLevel { get { return UseLevel; } }
 
     /// <summary>
-    /// Slot kind of an equipment item (CommonDefine.ITEM_TYPE, the item's detail type); 0 for an
-    /// item that is not worn.
+    /// Slot kind of a piece that is worn (CommonDefine.ITEM_TYPE, the item's detail type): equipment
+    /// and honor items (the medal is 10); 0 for an item that is not worn.
     /// </summary>
-    public int Equipment { get { return GetItemType == ITEM_TYPE.EQUIP_ITEM ? detailtype : 0; } }
+    public int Equipment
+    {
+        get { return GetItemType == ITEM_TYPE.EQUIP_ITEM || GetItemType == ITEM_TYPE.HONOR_ITEM ? detailtype : 0; }
+    }
 
     public string EquipMesh { get { return m_def != null ? m_def.m_equipMesh : string.Empty; } }
 

@@ -80,9 +80,7 @@ public class MainCharacterController : CharacterBase
     void Update()
     {
         m_fsmMachine.Update();
-        m_info.m_pos = m_transform.position;
-        SingleInstance<GameGlobalData>.instance.playerData.m_info.m_pos = m_info.m_pos;
-        SingleInstance<DropItemManager>.instance.Reach(m_info.m_pos, ReachDistance);
+        SingleInstance<DropItemManager>.instance.Reach(m_transform.position, ReachDistance);
         CheckPortal();
     }
 
@@ -173,6 +171,18 @@ public class MainCharacterController : CharacterBase
         {
             m_fsmMachine.NextState(new MainCharacterIdleState());
         }
+    }
+
+    /// <summary>
+    /// The character stands somewhere else: its data and the player's say so. (Only a move
+    /// writes the player's position, so a server reply naming where the next map puts him keeps
+    /// it until that map loads.)
+    /// </summary>
+    public void SetPos(Vector3 pos)
+    {
+        m_transform.position = pos;
+        m_info.m_pos = pos;
+        SingleInstance<GameGlobalData>.instance.playerData.m_info.m_pos = pos;
     }
 
     /// <summary>
@@ -321,7 +331,6 @@ public class MainCharacterController : CharacterBase
         {
             m_agent.Warp(pos);
         }
-        m_transform.position = pos;
-        m_info.m_pos = pos;
+        SetPos(pos);
     }
 }

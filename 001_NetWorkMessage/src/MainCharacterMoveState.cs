@@ -39,15 +39,15 @@ public class MainCharacterMoveState : CharacterState<CharacterStateType, MainCha
         {
             return;
         }
-        Vector3 pos = owner.m_transform.position + dir * owner.m_info.m_speed * Time.deltaTime;
-        owner.m_transform.position = MonoSingleInstanceDontDestroy<SceneInfo>.instance.GetRealVec(pos.x, pos.z);
-        owner.m_transform.rotation = Quaternion.LookRotation(dir);
-        m_reportLeft -= Time.deltaTime;
         if (m_reportLeft <= 0f)
         {
             m_reportLeft = ReportTime;
             owner.SendMove(owner.m_transform.position + dir * owner.m_info.m_speed * ReportTime, ReportTime);
         }
+        m_reportLeft -= Time.deltaTime;
+        Vector3 pos = owner.m_transform.position + dir * owner.m_info.m_speed * Time.deltaTime;
+        owner.SetPos(MonoSingleInstanceDontDestroy<SceneInfo>.instance.GetRealVec(pos.x, pos.z));
+        owner.m_transform.rotation = Quaternion.LookRotation(dir);
     }
 
     public override void Exit(MainCharacterController owner)

@@ -41,7 +41,7 @@ public class MapPopList : MonoBehaviour
             GameObject go = NGUITools.AddChild(m_grid.gameObject, m_item);
             go.name = place.Key.ToString();
             go.SetActive(true);
-            UILabel label = go.GetComponentInChildren<UILabel>();
+            UILabel label = go.GetComponentInChildren<UILabel>(true);
             if (label != null)
                 label.text = Name(type, place.Key);
             UIEventListener.Get(go).onClick += ItemClick;

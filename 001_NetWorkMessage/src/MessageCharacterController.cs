@@ -123,8 +123,8 @@ public class MessageCharacterController : CharacterBase
     }
 
     /// <summary>
-    /// The server's cast of a skill: the caster turns to its target, plays the attack and shows
-    /// the skill's effects when the skill launches.
+    /// The server's cast of a skill: the caster turns to its target, plays the attack for the skill's
+    /// action time and shows the skill's effects when the skill launches (m_launchtime, seconds).
     /// </summary>
     public void Skill(gs2c_use_skill message)
     {
@@ -152,6 +152,14 @@ public class MessageCharacterController : CharacterBase
         {
             SingleInstance<SkillUseCheckManager>.instance.Show(casterID, skillID, time);
         }, launch, null);
+        // The cast's action lasts the skill's action time (milliseconds).
+        SingleInstance<TimeTaskManager>.instance.AddTask((o) =>
+        {
+            if (this != null && !m_bDead)
+            {
+                Play(m_moving ? "Run" : "Idle");
+            }
+        }, def == null ? 0f : def.m_animatingCD * 0.001f, null);
     }
 
     public override void Alive()

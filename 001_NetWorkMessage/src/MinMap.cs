@@ -76,6 +76,7 @@ public class MinMap : MonoBehaviour
         SingleInstance.SingleInstance<UIEventManager>.instance.AddEvent<int, string>(UIEventEnum.MinMapChange, InitMinMap);
         SingleInstance.SingleInstance<UIEventManager>.instance.AddEvent<int>(UIEventEnum.LineChange, InitLine);
         SingleInstance.SingleInstance<UIEventManager>.instance.AddEvent(UIEventEnum.OpenUPMap, OpenUPMap);
+        SingleInstance.SingleInstance<UIEventManager>.instance.AddEvent<int>(UIEventEnum.LineMax, SetLine);
     }
     // Use this for initialization
     void Start()

@@ -96,6 +96,39 @@ public static class SceneHelper
     {
         SingleInstance<RoleAutoAction.AutoRealize>.instance.Work = false;
         SingleInstance<SceneEventManager>.instance.OnEvent(SceneEventEnum.SceneChange);
+        // The old map's copy panels and target go with it (a panel never opened is not made to close).
+        if (SingleInstance<UIManager>.instance.GetUI<UICopyInfoFace>() != null)
+            SingleInstance<UIManager>.instance.CloseUI<UICopyInfoFace>();
+        if (SingleInstance<UIManager>.instance.GetUI<UIcopyFairyland>() != null)
+            SingleInstance<UIManager>.instance.CloseUI<UIcopyFairyland>();
+        SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.CloseTarget);
+    }
+
+    /// <summary>
+    /// The new map's copy panels: a copy's goals and info face (guild copy and arena too), the
+    /// dreamland's panel, a special copy's goals; then the main screen's target for the map kind.
+    /// </summary>
+    static void OpenCopyPanels(int mapID)
+    {
+        switch (s_currentMapType)
+        {
+            case Map_Type.Copy_Map:
+                SingleInstance<CopyMapManager>.instance.InitCurCopyMap(mapID);
+                SingleInstance<UIManager>.instance.OpenUI<UICopyInfoFace>();
+                break;
+            case Map_Type.Guild_Copy_Map:
+            case Map_Type.FightLand:
+                SingleInstance<UIManager>.instance.OpenUI<UICopyInfoFace>();
+                break;
+            case Map_Type.Dreamland_Map:
+                SingleInstance<UIManager>.instance.OpenUI<UIcopyFairyland>();
+                SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.CopyMap_fairylandInit);
+                break;
+            case Map_Type.SpecialCopy:
+                SingleInstance<SpecialCopyData>.instance.SetSpecialCopyData(mapID);
+                break;
+        }
+        SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.OpenTarget);
     }
 
     /// <summary>
@@ -127,6 +160,8 @@ public static class SceneHelper
         data.m_mainCharacter.m_control = control;
         control.Init(global.playerData.m_info, pos);
         SingleInstance<CharacterManager>.instance.AddMainCharacter(control);
+        // The map's target-switch settings (its Change_target row) for the focus button.
+        SingleInstance<FocusManager>.instance.Check(map.m_mapID);
 
         data.m_camera = new GameObject("SceneCamera").AddComponent<CameraFollow>();
         data.m_camera.gameObject.AddComponent<Camera>();
@@ -138,5 +173,6 @@ public static class SceneHelper
         {
             auto.FindNextWay();
         }
+        OpenCopyPanels(map.m_mapID);
     }
 }

@@ -74,7 +74,7 @@ public class TeamPurgatory : TargetBase
         //关闭对应的界面
         PurgatoryProgressUpdate(EndlessPurgatoryManager.instance.wave);
 
-        AutoRealize.instance.BeginAutoFight(true);
+        AutoRealize.instance.BeginAutoFight();
         UIManager.instance.CloseUI<UIEndlessPurgatory>(PanelShowStyle.Nomal);
 
         m_extend.Open(m_data.current);

@@ -38,6 +38,7 @@ public class UIAuctionFace : MonoBehaviour
         while (m_rows.Count < count)
         {
             m_rows.Add(NGUITools.AddChild(m_grid.gameObject, m_item));
+            m_rows[m_rows.Count - 1].name = m_item.name + (m_rows.Count - 1);
         }
         for (int i = 0; i < m_rows.Count; i++)
         {

@@ -23,6 +23,7 @@ public class UICopyFace : MonoBehaviour
             if (i == m_rows.Count)
             {
                 m_rows.Add(NGUITools.AddChild(m_grid.gameObject, m_item));
+                m_rows[i].name = m_item.name + i;
             }
             Transform row = m_rows[i++].transform;
             row.gameObject.SetActive(true);

@@ -14,5 +14,6 @@ public class UIEM : SingleInstance<UIEventManager>
 /// </summary>
 public class UIEventManager : EventControler<UIEventEnum>
 {
+    public static new UIEventManager instance { get { return (UIEventManager)EventControler<UIEventEnum>.instance; } }
 
 }

@@ -101,7 +101,9 @@ public class UIMemberInterFace : MonoBehaviour
     {
         while (rows.Count < count)
         {
-            rows.Add(NGUITools.AddChild(grid.gameObject, template));
+            GameObject row = NGUITools.AddChild(grid.gameObject, template);
+            row.name = template.name + rows.Count;
+            rows.Add(row);
         }
         for (int i = 0; i < rows.Count; i++)
         {

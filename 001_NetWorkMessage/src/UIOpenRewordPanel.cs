@@ -45,6 +45,9 @@ public class UIOpenRewordPanel : UIPanelBase<UIPanelControl, UIDataInfoBase>
             return;
         m_cells.ForEach(x => Destroy(x));
         m_cells.Clear();
+        // The title names the box that was opened.
+        Item box = SingleInstance<GameGlobalData>.instance.OpenRewordSaveItem;
+        m_view.Find("Title").GetComponent<UILabel>().text = box != null ? box.Name : string.Empty;
         foreach (Item item in m_reword.AllOpenItems)
         {
             GameObject cell = NGUITools.AddChild(m_grid.gameObject, m_template);
@@ -66,5 +69,6 @@ public class UIOpenRewordPanel : UIPanelBase<UIPanelControl, UIDataInfoBase>
     void Close(GameObject sender)
     {
         SingleInstance<UIManager>.instance.CloseUI<UIOpenRewordPanel>(PanelShowStyle.CenterScaleBigNomal);
+        SingleInstance<UIEventManager>.instance.OnEvent<bool, System.Action>(UIEventEnum.BottomBtns, true, null);
     }
 }

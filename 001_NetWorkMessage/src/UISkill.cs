@@ -37,6 +37,8 @@ public class UISkill : UIPanelBase<UIPanelControl, UIDataInfoBase>
     {
         m_type = type;
         Ref();
+        // The skills of the tab are listed (MainCharacterSkills answers with Refresh_SkillList).
+        SingleInstance<UIEventManager>.instance.OnEvent<SkillType>(UIEventEnum.SkillType_Click, type);
     }
 
     private void Ref()
@@ -56,5 +58,6 @@ public class UISkill : UIPanelBase<UIPanelControl, UIDataInfoBase>
     {
         m_rowIndex = 0;
         SingleInstance<UIManager>.instance.CloseUI<UISkill>(PanelShowStyle.CenterScaleBigNomal);
+        SingleInstance<UIEventManager>.instance.OnEvent<bool, System.Action>(UIEventEnum.BottomBtns, true, null);
     }
 }

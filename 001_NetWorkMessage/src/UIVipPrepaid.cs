@@ -16,6 +16,15 @@ public class UIVipPrepaid : UIPanelBase<UIPanelControl, UIDataInfoBase>
         InitResource(Name, InitMeshOver);
     }
 
+    /// <summary>
+    /// A full-screen page, as the mall that sends here: the main screen's anchors hide while it is
+    /// open and come back when it closes.
+    /// </summary>
+    public override bool IsShield()
+    {
+        return true;
+    }
+
     public void ShowVIPPanel(VIPShowType type)
     {
         m_showType = type;

@@ -25,6 +25,14 @@ public class StandInServer
     /// </summary>
     public const int StartX = 9000, StartY = 9000;
     public const int RoleLife = 1000, RoleMana = 500, RoleSpeed = 350;
+    /// <summary>Open bag and warehouse slots of a new role (the bag prices its locked rows from 50 slots on).</summary>
+    public const int BagSlots = 50, WarehouseSlots = 20;
+
+    /// <summary>
+    /// A role knows its career's first skill (SkillDef id career * 10000 + 11, its level 1) on the
+    /// first button of the skill wheel.
+    /// </summary>
+    public const int FirstSkill = 11;
 
     private class Session
     {
@@ -282,11 +290,16 @@ public class StandInServer
                     Send(session, ret);
                 }
                 break;
+            case c2gs_heart_beat:
+                Send(session, new gs2c_heart_beat { servertime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
+                break;
             case c2gs_enter_game m:
                 {
                     player_info role = AccountOf(session.userId).roles.First(r => r.player_id == m.player_id);
                     Send(session, new gs2c_enter_game_ret { map_data_id = FirstMap, x = StartX, y = StartY });
-                    Send(session, new gs2c_player_property { player_id = role.player_id, name = role.name, career = role.career, level = role.level, hp = RoleLife, hp_total = RoleLife, mp = RoleMana, mp_total = RoleMana, speed = RoleSpeed });
+                    gs2c_player_property property = new gs2c_player_property { player_id = role.player_id, name = role.name, career = role.career, level = role.level, hp = RoleLife, hp_total = RoleLife, mp = RoleMana, mp_total = RoleMana, speed = RoleSpeed, grid_num = BagSlots, warehouse_num = WarehouseSlots };
+                    property.skills.Add(new player_skill_info { skill_id = role.career * 10000 + FirstSkill, place = 0 });
+                    Send(session, property);
                     Send(session, new gs2c_change_map { map_id = FirstMap, line_id = 1 });
                 }
                 break;

@@ -71,9 +71,16 @@ public class EventDelegate
         {
             foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
             {
-                if (m.Name != mMethodName || m.GetParameters().Length != count) continue;
+                ParameterInfo[] ps = m.GetParameters();
+                if (m.Name != mMethodName || ps.Length != count) continue;
                 object[] args = new object[count];
-                for (int i = 0; i < count; ++i) args[i] = mParameters[i] != null ? mParameters[i].value : null;
+                for (int i = 0; i < count; ++i)
+                {
+                    args[i] = mParameters[i] != null ? mParameters[i].value : null;
+                    // An object picked for a component parameter stands for its component of that type.
+                    if (args[i] is GameObject go && typeof(Component).IsAssignableFrom(ps[i].ParameterType))
+                        args[i] = go.GetComponent(ps[i].ParameterType);
+                }
                 m.Invoke(mTarget, args);
                 return true;
             }

@@ -108,7 +108,8 @@ public static class Program
                 {
                     GameObject target = parts.Length > 1 ? UITree.Find(parts[1]) : null;
                     float dx = 0, dy = 0;
-                    if (target == null || (parts[0] == "drag" && (parts.Length < 4 || !float.TryParse(parts[2], out dx) || !float.TryParse(parts[3], out dy))))
+                    string[] delta = parts.Length > 2 ? parts[2].Split(' ', StringSplitOptions.RemoveEmptyEntries) : new string[0];
+                    if (target == null || (parts[0] == "drag" && (delta.Length < 2 || !float.TryParse(delta[0], out dx) || !float.TryParse(delta[1], out dy))))
                     {
                         Console.WriteLine("usage: press PATH | drag PATH DX DY | release PATH (an active object)");
                         return 0;

@@ -1,4 +1,4 @@
-// Part of the player stand-in: prints the active UI tree and the scene's characters, and finds objects by path for the ui/click/type commands.
+// Part of the player stand-in: prints the active UI tree, the scene's characters and the sounds playing, and finds objects by path for the ui/click/type commands.
 using System.Text;
 using UnityEngine;
 
@@ -20,12 +20,15 @@ public static class UITree
         }
         Print(uiRoot.transform.root, 0, sb);
         PrintScene(sb);
+        foreach (AudioSource source in Object.FindObjectsOfType<AudioSource>())
+            if (source.isPlaying)
+                sb.Append("sound ").Append(source.clip.name).Append(source.loop ? " loop" : "").Append(" volume=").Append(source.volume).AppendLine();
         return sb.ToString();
     }
 
     /// <summary>
-    /// The characters in the scene: server id, kind, ground position, life, the action played and
-    /// the name their head shows; the main character is marked.
+    /// The characters in the scene: server id, kind, ground position, life, the action played, the
+    /// name their head shows and the numbers floating over it; the main character is marked.
     /// </summary>
     static void PrintScene(StringBuilder sb)
     {
@@ -42,6 +45,9 @@ public static class UITree
               .Append(" hp=").Append(c.m_info.m_HP).Append('/').Append(c.m_info.m_maxHP);
             if (animator != null) sb.Append(" action=").Append(animator.currentState);
             if (name != null) sb.Append(" head=\"").Append(name.text).Append('"');
+            HUDText hurt = head != null ? head.GetComponentInChildren<HUDText>() : null;
+            if (hurt != null && hurt.entries.Count > 0)
+                sb.Append(" numbers=[").Append(string.Join(", ", hurt.entries.ConvertAll(e => e.text))).Append(']');
             sb.AppendLine();
         }
     }

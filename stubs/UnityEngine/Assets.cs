@@ -27,7 +27,8 @@ namespace UnityEngine
 
     public sealed class AudioClip : Object
     {
-        public float length { get { return 0f; } }
+        internal float m_length;
+        public float length { get { return m_length; } }
         public int samples { get { return 0; } }
         public int channels { get { return 2; } }
         public int frequency { get { return 44100; } }

@@ -5,7 +5,7 @@
 //   .prefab                               -> GameObject prefab: a view file (see ViewLoader.cs), built once as an
 //                                            inactive template outside the scene; every load returns that object
 //   .txt .xml .json .bytes .csv .html .fnt -> TextAsset (text = UTF-8 without BOM, bytes = the file; ToString() = text)
-//   .wav .mp3 .ogg                        -> AudioClip placeholder (name, length 0)
+//   .wav .mp3 .ogg                        -> AudioClip placeholder (name; length: a PCM .wav's duration, else 0)
 //   .png .jpg .jpeg                       -> Texture2D placeholder (name, size 0)
 // Load(path, type)/Load<T> only returns an asset of that type (a component type asks for that component on the
 // prefab's root); with several files of one name the first kind above wins. Unknown paths give null.
@@ -71,10 +71,20 @@ namespace UnityEngine
             Object asset;
             if (kind == Prefab) asset = ViewLoader.Load(file);
             else if (kind == Text) asset = new TextAsset(File.ReadAllBytes(file));
-            else if (kind == Audio) asset = new AudioClip();
+            else if (kind == Audio) asset = new AudioClip { m_length = WavLength(File.ReadAllBytes(file)) };
             else asset = new Texture2D();
             if (asset != null) { asset.name = name; s_cache[key] = asset; }
             return asset;
+        }
+
+        // Seconds of a RIFF/WAVE file: its data chunk's size over the format's bytes a second; 0 for anything else.
+        static float WavLength(byte[] b)
+        {
+            if (b.Length < 44 || System.Text.Encoding.ASCII.GetString(b, 8, 4) != "WAVE") return 0f;
+            int byteRate = BitConverter.ToInt32(b, 28);
+            for (int i = 12; i + 8 <= b.Length && byteRate > 0; i += 8 + BitConverter.ToInt32(b, i + 4))
+                if (System.Text.Encoding.ASCII.GetString(b, i, 4) == "data") return BitConverter.ToInt32(b, i + 4) / (float)byteRate;
+            return 0f;
         }
 
         // Finds Resources/<path>.<ext> for one of the extensions, ignoring case in every part of the path.

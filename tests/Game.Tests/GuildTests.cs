@@ -56,6 +56,30 @@ public class GuildTests
     }
 
     [Fact]
+    public void CreateWithATypedName()
+    {
+        Start();
+        EnterScene();
+        Guild.Clear();
+        UIGuild ui = OpenGuild();
+        Click(ui, "UIGuild(Clone)/Find/CreateButton");
+        View(ui, "UIGuild(Clone)/Find/Create/Name").GetComponent<UIInput>().value = "Dragons";
+        // Without the material in the bag the code sends the player to the shop instead.
+        Click(ui, "UIGuild(Clone)/Find/Create/CreateButton");
+        Assert.NotNull(Request("c2gs_get_shop_items"));
+        Assert.False(Sent("c2gs_create_league"));
+
+        Push("gs2c_bag_add_item", "{'type':1,'add_item':{'id':5001,'item_id':40000004,'count':1}}");
+        Push("gs2c_money_changed", "{'money_type':2,'money_value':500}");
+        Click(ui, "UIGuild(Clone)/Find/Create/CreateButton");
+        Assert.Contains("\"name\":\"Dragons\"", Request("c2gs_create_league"));
+        Push("gs2c_create_league", Info);
+        Assert.True(View(ui, "UIGuild(Clone)/Join").activeSelf);
+        Assert.False(View(ui, "UIGuild(Clone)/Find").activeSelf);
+        Assert.Equal("Alpha", Guild.m_name);
+    }
+
+    [Fact]
     public void InfoShowsTheGuildAndItsBuildings()
     {
         UIGuild ui = Joined_();

@@ -1,3 +1,4 @@
+using UnityEngine;
 using SingleInstance;
 using Xunit;
 using static ServerHost;
@@ -68,5 +69,22 @@ public class SandCityWarTests
         UICamera.Notify(View(ui, View_ + "GuildBtn"), "OnClick", null);
         Frames(1);
         Assert.Equal(string.Format(Helpers.Language(Define.ID_SandCityWarHonour1), 1, "Beta"), Text(ui, View_ + "Guild/Holder1"));
+    }
+
+    [Fact]
+    public void PushCountsDownThePhase()
+    {
+        Enter();
+        EnterScene();
+        UIMain main = UI.OpenUI<UIMain>();
+        Until(() => View(main, "UIMain(Clone)/SandPush") != null);
+        Frames(2);
+        // Opening asks for the schedule.
+        Assert.NotNull(Request("c2gs_shabake_time"));
+        GameObject push = View(main, "UIMain(Clone)/SandPush");
+        Assert.False(push.activeSelf);
+        Push("gs2c_shabake_time", "{'push':1,'state':2,'time':90}");
+        Assert.True(push.activeSelf);
+        Assert.Equal(Helpers.instance.GetLanguageString(930102) + "\n" + TimeUtility.TimeToChineseStringForSandPush(90), push.GetComponentInChildren<UILabel>().text);
     }
 }

@@ -12,6 +12,7 @@ static class ServerHost
 {
     static StandInServer s_server;
     static StringWriter s_log;
+    static TextWriter s_writer;
     static int s_read;
 
     public static UIManager UI { get { return SingleInstance<UIManager>.instance; } }
@@ -26,7 +27,8 @@ static class ServerHost
         if (s_server == null)
         {
             s_log = new StringWriter();
-            s_server = new StandInServer(TextWriter.Synchronized(s_log));
+            s_writer = TextWriter.Synchronized(s_log);
+            s_server = new StandInServer(s_writer);
             s_server.Start("127.0.0.1", 0, "127.0.0.1", 0);
         }
         SingleInstance<MapServer>.instance.Connect("127.0.0.1", s_server.gamePort);
@@ -53,20 +55,21 @@ static class ServerHost
     }
 
     /// <summary>
-    /// Runs frames until the condition holds (at most about two seconds).
+    /// Runs frames until the condition holds (at most about four seconds).
     /// </summary>
     public static void Until(Func<bool> done)
     {
-        for (int i = 0; i < 400 && !done(); i++)
+        for (int i = 0; i < 800 && !done(); i++)
         {
             System.Threading.Thread.Sleep(5);
             EngineHost.Frame();
         }
     }
 
+    // The synchronized writer locks itself while the server writes, so reading takes the same lock.
     static string Log()
     {
-        lock (s_log)
+        lock (s_writer)
             return s_log.ToString();
     }
 
@@ -95,17 +98,31 @@ static class ServerHost
     /// <summary>
     /// The server sends the message (JSON with ' for "); frames run for the game to take it in.
     /// </summary>
-    public static void Push(string name, string json)
+    public static void Push(string name, string json, int frames = 20)
     {
         string result = s_server.Push(name, json.Replace('\'', '"'));
         if (result != "sent")
             throw new InvalidOperationException(result);
-        for (int i = 0; i < 20; i++)
+        // Frames run until the game's connection has nothing left to read or to hand on, twice in a
+        // row (at most about four seconds), so a busy machine doesn't outrun the socket.
+        for (int i = 0, idle = 0; i < 800 && (i < frames || idle < 2); i++)
         {
             System.Threading.Thread.Sleep(5);
             EngineHost.Frame();
+            idle = Pending() ? 0 : idle + 1;
         }
     }
+
+    static bool Pending()
+    {
+        MapServer map = SingleInstance<MapServer>.instance;
+        Type t = typeof(Server.ServerConnection<MapServer>);
+        var client = (System.Net.Sockets.TcpClient)t.GetField("m_client", Flags).GetValue(map);
+        var received = (System.Collections.ICollection)t.GetField("m_received", Flags).GetValue(map);
+        return (client != null && client.Connected && client.Available > 0) || (received != null && received.Count > 0);
+    }
+
+    const System.Reflection.BindingFlags Flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
 
     public static GameObject View(Component panel, string path)
     {

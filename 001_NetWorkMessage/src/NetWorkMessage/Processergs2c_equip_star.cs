@@ -18,8 +18,8 @@ namespace NetWorkMessage
 				if (equip.m_Item != null && equip.m_Item.ID == m_ProtoObj.equip_id)
 					equip.SetEquipStart(m_ProtoObj.rise_star, m_ProtoObj.bind);
 			}
-			UIEventManager.instance.OnEvent(UIEventEnum.StartUpReminder);
 			UIEventManager.instance.OnEvent(UIEventEnum.EquipUpStartRef);
+			UIEventManager.instance.OnEvent(UIEventEnum.StartUpReminder);
 		}
 	}
 }

@@ -24,9 +24,10 @@ namespace NetWorkMessage
 							equip.AnalysisItemStone(stone);
 					}
 				}
-				UIEventManager.instance.OnEvent(UIEventEnum.StoneUpReminder);
 			}
 			UIEventManager.instance.OnEvent<int, int>(UIEventEnum.GemInlayResult, m_ProtoObj.result, m_ProtoObj.stone_id);
+			if (m_ProtoObj.result == 0)
+				UIEventManager.instance.OnEvent(UIEventEnum.StoneUpReminder);
 		}
 	}
 }

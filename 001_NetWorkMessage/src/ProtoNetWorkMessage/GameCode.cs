@@ -36,6 +36,7 @@ namespace ProtoNetWorkMessage
     public const int cmd_c2gs_choose_camp = 12045;
     public const int cmd_c2gs_open_skill = 12046;
     public const int cmd_c2gs_set_skill = 12047;
+    public const int cmd_gs2c_time_card_info = 12048;
     public const int cmd_c2gs_change_line = 13000;
     public const int cmd_gs2c_change_map = 13001;
     public const int cmd_c2gs_pre_changemap_at_transport = 13002;
@@ -162,6 +163,7 @@ namespace ProtoNetWorkMessage
     public const int cmd_gs2c_reconnect_key = 25012;
     public const int cmd_gs2c_reconnect = 25014;
     public const int cmd_c2gs_heart_beat = 25015;
+    public const int cmd_gs2c_heart_beat = 25016;
     public const int cmd_gs2c_treasure_hunt_depot_init = 27043;
     public const int cmd_c2gs_treasure_hunt_init = 27044;
     public const int cmd_gs2c_treasure_hunt_init = 27045;
@@ -248,6 +250,7 @@ namespace ProtoNetWorkMessage
     public const int cmd_gs2c_get_active_award = 32107;
     public const int cmd_gs2c_sign_in_info = 32108;
     public const int cmd_gs2c_get_sign_in_award = 32109;
+    public const int cmd_gs2c_pay_rank_info = 32110;
     public const int cmd_gs2c_friend_list = 32120;
     public const int cmd_gs2c_friend_update = 32121;
     public const int cmd_c2gs_invite_team = 32122;

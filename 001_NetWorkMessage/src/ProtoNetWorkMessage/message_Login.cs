@@ -709,4 +709,21 @@ namespace ProtoNetWorkMessage
     ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
     { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
   }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"gs2c_heart_beat")]
+  public class gs2c_heart_beat : global::ProtoBuf.IExtensible
+  {
+    private long _servertime;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"servertime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long servertime
+    {
+      get { return _servertime; }
+      set { _servertime = value; }
+    }
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
 }

@@ -1,0 +1,105 @@
+using SingleInstance;
+using UnityEngine;
+using Xunit;
+using static PurgatoryTests;
+using static ServerHost;
+
+public class CopiesTests : System.IDisposable
+{
+    public void Dispose()
+    {
+        Restore();
+    }
+
+    const string Copy = "UICopy(Clone)/";
+    const string Counts = "{'copy_cd_infos':[{'copy_id':1,'enter_cnt':0,'remain_cnt':1,'bought_cd_cnt':0},{'copy_id':4,'enter_cnt':2,'remain_cnt':0,'bought_cd_cnt':0}]}";
+
+    static UICopy OpenCopies(int level)
+    {
+        Fresh();
+        Helpers.playerData.m_info.m_level = level;
+        Push("gs2c_all_copy_cd_info", Counts);
+        return Open<UICopy>("UICopy(Clone)");
+    }
+
+    [Fact]
+    public void TheListShowsTheCopiesAndEnteringAsksTheServer()
+    {
+        UICopy ui = OpenCopies(20);
+        Assert.Equal(Helpers.Language(920001), Text(ui, Copy + "List/Node/Name"));
+        Assert.Equal("15", Text(ui, Copy + "Info/Level"));
+        Assert.Equal("1", Text(ui, Copy + "Info/Chance"));
+        Assert.Equal("item_10010501", View(ui, Copy + "Items/Item0/Icon").GetComponent<UISprite>().spriteName);
+
+        Click(ui, Copy + "Enter");
+        Assert.Contains("\"copy_id\":1,\"enter_type\":1", Request("c2gs_pre_enter_copy_map"));
+        Push("gs2c_pre_enter_copy_map", "{'ret':1,'copy_id':1,'x':100,'y':0,'z':100}");
+        Assert.Equal(1, GameGlobalData.instance.mapData.m_copyMapConfigID);
+        Assert.Equal(2001, GameGlobalData.instance.mapData.m_mapID);
+        Assert.False(ui.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void BelowTheLevelTheCodesMessageShowsAndNothingIsSent()
+    {
+        UICopy ui = OpenCopies(10);
+        Assert.Equal(new[] { Helpers.Language(70062) }, Messages(() => Click(ui, Copy + "Enter")));
+        Assert.False(Sent("c2gs_pre_enter_copy_map"));
+    }
+
+    [Fact]
+    public void WithNoRunLeftARunIsBoughtAndTheCountFollowsTheServer()
+    {
+        UICopy ui = OpenCopies(20);
+        Click(ui, Copy + "Tabs/Multi");
+        Assert.Equal(Helpers.Language(920004), Text(ui, Copy + "List/Node/Name"));
+        Assert.Equal("0", Text(ui, Copy + "Info/Chance"));
+
+        // No bind price: the gold price of the first purchase (20) with the VIP level and buys left.
+        Click(ui, Copy + "Enter");
+        Assert.Equal(string.Format(Helpers.Language(10131), 20, 0, 1), Hint(true));
+        Assert.Contains("\"copy_id\":4", Request("c2gs_buy_copy_map_cd"));
+        Push("gs2c_updat_player_copy_cd_info", "{'copy_cd_info':{'copy_id':4,'enter_cnt':2,'remain_cnt':1,'bought_cd_cnt':1}}");
+        Assert.Equal("1", Text(ui, Copy + "Info/Chance"));
+    }
+
+    [Fact]
+    public void TheEventTabListsTheDailyCopiesAndThePrerogativeTabItsCopy()
+    {
+        UICopy ui = OpenCopies(20);
+        Click(ui, Copy + "Tabs/Event");
+        Assert.Equal(Helpers.Language(920005), Text(ui, Copy + "List/Node/Name"));
+        Assert.True(View(ui, Copy + "Daily").activeSelf);
+
+        Push("gs2c_updat_player_copy_cd_info", "{'copy_cd_info':{'copy_id':120,'enter_cnt':0,'remain_cnt':1,'bought_cd_cnt':0}}");
+        ui.ShowByType(CopyType.Prerogative);
+        Frames(2);
+        Assert.True(View(ui, Copy + "Prerogative").activeSelf);
+        Assert.False(View(ui, Copy + "List").activeSelf);
+        Assert.Equal("1", Text(ui, Copy + "Prerogative/Count"));
+        Click(ui, Copy + "Prerogative/Enter");
+        Assert.Contains("\"copy_id\":120", Request("c2gs_pre_enter_copy_map"));
+
+        // Another tab puts the copy list back.
+        Click(ui, Copy + "Tabs/Single");
+        Assert.False(View(ui, Copy + "Prerogative").activeSelf);
+        Assert.True(View(ui, Copy + "List").activeSelf);
+    }
+
+    [Fact]
+    public void InsideACopyTheKillsAndTheLeftTimeShow()
+    {
+        UICopy ui = OpenCopies(20);
+        Click(ui, Copy + "Enter");
+        Push("gs2c_pre_enter_copy_map", "{'ret':1,'copy_id':1,'x':100,'y':0,'z':100}");
+        Push("gs2c_change_map", "{'map_id':2001,'line_id':1,'end_time':0}");
+        UICopyInfoInterFace info = null;
+        Until(() => (info = Object.FindObjectOfType<UICopyInfoInterFace>()) != null);
+        Frames(2);
+        Push("gs2c_copy_monster_count", "{'type':0,'count':1}");
+        Assert.EndsWith("[00ff00]1/1", info.transform.Find("Info/Number1").GetComponent<UILabel>().text);
+
+        Push("gs2c_copy_left_time", "{'time':150}");
+        Assert.Equal(150f, GameGlobalData.instance.copyData.m_fairyTime);
+    }
+}

@@ -1,0 +1,197 @@
+using CommonEnum;
+using UnityEngine;
+using Xunit;
+using static ServerHost;
+
+public class MainUITests
+{
+    const string Property = "{'player_id':101,'name':'Hero','level':1,'career':1,'exp':0,'hp':1000,'mp':500,'hp_total':1000,'mp_total':500,'grid_num':50,'speed':350}";
+
+    /// <summary>
+    /// The game as the server takes the player in: enter-game answer, the player's properties and
+    /// the first map, until the main screen is up.
+    /// </summary>
+    internal static void EnterGame()
+    {
+        Start();
+        TaskManager.instance.Destroy();
+        UnlockFunctionManager.instance.Destroy();
+        UGuideData.instance.Destroy();
+        TaskAutoProcess.instance.Destroy();
+        TaskAutoRoute.instance.Destroy();
+        RoleAutoAction.AutoRealize.instance.Destroy();
+        // The properties come first: the real server sends them with the enter-game answer, before
+        // the map has loaded; pushed one by one they must not arrive after the scene is up.
+        Push("gs2c_player_property", Property);
+        Push("gs2c_enter_game_ret", "{'map_data_id':1001,'x':9000,'y':9000,'z':0}");
+        Push("gs2c_change_map", "{'map_id':1001,'line_id':1}");
+        WaitFor(() => Find("HeadInfo/Name") != null && Find("List/Button/Name") != null);
+        Frames(5);
+    }
+
+    /// <summary>
+    /// Until, given longer: loading the map and the main screen takes a while.
+    /// </summary>
+    internal static void WaitFor(System.Func<bool> done)
+    {
+        for (int i = 0; i < 10 && !done(); i++)
+            Until(done);
+    }
+
+    internal static GameObject Find(string path)
+    {
+        return UITree.Find(path);
+    }
+
+    internal static string Label(string path)
+    {
+        return Find(path).GetComponent<UILabel>().text;
+    }
+
+    internal static void Click(string path)
+    {
+        GameObject go = Find(path);
+        Assert.NotNull(go);
+        UICamera.Notify(go, "OnClick", null);
+        Frames(3);
+    }
+
+    [Fact]
+    public void HeadInfoShowsTheEnterGameDataAndFollowsTheServer()
+    {
+        EnterGame();
+        Assert.Equal("Hero", Label("HeadInfo/Name"));
+        Assert.Equal("1", Label("HeadInfo/Level"));
+        Assert.Equal("1000", Label("HeadInfo/Hp/Value"));
+        Assert.Equal("500", Label("HeadInfo/Mp/Value"));
+
+        Push("gs2c_player_single_property", "{'type':6,'value':700}");
+        Push("gs2c_player_single_property", "{'type':2,'value':50}");
+        Push("gs2c_player_single_property", "{'type':1,'value':2}");
+        Assert.Equal("700", Label("HeadInfo/Hp/Value"));
+        Assert.Equal("700", Label("HpMp/HpValue"));
+        Assert.Equal("2", Label("HeadInfo/Level"));
+        Assert.EndsWith("/400", Label("Exp/Value"));
+
+        Push("gs2c_money_changed", "{'money_type':2,'money_value':300}");
+        Assert.Equal(300, GameGlobalData.instance.playerData.m_gold);
+    }
+
+    [Fact]
+    public void MiniMapShowsTheMapAndSwitchesLines()
+    {
+        EnterGame();
+        Assert.Equal(Helpers.Language(9001001), Label("Map/Name"));
+        Assert.Equal(string.Format(Helpers.Language(950178), 1), Label("Map/Line"));
+
+        Click("Map/Lines");
+        Assert.NotNull(Request("c2gs_get_lines"));
+        Push("gs2c_get_lines", "{'lines':3,'line_infos':[{'line_id':1,'state':0},{'line_id':2,'state':1}]}");
+        Assert.NotNull(Find("Lines/Grid/3"));
+        // The current line only tells the player so; another line is asked for.
+        Click("Lines/Grid/1");
+        Assert.False(Sent("c2gs_change_line"));
+        Click("Lines/Grid/2");
+        Assert.Equal("{\"line_id\":2}", Request("c2gs_change_line"));
+    }
+
+    [Fact]
+    public void WorldMapFlyShoeGoesOrSendsToTheMall()
+    {
+        EnterGame();
+        Click("Map/WorldMap");
+        WaitFor(() => Find("Tabs/WorldBtn") != null);
+        Click("Tabs/WorldBtn");
+        Assert.Equal(Helpers.Language(9001002), Label("Maps/Map2/Name"));
+
+        // A map above the player's level is refused by the entry itself.
+        Click("Maps/Map2");
+        Assert.Null(UIManager.instance.GetUI<UICommonHint>());
+
+        // No shoes and no free use: the confirm leads to the mall.
+        Click("Maps/Map1");
+        WaitFor(() => Find("UICommonHint(Clone)/Right") != null);
+        Click("UICommonHint(Clone)/Right");
+        WaitFor(() => Find("UICommonHint(Clone)/Right") != null);
+        Click("UICommonHint(Clone)/Right");
+        Assert.NotNull(Request("c2gs_get_shop_items"));
+        Assert.Equal(40000004, GetPathManger.instance.m_itemId);
+
+        // VIP 3 travels free.
+        Push("gs2c_player_single_property", "{'type':19,'value':3}");
+        Click("Map/WorldMap");
+        Click("Tabs/WorldBtn");
+        Click("Maps/Map1");
+        WaitFor(() => Find("UICommonHint(Clone)/Right") != null);
+        Click("UICommonHint(Clone)/Right");
+        Assert.Contains("\"map_data_id\":1001", Request("c2gs_pre_transfer_shoes"));
+    }
+
+    [Fact]
+    public void ButtonsOpenTheirPanels()
+    {
+        EnterGame();
+        Click("TopRightButtons/Back/Grid/Daily");
+        Until(() => UIManager.instance.GetUI<UIDaily>() != null);
+        UIManager.instance.CloseUI<UIDaily>(PanelShowStyle.CenterScaleBigNomal);
+        Click("BottomBtn/Butns/Task");
+        Until(() => Find("UITask(Clone)/List/1/Name") != null);
+        Assert.Equal(Helpers.Language(800001), Label("UITask(Clone)/List/1/Name"));
+    }
+
+    [Fact]
+    public void FunctionsOpenByTaskAndLevelWithTheirPopUp()
+    {
+        EnterGame();
+        UnlockFunctionManager unlock = UnlockFunctionManager.instance;
+        Assert.False(unlock.IsUnlockByFunctionType(Function_Type.Skill_Fun));
+        Assert.False(unlock.IsUnlockByFunctionType(Function_Type.Wing_Fun));
+        // Functions the table doesn't name are open.
+        Assert.True(unlock.IsUnlockByFunctionType(Function_Type.Guild_Fun));
+
+        Push("gs2c_complete_task", "{'task_id':100002}");
+        Assert.True(unlock.IsUnlockByFunctionType(Function_Type.Skill_Fun));
+        Assert.Equal(Helpers.Language(860001), Label("UnlockShow/Show/Function/Label"));
+
+        Push("gs2c_player_single_property", "{'type':1,'value':20}");
+        Assert.True(unlock.IsUnlockByFunctionType(Function_Type.Wing_Fun));
+        Assert.Equal("unlock_wing", Find("UnlockShow/Show/Icon").GetComponent<UISprite>().spriteName);
+        // Each level function is announced once.
+        Assert.Equal(0, unlock.CheckSpecialUnlock());
+    }
+
+    [Fact]
+    public void GuideStepsOnTheTaskButtonWhenTheKillTaskIsDone()
+    {
+        EnterGame();
+        Push("gs2c_task_list", "{'tasks':[{'task_id':100002,'progress':4}],'complete_ids':[100001]}");
+        Push("gs2c_task_progress", "{'task_id':100002,'progress':5}");
+        Until(() => Find("List/Button/SquareBox") != null);
+        Assert.Equal(Helpers.Language(880002), Label("List/Button/Desc"));
+        Click("List/Button");
+        Until(() => UIManager.instance.GetUI<UIGuide>() == null || !UIManager.instance.GetUI<UIGuide>().gameObject.activeSelf);
+        Assert.False(UGuideData.instance.IsGuideIng);
+    }
+
+    [Fact]
+    public void HangUpSettingsAreKeptPerAccount()
+    {
+        LocallySaveFile save = LocallySaveFile.instance;
+        save.account = "keep01";
+        save.bBlueSell = true;
+        save.m_SellList.Clear();
+        save.m_SellList.Add(2);
+        save.EquGoldPickup = false;
+        SystemSettingManager.instance.SetSellState();
+        SystemSettingManager.instance.SetSells();
+        SystemSettingManager.instance.SetPicks();
+
+        save.bBlueSell = false;
+        save.m_SellList.Clear();
+        save.EquGoldPickup = true;
+        SystemSettingManager.instance.GetSellDecoState();
+        Assert.True(save.bBlueSell);
+        Assert.Equal(new[] { 2 }, save.m_SellList.ToArray());
+        Assert.False(save.EquGoldPickup);
+    }
+}

@@ -1,0 +1,104 @@
+using UnityEngine;
+using Xunit;
+using static MainUITests;
+using static ServerHost;
+
+public class TasksTests
+{
+    static TaskManager Tasks { get { return TaskManager.instance; } }
+
+    static void Npcs()
+    {
+        Push("gs2c_look_info_npc", "{'id':5001,'npc_data_id':10001,'pos_x':10000,'pos_y':10000,'pos_z':0}");
+        Push("gs2c_look_info_npc", "{'id':5002,'npc_data_id':10002,'pos_x':12000,'pos_y':9000,'pos_z':0}");
+    }
+
+    static void WaitForTalk(string npcName)
+    {
+        WaitFor(() => Find("UINPCTalk(Clone)/Title") != null && Label("UINPCTalk(Clone)/Title") == npcName);
+        Assert.Equal(npcName, Label("UINPCTalk(Clone)/Title"));
+    }
+
+    [Fact]
+    public void TaskListNpcTalkAcceptAndTurnIn()
+    {
+        EnterGame();
+        Npcs();
+        Assert.Equal(Helpers.Language(800001), Label("List/Button/Name"));
+
+        // The task walks to its giver, whose dialog shows the task with its accept button.
+        Click("List/Button");
+        WaitForTalk(Helpers.Language(8900001));
+        Assert.Equal(Helpers.Language(830001), Label("TaskNpc/Task/Talk"));
+        Assert.Equal(Helpers.Language(Define.ID_Task_ReceiveTaskText), Label("TaskNpc/Task/Button/Label"));
+        Click("TaskNpc/Task/Button");
+        Assert.Equal("{\"task_id\":100001}", Request("c2gs_accept_task"));
+
+        // A talk task is done once taken: the main task walks on to the NPC it is turned in to.
+        Push("gs2c_accept_task", "{'task_id':100001}");
+        Assert.Equal(TaskState.TaskCanComplete, Tasks.GetTask(100001).taskState);
+        WaitForTalk(Helpers.Language(8900002));
+        Assert.Equal(Helpers.Language(Define.ID_Task_CompleteTask), Label("TaskNpc/Task/Button/Label"));
+        Click("TaskNpc/Task/Button");
+        Assert.Equal("{\"task_id\":100001}", Request("c2gs_complete_task"));
+
+        Push("gs2c_complete_task", "{'task_id':100001}");
+        Assert.True(Tasks.IsCompleteTask(100001));
+        Assert.Equal(Helpers.Language(800002), Label("List/Button/Name"));
+    }
+
+    [Fact]
+    public void KillCollectAndTurnInTargetsCountUp()
+    {
+        EnterGame();
+        Push("gs2c_task_list", "{'tasks':[{'task_id':100002,'progress':3}],'complete_ids':[100001]}");
+        Assert.Contains("3", Label("List/Button/Target"));
+        Push("gs2c_task_progress", "{'task_id':100002,'progress':5}");
+        Assert.Equal(TaskState.TaskCanComplete, Tasks.GetTask(100002).taskState);
+
+        Push("gs2c_task_list", "{'tasks':[{'task_id':100003,'progress':0},{'task_id':100004,'progress':0}],'complete_ids':[100001,100002]}");
+        // Items coming into the bag count for collect and hand-in targets of that item.
+        Tasks.BagItemChange(20000002, 2);
+        Assert.Equal(2, Tasks.GetTask(100003).taskTarget.Number());
+        Assert.Equal(TaskState.TaskGoing, Tasks.GetTask(100003).taskState);
+        Tasks.BagItemChange(20000002, 1);
+        Assert.Equal(TaskState.TaskCanComplete, Tasks.GetTask(100003).taskState);
+
+        Tasks.BagItemChange(20000001, 2);
+        Assert.Equal(TaskState.TaskCanComplete, Tasks.GetTask(100004).taskState);
+        // Handing the items back makes the hand-in target fall short again.
+        Tasks.BagItemChange(20000001, -1);
+        Assert.Equal(TaskState.TaskGoing, Tasks.GetTask(100004).taskState);
+    }
+
+    [Fact]
+    public void TaskJumpListOpensItsPanel()
+    {
+        EnterGame();
+        Push("gs2c_task_list", "{'tasks':[{'task_id':100005,'progress':1}],'complete_ids':[]}");
+        Tasks.GetTask(100005).Process();
+        Until(() => Find("TaskJump/Control/Scroll/Grid/Item") != null);
+        Assert.Equal(Helpers.Language(850101), Label("TaskJump/Control/Scroll/Grid/Item/Label"));
+        Click("TaskJump/Control/Scroll/Grid/Item");
+        Until(() => UIManager.instance.GetUI<UIForge>() != null);
+        Assert.Null(Find("TaskJump/Control"));
+    }
+
+    [Fact]
+    public void AcceptableTasksFollowEarlierTasksAndLevel()
+    {
+        EnterGame();
+        Assert.Contains(Tasks.GetTask(100001), Tasks.getCanList);
+        Assert.DoesNotContain(Tasks.GetTask(100002), Tasks.getCanList);
+        Assert.DoesNotContain(Tasks.GetTask(100006), Tasks.getCanList);
+
+        Push("gs2c_complete_task", "{'task_id':100001}");
+        Assert.Contains(Tasks.GetTask(100002), Tasks.getCanList);
+        Assert.Equal(TaskState.TaskCanGet, Tasks.GetTask(100002).taskState);
+
+        Push("gs2c_player_single_property", "{'type':1,'value':10}");
+        Assert.Contains(Tasks.GetTask(100006), Tasks.getCanList);
+        // NPC 10002 gives the kill task.
+        Assert.Single(Tasks.GetTaskListByNpc(10002).FindAll(d => d.task.taskId == 100002));
+    }
+}
