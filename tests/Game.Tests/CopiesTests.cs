@@ -101,5 +101,12 @@ public class CopiesTests : System.IDisposable
 
         Push("gs2c_copy_left_time", "{'time':150}");
         Assert.Equal(150f, GameGlobalData.instance.copyData.m_fairyTime);
+
+        // The copy is done: two seconds later the finish face shows its rewards and the win.
+        Push("gs2c_copy_complete", "{}");
+        UICopyMapFinishFace finish = null;
+        Until(() => (finish = Object.FindObjectOfType<UICopyMapFinishFace>()) != null);
+        Assert.Equal(Helpers.Language(70313), finish.transform.Find("Title1").GetComponent<UILabel>().text);
+        Assert.True(finish.transform.Find("Win").gameObject.activeSelf);
     }
 }
