@@ -50,6 +50,17 @@ public class FrameworkTests
     }
 
     [Fact]
+    public void AMessageRaisedByTheCodeFloatsOverThePanelsForAWhile()
+    {
+        Start();
+        UIEventManager.instance.OnEvent<string>(UIEventEnum.NewMessage, "not enough gold");
+        Frames(1);
+        Assert.Equal("not enough gold", Find("FloatMessage/Text").GetComponent<UILabel>().text);
+        Frames(3 * 30);
+        Assert.Null(Find("FloatMessage/Text"));
+    }
+
+    [Fact]
     public void ASoundByIdPlaysThroughTheAudioManagerUntilItsClipEnds()
     {
         Start();
