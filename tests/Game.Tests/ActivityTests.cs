@@ -251,6 +251,27 @@ public class ActivityTests
     }
 
     [Fact]
+    public void StreakRewardsShowTheirDaysAndOpenTheirTips()
+    {
+        Begin();
+        SIDM.instance.Destroy();
+        // Three days signed in a row: the day-3 streak reward is taken, the day-7 one is not yet.
+        Push("gs2c_sign_in_info", "{'sign':14,'order':4,'serial_days':3,'serial_sign':8}");
+        UISignIn ui = UI.OpenUI<UISignIn>();
+        const string Serials = "UISignIn(Clone)/Serials/";
+        Until(() => View(ui, Serials + "Serial1/Sign") != null);
+        Frames(2);
+        Assert.Equal(Helpers.Language(70131), Text(ui, Serials + "Serial0/Sign"));
+        Assert.Equal(string.Format(Helpers.Language(70129), 7), Text(ui, Serials + "Serial1/Sign"));
+        Assert.Equal("item_40000002", View(ui, Serials + "Serial1/Icon").GetComponent<UISprite>().spriteName);
+        Click(ui, Serials + "Serial1");
+        UIGoodsTips tips = UI.GetUI<UIGoodsTips>();
+        Until(() => View(tips, "UIGoodsTips(Clone)/OtherGoodsTips/Icon") != null);
+        Frames(2);
+        Assert.Equal("item_40000002", View(tips, "UIGoodsTips(Clone)/OtherGoodsTips/Icon").GetComponent<UISprite>().spriteName);
+    }
+
+    [Fact]
     public void TheOfflineRewardIsClaimedAndItsWindowCloses()
     {
         Begin();

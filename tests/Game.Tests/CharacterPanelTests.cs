@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 using static ServerHost;
 
@@ -96,6 +97,26 @@ public class CharacterPanelTests : System.IDisposable
         InGame.Click("Right/EquipTab");
         InGame.Click("Function/StrengBtn");
         Assert.Equal("[fffaba]906901[-]", InGame.Label("UIProperties(Clone)/Des"));
+    }
+
+    [Fact]
+    public void SwipingTheKingIconTurnsToTheNextKing()
+    {
+        InGame.Enter();
+        InGame.Open<UIMainCharacter>();
+        InGame.Click("Right/KingBtn");
+        GameObject icon = InGame.Find("KingPanel/Icon");
+        // A short move is a tap; a swipe to the left of 50 or more shows the next king.
+        UICamera.Notify(icon, "OnPress", true);
+        UICamera.Notify(icon, "OnDrag", new Vector2(-30, 0));
+        UICamera.Notify(icon, "OnPress", false);
+        Assert.Equal("Goods_tejiemabi1", InGame.Sprite("KingPanel/Icon"));
+        UICamera.Notify(icon, "OnPress", true);
+        UICamera.Notify(icon, "OnDrag", new Vector2(-30, 0));
+        UICamera.Notify(icon, "OnDrag", new Vector2(-30, 0));
+        UICamera.Notify(icon, "OnPress", false);
+        Assert.Equal("Goods_tejiehushen1", InGame.Sprite("KingPanel/Icon"));
+        Assert.Equal(Helpers.Language(10140015), InGame.Label("KingPanel/KingName"));
     }
 
     [Fact]
