@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The social panel: the chat tab, where an item can be put into the message being written, and
-/// the friend tab.
+/// The social panel: the chat tab, where an item or an emoji can be put into the message being
+/// written, and the friend tab.
 /// </summary>
 public class UISocialSystem : UIPanelBase<UIPanelControl, UIDataInfoBase>
 {
@@ -24,7 +24,25 @@ public class UISocialSystem : UIPanelBase<UIPanelControl, UIDataInfoBase>
             return;
         m_view = transform.FindChild(Name + "(Clone)");
         UIEventListener.Get(m_view.Find("CloseBtn").gameObject).onClick = Close;
+        UIEventListener.Get(m_view.Find("Chat/EmojiBtn").gameObject).onClick = ShowEmoji;
+        m_view.Find("Chat/Emoji").GetComponent<UIEmojiPanel>().SetAction(InsertEmoji);
         Ref();
+    }
+
+    /// <summary>
+    /// The emoji panel opens over the chat; its mask closes it.
+    /// </summary>
+    void ShowEmoji(GameObject sender)
+    {
+        m_view.Find("Chat/Emoji").gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// The chosen emoji's tag ("[#B05]") goes into the message being written.
+    /// </summary>
+    void InsertEmoji(string tag)
+    {
+        m_view.Find("Chat/Input").GetComponent<UIInput>().value += tag;
     }
 
     /// <summary>

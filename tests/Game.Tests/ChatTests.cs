@@ -84,6 +84,35 @@ public class ChatTests
     }
 
     [Fact]
+    public void EmojiPanelPutsItsTagsIntoTheMessageAndTheHornDrawsThem()
+    {
+        Fresh();
+        SingleInstance<HornData>.instance.Destroy();
+        UISocialSystem social = UI.OpenUI<UISocialSystem>();
+        const string Chat = "UISocialSystem(Clone)/Chat/";
+        Until(() => View(social, Chat + "EmojiBtn") != null);
+        Frames(2);
+        UICamera.Notify(View(social, Chat + "EmojiBtn"), "OnClick", null);
+        Frames(2);
+        // The panel lays out its 84 emoji and makes them the codes chat text is read with.
+        Assert.Equal(84, SingleInstance<Helpers>.instance.EmojiData.Count);
+        UICamera.Notify(View(social, Chat + "Emoji/Panel/Grid/B05"), "OnClick", null);
+        UICamera.Notify(View(social, Chat + "Emoji/Panel/Grid/B12"), "OnClick", null);
+        Assert.Equal("[#B05][#B12]", View(social, Chat + "Input").GetComponent<UIInput>().value);
+        UICamera.Notify(View(social, Chat + "Emoji/Mask"), "OnClick", null);
+        Assert.False(View(social, Chat + "Emoji").activeSelf);
+
+        Push("gs2c_chat", "{'channel_id':2,'sender_name':'Bob','sender_id':9,'level':5,'msg':'hi [#B05]'}");
+        UIHorn horn = UI.GetUI<UIHorn>();
+        Until(() => View(horn, "UIHorn(Clone)/Text") != null && View(horn, "UIHorn(Clone)/Text").activeSelf);
+        Frames(2);
+        Assert.Equal(string.Format(Helpers.Language(10009), "Bob", "hi #05"), Text(horn, "UIHorn(Clone)/Text"));
+        // The horn's label draws the code as the emoji's sprite.
+        DefaultEmojiProvider emoji = (DefaultEmojiProvider)View(horn, "UIHorn(Clone)/Text").GetComponent<UILabel>().emojiProvider;
+        Assert.Equal("B05", emoji.MatchSymbol("hi #05", 3).spriteName);
+    }
+
+    [Fact]
     public void TheVoiceSdkHasNoDevice()
     {
         IQAVVoiceEngine engine = IQAVVoiceEngine.GetEngine();
