@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using UnityEngine;
+
 /// <summary>
 /// Window of the daily goals (its entries are UIDailyNode), opened from the top right buttons.
 /// </summary>
@@ -8,7 +11,27 @@ public class UIDaily : UIPanelBase<UIPanelControl, UIDataInfoBase>
     private void Start()
     {
         name = Name;
-        InitResource(Name, null);
+        InitResource(Name, InitResourceOver);
+    }
+
+    /// <summary>
+    /// One entry per daily goal: the list's node shows the first, copies of it the others.
+    /// </summary>
+    private void InitResourceOver(bool state)
+    {
+        if (!state)
+            return;
+        Transform grid = transform.Find(Name + "(Clone)/List/Grid");
+        UIDailyNode node = grid.Find("Node").GetComponent<UIDailyNode>();
+        List<DailyInfoData> list = DailyManager.instance.dailyList;
+        node.gameObject.SetActive(list.Count > 0);
+        for (int i = 0; i < list.Count; i++)
+        {
+            UIDailyNode entry = i == 0 ? node : NGUITools.AddChild(grid.gameObject, node.gameObject).GetComponent<UIDailyNode>();
+            entry.name = "Node" + i;
+            entry.Set(list[i]);
+        }
+        grid.GetComponent<UIGrid>().repositionNow = true;
     }
 
     public override bool IsShield()

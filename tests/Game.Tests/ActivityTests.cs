@@ -272,6 +272,30 @@ public class ActivityTests
     }
 
     [Fact]
+    public void DailyGoalsAreListedAndGoWhereTheySay()
+    {
+        Begin();
+        UIDaily ui = UI.OpenUI<UIDaily>(PanelShowStyle.CenterScaleBigNomal);
+        const string Grid = "UIDaily(Clone)/List/Grid/";
+        Until(() => View(ui, Grid + "Node2") != null);
+        Frames(2);
+        Assert.Equal(Helpers.Language(920711), Text(ui, Grid + "Node1/Name"));
+        Assert.Equal("daily_boss", View(ui, Grid + "Node1/Head").GetComponent<UISprite>().spriteName);
+        // The dreamland goal waits for its task: its button shows so and says which task.
+        Assert.Equal("common_button_gray", View(ui, Grid + "Node2/Button").GetComponent<UISprite>().spriteName);
+        Click(ui, Grid + "Node2/Button");
+        UICommonHint hint = UI.GetUI<UICommonHint>();
+        Until(() => View(hint, "UICommonHint(Clone)/Text") != null);
+        Assert.Equal(string.Format(Helpers.Language(70299), Helpers.Language(800002)), Text(hint, "UICommonHint(Clone)/Text"));
+        UI.CloseUI<UICommonHint>();
+
+        // The copy goal closes the window and opens the copies.
+        Click(ui, Grid + "Node0/Button");
+        Assert.False(ui.gameObject.activeSelf);
+        Assert.NotNull(UI.GetUI<UICopy>());
+    }
+
+    [Fact]
     public void TheOfflineRewardIsClaimedAndItsWindowCloses()
     {
         Begin();
