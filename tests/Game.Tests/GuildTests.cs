@@ -167,6 +167,42 @@ public class GuildTests
     }
 
     [Fact]
+    public void HouseOpensOnTheAnswerAndDonatesTheChosenEquipment()
+    {
+        UIGuild ui = Joined_();
+        try
+        {
+            // Two pieces the house takes (in its table) and a potion it does not.
+            Push("gs2c_bag_items", "{'type':1,'items':[{'id':11,'item_id':10010101,'count':1,'index':0},{'id':12,'item_id':10010201,'count':1,'index':1},{'id':13,'item_id':20000001,'count':3,'index':2}]}");
+            Push("gs2c_get_league_info", "{'info':{'id':7,'name':'Alpha','role':2,'devote':40,'warehouse_num':3,'warehouse_total_num':100,'house_devote_num':55}}");
+            Click(ui, Joined + "HouseButton");
+            Assert.Equal("{}", Request("c2gs_house_open"));
+            Assert.False(View(ui, Joined + "House").activeSelf);
+            Push("gs2c_house_open", "{}");
+            Assert.True(View(ui, Joined + "House/Exchange").activeSelf);
+
+            const string Donate = Joined + "House/Donate/";
+            Click(ui, Joined + "House/DonateBtn");
+            Assert.Equal(("40", "55", "3/100"), (Text(ui, Donate + "MyDevote"), Text(ui, Donate + "GuildDevote"), Text(ui, Donate + "Space")));
+            Transform grid = View(ui, Donate + "Bag/Grid").transform;
+            // The higher item id first; after them the empty cells.
+            Assert.Equal("item_10010201", grid.GetChild(0).Find("Icon").GetComponent<UISprite>().spriteName);
+            Assert.Equal("item_10010101", grid.GetChild(1).Find("Icon").GetComponent<UISprite>().spriteName);
+            Assert.Equal(string.Empty, grid.GetChild(2).Find("Icon").GetComponent<UISprite>().spriteName);
+
+            UICamera.Notify(grid.GetChild(1).gameObject, "OnClick", null);
+            Frames(1);
+            Assert.Equal("10", Text(ui, Donate + "Chosen/Space"));
+            UICamera.Notify(View(ui, Donate + "DonateBtn"), "OnClick", null);
+            Assert.Equal("{\"id\":11}", Request("c2gs_house_donate"));
+        }
+        finally
+        {
+            InGame.Leave();
+        }
+    }
+
+    [Fact]
     public void LeavingForgetsTheGuild()
     {
         Joined_();

@@ -211,11 +211,12 @@ namespace ProtoNetWorkMessage
     public const int cmd_gs2c_open_shabake = 29083;
     public const int cmd_c2gs_get_shabake_award = 29084;
     public const int cmd_c2gs_open_copy_league = 29085;
-    public const int cmd_c2gs_house_open = 29086;
     public const int cmd_c2gs_house_donate = 29087;
     public const int cmd_c2gs_house_logs = 29088;
     public const int cmd_c2gs_open_league_auction = 29089;
     public const int cmd_c2gs_close_league_auction = 29090;
+    public const int cmd_c2gs_house_open = 29091;
+    public const int cmd_gs2c_house_open = 29092;
     public const int cmd_c2gs_pre_enter_map_activity = 31001;
     public const int cmd_gs2c_pre_enter_map_activity = 31002;
     public const int cmd_gs2c_offline_exp = 32001;

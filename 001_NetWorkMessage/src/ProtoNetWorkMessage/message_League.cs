@@ -970,6 +970,16 @@ namespace ProtoNetWorkMessage
     { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
   }
 
+  // The answer to c2gs_house_open: the house may be shown (its counts come with the guild's info).
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"gs2c_house_open")]
+  public class gs2c_house_open : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+
+    ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+    { return ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+  }
+
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"c2gs_house_donate")]
   public class c2gs_house_donate : global::ProtoBuf.IExtensible
   {
