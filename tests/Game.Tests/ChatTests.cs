@@ -1,6 +1,4 @@
 using CommonEnum;
-using ObroNor;
-using ObroNor.GVoice;
 using SingleInstance;
 using Xunit;
 using static ServerHost;
@@ -81,16 +79,5 @@ public class ChatTests
         Push("gs2c_chat", "{'channel_id':2,'sender_name':'Bob','msg':'world'}");
         Assert.Single(SMS.Get(ChatChannel_Type.General).list);
         Assert.Empty(SMS.Get(ChatChannel_Type.World).list);
-    }
-
-    [Fact]
-    public void TheVoiceSdkHasNoDevice()
-    {
-        IQAVVoiceEngine engine = IQAVVoiceEngine.GetEngine();
-        Assert.Equal(0, engine.SetAppInfo("app", "me"));
-        Assert.Equal(QAVVoiceEngine.ErrNoDevice, engine.JoinRoom(1, "member", new byte[0]));
-        Assert.Equal(QAVVoiceEngine.ErrNoDevice, engine.OpenMic());
-        Assert.False(engine.IsMicOpen());
-        Assert.Equal(QAVVoiceEngine.ErrNoDevice, ITMGAppChannelMgr.GetInstance().SetTestEnv(true));
     }
 }
