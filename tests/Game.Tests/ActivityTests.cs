@@ -275,6 +275,8 @@ public class ActivityTests
     public void DailyGoalsAreListedAndGoWhereTheySay()
     {
         Begin();
+        // No task done yet (another test may have left some).
+        TaskManager.instance.Destroy();
         UIDaily ui = UI.OpenUI<UIDaily>(PanelShowStyle.CenterScaleBigNomal);
         const string Grid = "UIDaily(Clone)/List/Grid/";
         Until(() => View(ui, Grid + "Node2") != null);

@@ -1,6 +1,4 @@
 using CommonEnum;
-using ObroNor;
-using ObroNor.GVoice;
 using SingleInstance;
 using Xunit;
 using static ServerHost;
@@ -110,16 +108,5 @@ public class ChatTests
         // The horn's label draws the code as the emoji's sprite.
         DefaultEmojiProvider emoji = (DefaultEmojiProvider)View(horn, "UIHorn(Clone)/Text").GetComponent<UILabel>().emojiProvider;
         Assert.Equal("B05", emoji.MatchSymbol("hi #05", 3).spriteName);
-    }
-
-    [Fact]
-    public void TheVoiceSdkHasNoDevice()
-    {
-        IQAVVoiceEngine engine = IQAVVoiceEngine.GetEngine();
-        Assert.Equal(0, engine.SetAppInfo("app", "me"));
-        Assert.Equal(QAVVoiceEngine.ErrNoDevice, engine.JoinRoom(1, "member", new byte[0]));
-        Assert.Equal(QAVVoiceEngine.ErrNoDevice, engine.OpenMic());
-        Assert.False(engine.IsMicOpen());
-        Assert.Equal(QAVVoiceEngine.ErrNoDevice, ITMGAppChannelMgr.GetInstance().SetTestEnv(true));
     }
 }

@@ -169,6 +169,8 @@ public class GuildTests
     [Fact]
     public void HouseOpensOnTheAnswerAndDonatesTheChosenEquipment()
     {
+        // An empty bag to start with (another test may have left equipment in it).
+        InGame.Leave();
         UIGuild ui = Joined_();
         try
         {
