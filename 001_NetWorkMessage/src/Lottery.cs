@@ -77,11 +77,10 @@ public class Lottery : MonoBehaviour
         }
 
         //临时记录状态
-        bool isOpen = SingleInstance<ActivityManager>.instance.VipLevleLimit(m_data) &&
-            UnityCommon.SingleInstance.MonoSingleInstanceDontDestroy<UnLockAnimationControl>.instance.JudgeCanPlayAni(m_activeID);
+        bool isOpen = SingleInstance<ActivityManager>.instance.VipLevleLimit(m_data);
         // The unlock animation is started only when the button is about to be shown, never for a
         // hidden button.
-        if (isOpen == true)
+        if (isOpen == true && UnityCommon.SingleInstance.MonoSingleInstanceDontDestroy<UnLockAnimationControl>.instance.JudgeCanPlayAni(m_activeID))
         {
             //解锁ani
             new UnLockAnimation(gameObject, m_activeID, null);
