@@ -1,16 +1,15 @@
-using UnityEngine;
-
 /// <summary>
-/// Pop-up of the main player's fighting power after a change: the new value and the gain or loss,
-/// closing itself a moment later (a new change restarts the wait).
+/// Pop-up of the main player's fighting power after a change. Its view's FightingChange counts the
+/// value from the old one to the new one, shows the gain or loss and hides itself a moment later;
+/// the panel stays open, so the next change (PlayerData calls ShowFighting again) shows it anew.
 /// </summary>
 public class UIFightingChange : UIPanelBase<UIPanelControl, UIDataInfoBase>
 {
     private const string Name = "UIFightingChange";
-    private const float ShowTime = 2f;
 
+    private FightingChange m_readout;
     private int m_fight;
-    private int m_change;
+    private int m_old;
 
     void Start()
     {
@@ -21,34 +20,19 @@ public class UIFightingChange : UIPanelBase<UIPanelControl, UIDataInfoBase>
     public void ShowFighting(int fight, int oldFight)
     {
         m_fight = fight;
-        m_change = fight - oldFight;
-        if (m_setOver)
+        m_old = oldFight;
+        if (m_readout != null)
         {
-            Refresh();
+            m_readout.ShowFight(fight, oldFight);
         }
-        CancelInvoke("Close");
-        Invoke("Close", ShowTime);
     }
 
     private void InitMeshOver(bool b)
     {
         if (b)
         {
-            Refresh();
+            m_readout = GetComponentInChildren<FightingChange>(true);
+            m_readout.ShowFight(m_fight, m_old);
         }
-    }
-
-    private void Refresh()
-    {
-        Transform view = transform.FindChild(Name + "(Clone)");
-        view.FindChild("Fight").GetComponent<UILabel>().text = m_fight.ToString();
-        UILabel change = view.FindChild("Change").GetComponent<UILabel>();
-        change.text = m_change >= 0 ? "+" + m_change : m_change.ToString();
-        change.color = m_change >= 0 ? Color.green : Color.red;
-    }
-
-    private void Close()
-    {
-        UIManager.instance.CloseUI<UIFightingChange>(PanelShowStyle.Nomal);
     }
 }

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The skill panel: a tab of active and one of passive skills; m_rowIndex is the row the next
-/// opening scrolls to (set by the callers before they open it).
+/// opening scrolls to (set by the callers before they open it). Its close button closes it by
+/// itself (CloseSkillButton).
 /// </summary>
 public class UISkill : UIPanelBase<UIPanelControl, UIDataInfoBase>
 {
@@ -24,7 +25,6 @@ public class UISkill : UIPanelBase<UIPanelControl, UIDataInfoBase>
         if (!state)
             return;
         m_view = transform.FindChild(Name + "(Clone)");
-        UIEventListener.Get(m_view.Find("CloseBtn").gameObject).onClick = Close;
         UIEventListener.Get(m_view.Find("ActivelyBtn").gameObject).onClick = x => SetType(SkillType.Actively);
         UIEventListener.Get(m_view.Find("PassivityBtn").gameObject).onClick = x => SetType(SkillType.Passivity);
         Ref();
@@ -52,12 +52,5 @@ public class UISkill : UIPanelBase<UIPanelControl, UIDataInfoBase>
     public override bool IsShield()
     {
         return true;
-    }
-
-    void Close(GameObject sender)
-    {
-        m_rowIndex = 0;
-        SingleInstance<UIManager>.instance.CloseUI<UISkill>(PanelShowStyle.CenterScaleBigNomal);
-        SingleInstance<UIEventManager>.instance.OnEvent<bool, System.Action>(UIEventEnum.BottomBtns, true, null);
     }
 }
