@@ -432,4 +432,21 @@ public class ActivityTests
         Until(() => siege.state == ActivityState_Type.Close);
         Assert.Null(Activities.notice[Activity_Type.MonsterSiege]);
     }
+
+    [Fact]
+    public void OnTheTreasureMapTheTargetShowsTheDropsAndTheTimeLeft()
+    {
+        PurgatoryTests.Fresh();
+        long now = Helpers.serverTime;
+        Push("gs2c_active_info", "{'type':1,'ids':[{'id':39,'start_time':" + (now - 10) + ",'end_time':" + (now + 600) + "}]}");
+        Push("gs2c_pre_enter_map_activity", "{'map_data_id':4002,'x':5000,'y':0,'z':5000}");
+        Push("gs2c_change_map", "{'map_id':4002,'line_id':1,'end_time':0}");
+        Until(() => SceneHelper.s_currentMapType == CommonEnum.Map_Type.FamTreasure);
+        Frames(5);
+        TargetManager main = Object.FindObjectOfType<TargetManager>();
+        Assert.True(View(main, "FamTreasure").activeSelf);
+        Assert.Equal(Helpers.Language(Define.ID_Activity_FamTreasureTitle), Text(main, "FamTreasure/Title"));
+        Assert.Equal("5", Text(main, "FamTreasure/Rewards/Prop0/Number"));
+        Assert.False(View(main, "FamTreasure/Rewards/Prop1").activeSelf);
+    }
 }

@@ -264,4 +264,20 @@ public class CharactersTests
         Assert.Equal("{\"id\":401}", ServerHost.Request("c2gs_pick_item"));
         Assert.False(ServerHost.Sent("c2gs_pick_item"));
     }
+
+    [Fact]
+    public void SkillWindowHighlightsTheActiveTabAndItsCloseButtonBringsBackTheBottomMenu()
+    {
+        EnterGame();
+        UISkill panel = ServerHost.UI.OpenUI<UISkill>(PanelShowStyle.CenterScaleBigNomal);
+        ServerHost.Frames(5);
+        UICamera.Notify(ServerHost.View(panel, "UISkill(Clone)/PassivityBtn"), "OnClick", null);
+        Assert.Equal("1button_mingcheng2", ServerHost.View(panel, "UISkill(Clone)/ActivelyBtn").GetComponent<UISprite>().spriteName);
+        UICamera.Notify(ServerHost.View(panel, "UISkill(Clone)/ActivelyBtn"), "OnClick", null);
+        Assert.Equal("1button_mingcheng1", ServerHost.View(panel, "UISkill(Clone)/ActivelyBtn").GetComponent<UISprite>().spriteName);
+        UICamera.Notify(ServerHost.View(panel, "UISkill(Clone)/CloseBtn"), "OnClick", null);
+        ServerHost.Frames(30);
+        Assert.False(panel.gameObject.activeSelf);
+        Assert.NotNull(UITree.Find("BottomBtn/Butns/Skill"));
+    }
 }

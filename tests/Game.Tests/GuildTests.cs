@@ -175,4 +175,21 @@ public class GuildTests
         Assert.Equal(string.Empty, Guild.m_name);
         Assert.Equal(0, Guild.m_role);
     }
+
+    [Fact]
+    public void TheLibraryFaceListsItsLevelsAndFund()
+    {
+        Start();
+        EnterScene();
+        Guild.Clear();
+        Push("gs2c_get_league_info", Info.Replace("'collec_lv':0", "'collec_lv':1,'cjg_ids':[1]"));
+        UIGuild ui = OpenGuild();
+        Click(ui, Joined + "Info/CollecOpen");
+        Assert.True(View(ui, Joined + "Info/CollecFace").activeSelf);
+        Assert.Equal("5000", Text(ui, Joined + "Info/CollecFace/Wuzi"));
+        Assert.Equal("1/1", Text(ui, Joined + "Info/CollecFace/List/Node/Level"));
+        Assert.Equal("100", Text(ui, Joined + "Info/CollecFace/List/Node/UpNeed"));
+        Click(ui, Joined + "Info/CollecFace/Back");
+        Assert.False(View(ui, Joined + "Info/CollecFace").activeSelf);
+    }
 }

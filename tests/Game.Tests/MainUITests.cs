@@ -11,7 +11,7 @@ public class MainUITests
     /// The game as the server takes the player in: enter-game answer, the player's properties and
     /// the first map, until the main screen is up.
     /// </summary>
-    internal static void EnterGame()
+    internal static void EnterGame(System.Action beforeEnter = null)
     {
         Start();
         TaskManager.instance.Destroy();
@@ -23,6 +23,8 @@ public class MainUITests
         // The properties come first: the real server sends them with the enter-game answer, before
         // the map has loaded; pushed one by one they must not arrive after the scene is up.
         Push("gs2c_player_property", Property);
+        if (beforeEnter != null)
+            beforeEnter();
         Push("gs2c_enter_game_ret", "{'map_data_id':1001,'x':9000,'y':9000,'z':0}");
         Push("gs2c_change_map", "{'map_id':1001,'line_id':1}");
         WaitFor(() => Find("HeadInfo/Name") != null && Find("List/Button/Name") != null);
@@ -193,5 +195,85 @@ public class MainUITests
         Assert.True(save.bBlueSell);
         Assert.Equal(new[] { 2 }, save.m_SellList.ToArray());
         Assert.False(save.EquGoldPickup);
+    }
+
+    /// <summary>
+    /// The server opens activities from now on for an hour.
+    /// </summary>
+    internal static void OpenActivities(params int[] ids)
+    {
+        long now = Helpers.serverTime;
+        string list = string.Empty;
+        foreach (int id in ids)
+            list += ",{'id':" + id + ",'start_time':" + (now - 10) + ",'end_time':" + (now + 3600) + "}";
+        Push("gs2c_active_info", "{'type':1,'ids':[" + list.Substring(1) + "]}");
+    }
+
+    [Fact]
+    public void TopRightButtonsFollowTheirActivitiesAndTheArrowSumsTheirDots()
+    {
+        EnterGame();
+        const string Grid = "TopRightButtons/Back/Grid/";
+        Assert.Null(Find(Grid + "Score"));
+        Assert.Null(Find(Grid + "FirstPay"));
+        OpenActivities(41, 49);
+        Push("gs2c_vip_info", "{'first_pay_id':1,'first_pay_state':1,'guest_state':1}");
+        Assert.NotNull(Find(Grid + "Score"));
+        Assert.NotNull(Find(Grid + "FirstPay/Reminder"));
+        Assert.NotNull(Find("TopRightButtons/Back/Grid3/VipGuest"));
+
+        // The activity button folds out the open activities' entries: the lottery opens its wheel.
+        Click(Grid + "Activity");
+        Assert.NotNull(Find("ActivityList/Grid/Lottery"));
+        Assert.Null(Find("ActivityList/Grid/RechargeRanking"));
+        Click("ActivityList/Grid/Lottery");
+        WaitFor(() => Find("UILottery(Clone)") != null);
+        UIManager.instance.CloseUI<UILottery>(PanelShowStyle.Nomal);
+
+        // Folded up, the arrow tells of the dot behind it.
+        Assert.Null(Find("TopRightButtons/Arrow/Reminder"));
+        Click("TopRightButtons/Arrow");
+        Assert.NotNull(Find("TopRightButtons/Arrow/Reminder"));
+    }
+
+    [Fact]
+    public void TheRunningDailyActivityShowsBesideTheActivityButton()
+    {
+        EnterGame(() =>
+        {
+            SingleInstance.MonoSingleInstanceDontDestroy<WinMain>.instance.ServerTime = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            OpenActivities(8);
+        });
+        // The open feast shows as running.
+        Assert.Equal(Helpers.Language(Define.ID_Activitying), Label("TopRightButtons/Back/Grid/ActivityTime/Time"));
+    }
+
+    [Fact]
+    public void FlyShoesShowWhileWalkingToATargetAndTheBagButtonOpensTheCharacter()
+    {
+        EnterGame();
+        Click("BottomBtn/Package");
+        WaitFor(() => Find("UIMainCharacter(Clone)") != null);
+        UIManager.instance.CloseUI<UIMainCharacter>(PanelShowStyle.CenterScaleBigNomal);
+
+        Assert.Null(Find("FindWay/Fly"));
+        Click("List/Button");
+        Assert.Equal("x0", Label("FindWay/Fly/Num"));
+        // No shoes: the hint offers the VIP levels that fly free or the mall.
+        Click("FindWay/Fly");
+        WaitFor(() => Find("UICommonHint(Clone)/Right") != null);
+        Click("UICommonHint(Clone)/Right");
+        Assert.NotNull(Request("c2gs_get_shop_items"));
+    }
+
+    [Fact]
+    public void AFightingPowerChangeCountsToTheNewValueAndHides()
+    {
+        EnterGame();
+        Helpers.playerData.FightPropertyChange(new ProtoNetWorkMessage.gs2c_player_fight_property { fight = 1300 });
+        WaitFor(() => Find("UIFightingChange(Clone)/Fight") != null && Label("UIFightingChange(Clone)/Fight") == "1300");
+        Assert.Equal("+1300", Label("UIFightingChange(Clone)/Change"));
+        WaitFor(() => Find("UIFightingChange(Clone)") == null);
+        Assert.Null(Find("UIFightingChange(Clone)"));
     }
 }

@@ -51,4 +51,32 @@ public class SettingsAuctionTests
         Assert.Contains("\"id\":501", down);
         Assert.Contains("\"price\":7", down);
     }
+
+    [Fact]
+    public void HangUpTogglesKeepOneChoicePerRarityAndTheBottomButtonsLeaveTheGame()
+    {
+        MainUITests.EnterGame();
+        LocallySaveFile save = SingleInstance<LocallySaveFile>.instance;
+        save.account = "v1hangup";
+        save.bBlueSell = false;
+        save.bBlueDeco = true;
+        SingleInstance<SystemSettingManager>.instance.SetSellState();
+        UISystem ui = UI.OpenUI<UISystem>(PanelShowStyle.CenterScaleBigNomal);
+        Until(() => View(ui, "UISystem(Clone)/HangUp/Sell/2") != null);
+        Frames(2);
+        const string HangUp = "UISystem(Clone)/HangUp/";
+        // A checked box stands for a flag that is off: blue equipment is sold, not decomposed.
+        Assert.True(View(ui, HangUp + "Sell/2").GetComponent<UIToggle>().value);
+        Assert.False(View(ui, HangUp + "Decompose/2").GetComponent<UIToggle>().value);
+        UICamera.Notify(View(ui, HangUp + "Decompose/2"), "OnClick", null);
+        Assert.False(save.bBlueDeco);
+        Assert.True(save.bBlueSell);
+        Assert.False(View(ui, HangUp + "Sell/2").GetComponent<UIToggle>().value);
+
+        // Changing role asks first, then goes back to the role choice.
+        UICamera.Notify(View(ui, "UISystem(Clone)/Bottom/ChangeRole"), "OnClick", null);
+        Until(() => UI.GetUI<UICommonHint>() != null && View(UI.GetUI<UICommonHint>(), "UICommonHint(Clone)/Right") != null);
+        UICamera.Notify(View(UI.GetUI<UICommonHint>(), "UICommonHint(Clone)/Right"), "OnClick", null);
+        Assert.NotNull(Request("c2gs_return_select_role"));
+    }
 }

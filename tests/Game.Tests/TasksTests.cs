@@ -101,4 +101,18 @@ public class TasksTests
         // NPC 10002 gives the kill task.
         Assert.Single(Tasks.GetTaskListByNpc(10002).FindAll(d => d.task.taskId == 100002));
     }
+
+    [Fact]
+    public void TaskWindowTabsShowTheTasksOfTheirPage()
+    {
+        EnterGame();
+        Click("BottomBtn/Butns/Task");
+        WaitFor(() => Find("UITask(Clone)/List/1/Name") != null);
+        Assert.Equal(Helpers.Language(930201), Label("UITask(Clone)/Tabs/1/Label"));
+        Assert.Equal(Helpers.Language(800001), Label("UITask(Clone)/List/1/Name"));
+        Click("UITask(Clone)/Tabs/2");
+        Assert.Equal(Helpers.Language(800005), Label("UITask(Clone)/List/1/Name"));
+        Assert.Null(Find("UITask(Clone)/List/2"));
+        Assert.NotNull(Find("UITask(Clone)/Tabs/2/Dot"));
+    }
 }
