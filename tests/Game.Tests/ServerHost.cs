@@ -21,6 +21,8 @@ static class ServerHost
     {
         EngineHost.Reset();
         UI.Destroy();
+        // No activity is open before the server tells of it: one left open would call the player in.
+        SingleInstance<ActivityManager>.instance.Destroy();
         SingleInstance<GlobalServer>.instance.Close();
         StartScene.Load();
         Frames(10);
