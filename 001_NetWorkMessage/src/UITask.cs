@@ -43,6 +43,13 @@ public class UITask : UIPanelBase<UIPanelControl, UIDataInfoBase>
         UIManager.instance.CloseUI<UITask>(PanelShowStyle.Nomal);
     }
 
+    // Opened from the folded bottom bar, it covers the main screen until closed, which brings the
+    // bar's button back.
+    public override bool IsShield()
+    {
+        return true;
+    }
+
     private void InitMeshOver(bool b)
     {
         if (b)

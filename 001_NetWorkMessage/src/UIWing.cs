@@ -23,4 +23,11 @@ public class UIWing : UIPanelBase<UIPanelControl, UIDataInfoBase>
     {
         UIManager.instance.CloseUI<UIWing>(PanelShowStyle.CenterScaleBigNomal);
     }
+
+    // Opened from the folded bottom bar, it covers the main screen until closed, which brings the
+    // bar's button back.
+    public override bool IsShield()
+    {
+        return true;
+    }
 }

@@ -114,5 +114,8 @@ public class TasksTests
         Assert.Equal(Helpers.Language(800005), Label("UITask(Clone)/List/1/Name"));
         Assert.Null(Find("UITask(Clone)/List/2"));
         Assert.NotNull(Find("UITask(Clone)/Tabs/2/Dot"));
+        // Closed, it gives the main screen back with the bottom bar's button.
+        Click("UITask(Clone)/Close");
+        Assert.NotNull(Find("BottomBtn/Open"));
     }
 }
