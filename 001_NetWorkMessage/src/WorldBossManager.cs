@@ -74,6 +74,7 @@ public class WorldBossManager : SingleInstance<WorldBossManager>
         boss_info state = DreamlandManager.instance.GetBossInfo(info.m_def.m_id);
         info.m_bAlive = state != null && state.next_time <= Helpers.serverTime;
         info.m_line = state != null ? state.line_id : 0;
-        info.m_count = state != null && !info.m_bAlive ? new SystemTimeSpan(state.next_time) : null;
+        // A boss not alive always has a countdown for its node to show (none known yet: nothing left).
+        info.m_count = info.m_bAlive ? null : new SystemTimeSpan(state != null ? state.next_time : 0);
     }
 }

@@ -23,6 +23,8 @@ public class CharacterPanelTests : System.IDisposable
         Assert.Equal("item_10010101", InGame.Sprite("Equips/Clothe/good"));
         Assert.Equal("+3", InGame.Label("Equips/Clothe/level"));
         Assert.Equal(string.Empty, InGame.Sprite("Equips/Weapon/good"));
+        // Each set (strengthen, gems, stars) shows its first tier's bonus, a row of the suit table.
+        Assert.DoesNotContain(null, PropertieDateCount.instance.Def1);
 
         InGame.Click("Right/AttributeTab");
         Assert.Equal("10-20", InGame.Label("AttributePanel/PhysicsAttack"));

@@ -137,6 +137,18 @@ public class DreamlandWorldBossTests : System.IDisposable
         Assert.Contains("\"line_id\":2", shoes);
     }
 
+    [Fact]
+    public void ABossWhoseStateHasNotComeShowsNoTimeLeft()
+    {
+        Fresh();
+        SingleInstance<DreamlandManager>.instance.Destroy();
+        SingleInstance<WorldBossManager>.instance.Destroy();
+        UIWorldBoss ui = Open<UIWorldBoss>("UIWorldBoss(Clone)");
+        UICamera.Notify(View(ui, Boss + "Tabs/Boss"), "OnClick", null);
+        Frames(3);
+        Assert.Equal("00:00:00", Text(ui, Boss + "Model/Info/Time"));
+    }
+
     static UIBoosItem Item(UIWorldBoss ui, int boss)
     {
         foreach (UIBoosItem item in View(ui, Boss + "Info/Scroll/Grid").GetComponentsInChildren<UIBoosItem>(true))
