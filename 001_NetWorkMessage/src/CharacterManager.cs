@@ -181,6 +181,29 @@ public class CharacterManager : SingleInstance<CharacterManager>
     }
 
     /// <summary>
+    /// The nearest live unit within range of pos that match takes, or null.
+    /// </summary>
+    public static T GetNear<T>(IEnumerable<T> units, Vector3 pos, float range, System.Func<T, bool> match) where T : MessageCharacterController
+    {
+        T near = null;
+        float min = range;
+        foreach (T unit in units)
+        {
+            if (unit == null || unit.m_bDead || !match(unit))
+            {
+                continue;
+            }
+            float d = Vector3.Distance(pos, unit.transform.localPosition);
+            if (d <= min)
+            {
+                min = d;
+                near = unit;
+            }
+        }
+        return near;
+    }
+
+    /// <summary>
     /// Adds the live units within range of pos to list with their distances.
     /// </summary>
     public static void GetNearList<T>(IEnumerable<T> units, ref Dictionary<MessageCharacterController, float> list, Vector3 pos, float range) where T : MessageCharacterController

@@ -42,26 +42,8 @@ public class MonsterManager : SingleInstance<MonsterManager>
         {
             species = ((KillMonster)task.taskTarget).species;
         }
-        MonsterBase near = null;
-        float min = range;
-        foreach (MonsterBase monster in dic.Values)
-        {
-            if (monster == null || monster.m_bDead || monster.m_info.m_HP <= 0)
-            {
-                continue;
-            }
-            if (species != 0 && monster.m_info.m_configID != species)
-            {
-                continue;
-            }
-            float d = Vector3.Distance(pos, monster.transform.localPosition);
-            if (d <= min)
-            {
-                min = d;
-                near = monster;
-            }
-        }
-        return near;
+        return CharacterManager.GetNear(dic.Values, pos, range,
+            monster => monster.m_info.m_HP > 0 && (species == 0 || monster.m_info.m_configID == species));
     }
 
     /// <summary>

@@ -29,22 +29,7 @@ public class PlayerManager : SingleInstance<PlayerManager>
     /// </summary>
     public MessageCharacterController GetNear(Vector3 pos, float range)
     {
-        PlayerBase near = null;
-        float min = range;
-        foreach (PlayerBase player in players.Values)
-        {
-            if (player == null || player.m_bDead)
-            {
-                continue;
-            }
-            float d = Vector3.Distance(pos, player.transform.localPosition);
-            if (d <= min)
-            {
-                min = d;
-                near = player;
-            }
-        }
-        return near;
+        return CharacterManager.GetNear(players.Values, pos, range, player => true);
     }
 
     public void GetNearList(ref Dictionary<MessageCharacterController, float> list, Vector3 pos, float range)
