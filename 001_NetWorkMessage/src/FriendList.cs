@@ -18,6 +18,7 @@ public class FriendList : UIControl {
     Menu m_menu = null;
 
     private void Awake() {
+        m_items.ForEach(item => UIEventListener.Get(item.gameObject).onClick = go => FriendClick(item));
     }
 
     private void OnDestroy()

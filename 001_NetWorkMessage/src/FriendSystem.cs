@@ -50,6 +50,7 @@ public class FriendSystem : UIControl {
     public override void Show()
     {
         base.Show();
+        SingleInstance<FriendManager>.instance.FirstRequestInit();
         SeclectOption(SingleInstance<FriendManager>.instance.mainOption);
     }
 

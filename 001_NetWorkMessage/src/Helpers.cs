@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -653,9 +654,10 @@ public class Helpers : SingleInstance<Helpers>
     #endregion
 
     /// <summary>
-    /// The emoji the chat offers: code ("#05") to sprite ("B05"), filled by the emoji panel.
+    /// The emoji the chat offers: code ("#05") to sprite ("B05"), the 84 the emoji panel lays out,
+    /// known from the start so chat text that comes before the panel opens shows them.
     /// </summary>
-    public Dictionary<string, string> EmojiData = new Dictionary<string, string>();
+    public Dictionary<string, string> EmojiData = Enumerable.Range(1, 84).ToDictionary(i => "#" + i.ToString("00"), i => "B" + i.ToString("00"));
 
     /// <summary>
     /// Chat text as a label shows it: each emoji tag the emoji panel inserted ("[#B05]") becomes

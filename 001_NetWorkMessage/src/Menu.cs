@@ -27,8 +27,9 @@ public class Menu : MonoBehaviour
     public void AddItem(string text, Action<string> action)
     {
         GameObject go = NGUITools.AddChild(m_grid.gameObject, m_item);
+        go.name = m_item.name + m_items.Count;
         go.SetActive(true);
-        go.GetComponentInChildren<UILabel>().text = text;
+        go.GetComponentInChildren<UILabel>(true).text = text;
         UIEventListener.Get(go).onClick = sender =>
         {
             Show(false);

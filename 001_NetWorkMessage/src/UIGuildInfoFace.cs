@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using ProtoNetWorkMessage;
 using SingleInstance;
@@ -27,6 +28,10 @@ public class UIGuildInfoFace : MonoBehaviour
     [SerializeField] GameObject m_shopFace;
     [SerializeField] GameObject m_colleBounsFace;
     [SerializeField] GameObject m_personBounsFace;
+    [SerializeField] UIGrid m_shopGrid;
+    [SerializeField] List<Prop> m_shopItems;
+    [SerializeField] UIGrid m_skillGrid;
+    [SerializeField] List<UILabel> m_skills;
 
     [SerializeField] protected UISlider m_fund;
     [SerializeField] protected UISlider m_gods;
@@ -40,6 +45,8 @@ public class UIGuildInfoFace : MonoBehaviour
         // Subscribed here and removed in OnDestroy, so guild data pushes redraw this face even
         // while it is inactive.
         UIEventManager.instance.AddEvent(UIEventEnum.Guild_Ref_Info, RefInfo);
+        UIEventManager.instance.AddEvent(UIEventEnum.Guild_Shop_Ref, ShopRef);
+        UIEventManager.instance.AddEvent(UIEventEnum.Guild_FightGround_Ref, SkillRef);
         UIEventListener.Get(m_shopBtn).onClick = ShopUpBtnCallBack;
         UIEventListener.Get(m_personBtn).onClick = PersonUpBtnCallBack;
         UIEventListener.Get(m_collecBtn).onClick = CollecUpBtnCallBack;
@@ -60,6 +67,8 @@ public class UIGuildInfoFace : MonoBehaviour
     void OnDestroy()
     {
         UIEventManager.instance.RemoveEvent(UIEventEnum.Guild_Ref_Info, RefInfo);
+        UIEventManager.instance.RemoveEvent(UIEventEnum.Guild_Shop_Ref, ShopRef);
+        UIEventManager.instance.RemoveEvent(UIEventEnum.Guild_FightGround_Ref, SkillRef);
 
     }
     /// <summary>
@@ -152,8 +161,8 @@ public class UIGuildInfoFace : MonoBehaviour
         // (m_devote) are still under that VIP level's m_devote_times.
         VipDef vipDef = VIPHelper.instance.Datas[Helpers.playerData.VipLevel].GetInfo();
         m_shopLv.text = GuildInfo.instance.m_shopLv.ToString();
-        m_personLv.text = GuildInfo.instance.m_personBouns.ToString();
-        m_collecLv.text = GuildInfo.instance.m_collecBouns.ToString();
+        m_personLv.text = GuildInfo.instance.m_collecBouns.ToString();
+        m_collecLv.text = GuildInfo.instance.m_personBouns.ToString();
         SetUpBtnState();
         m_levelSpr.text = GuildInfo.instance.m_level.ToString();
         m_goods.text = GuildInfo.instance.m_wuzi.ToString();
@@ -369,6 +378,27 @@ public class UIGuildInfoFace : MonoBehaviour
         // Shows the waiting overlay until the shop item reply arrives.
         NetworkHelper.OpenHoldOn();
     }
+
+    /// <summary>
+    /// The shop's goods: each item with the count left to buy and, beside it, its price.
+    /// </summary>
+    void ShopRef()
+    {
+        List<GuildInfo.ShopItem> shop = GuildInfo.instance.m_guildShop;
+        Helpers.Constitute(ref m_shopItems, shop.Count, m_shopGrid);
+        for (int i = 0; i < m_shopItems.Count; i++)
+        {
+            if (i < shop.Count)
+            {
+                m_shopItems[i].Set(new PropData(shop[i].m_itemId, shop[i].m_limit));
+                m_shopItems[i].transform.FindChild("Price").GetComponent<UILabel>().text = shop[i].m_price.ToString();
+            }
+            else
+            {
+                m_shopItems[i].Reset();
+            }
+        }
+    }
     #endregion
     #region 个人加成
     public void OpenColleBounsFace()
@@ -395,6 +425,23 @@ public class UIGuildInfoFace : MonoBehaviour
         MapServer.instance.Send(msg, GameCode.cmd_c2gs_league_open_building_skill);
         m_personBounsFace.SetActive(true);
         NetworkHelper.OpenHoldOn();
+    }
+
+    /// <summary>
+    /// The building's skills the guild has opened, by id.
+    /// </summary>
+    void SkillRef()
+    {
+        List<PerBonusData> skills = GuildInfo.instance.m_skillInfos;
+        Helpers.Constitute(ref m_skills, skills.Count, m_skillGrid);
+        for (int i = 0; i < m_skills.Count; i++)
+        {
+            m_skills[i].gameObject.SetActive(i < skills.Count);
+            if (i < skills.Count)
+            {
+                m_skills[i].text = skills[i].id.ToString();
+            }
+        }
     }
     #endregion
 }

@@ -1,8 +1,9 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The social panel: the chat tab, where an item or an emoji can be put into the message being
-/// written, and the friend tab.
+/// The social panel: the chat tab, listing the shown channel's messages, where an item or an emoji
+/// can be put into the message being written, and the friend tab.
 /// </summary>
 public class UISocialSystem : UIPanelBase<UIPanelControl, UIDataInfoBase>
 {
@@ -11,6 +12,7 @@ public class UISocialSystem : UIPanelBase<UIPanelControl, UIDataInfoBase>
     private SocialSystem_Type m_type = SocialSystem_Type.Chat;
     private Item m_insertItem;
     private Transform m_view;
+    private List<MinChatItem> m_chatItems;
 
     void Start()
     {
@@ -26,7 +28,33 @@ public class UISocialSystem : UIPanelBase<UIPanelControl, UIDataInfoBase>
         UIEventListener.Get(m_view.Find("CloseBtn").gameObject).onClick = Close;
         UIEventListener.Get(m_view.Find("Chat/EmojiBtn").gameObject).onClick = ShowEmoji;
         m_view.Find("Chat/Emoji").GetComponent<UIEmojiPanel>().SetAction(InsertEmoji);
+        m_chatItems = new List<MinChatItem> { m_view.Find("Chat/Messages/Item").GetComponent<MinChatItem>() };
+        UIEventManager.instance.AddEvent(UIEventEnum.Social_Chat_Init, ChatInit);
+        ChatInit();
         Ref();
+    }
+
+    protected override void OnDestroy()
+    {
+        base.OnDestroy();
+        UIEventManager.instance.RemoveEvent(UIEventEnum.Social_Chat_Init, ChatInit);
+    }
+
+    /// <summary>
+    /// The shown channel's messages, oldest first.
+    /// </summary>
+    void ChatInit()
+    {
+        List<SMSData> list = SingleInstance<SMSManager>.instance.data.list;
+        Helpers.Constitute(ref m_chatItems, list.Count, m_view.Find("Chat/Messages").GetComponent<UIGrid>());
+        for (int i = 0; i < m_chatItems.Count; i++)
+        {
+            m_chatItems[i].gameObject.SetActive(i < list.Count);
+            if (i < list.Count)
+            {
+                m_chatItems[i].Init(list[i]);
+            }
+        }
     }
 
     /// <summary>
@@ -68,7 +96,11 @@ public class UISocialSystem : UIPanelBase<UIPanelControl, UIDataInfoBase>
         if (m_view == null)
             return;
         m_view.Find("Chat").gameObject.SetActive(m_type == SocialSystem_Type.Chat);
-        m_view.Find("Friend").gameObject.SetActive(m_type == SocialSystem_Type.Friend);
+        FriendSystem friend = m_view.Find("Friend").GetComponent<FriendSystem>();
+        if (m_type == SocialSystem_Type.Friend)
+            friend.Show();
+        else
+            friend.Hide();
         if (m_insertItem != null)
         {
             UIInput input = m_view.Find("Chat/Input").GetComponent<UIInput>();

@@ -154,6 +154,14 @@ public class ActivityTests
         // While a hunt is being settled another one is refused.
         Click(ui, Page + "Once");
         Assert.False(Sent("c2gs_treasure_hunt_start"));
+
+        // The depot page lists what the hunts put there, each with its count and binding.
+        Push("gs2c_treasure_hunt_depot_init", "{'items':[{'item_id':20000001,'item_num':3,'item_binding':1,'item_index':0},{'item_id':80000001,'item_num':1,'item_binding':0,'item_index':1}]}");
+        Click(ui, Page + "Bag");
+        const string Depot = "UITreasureHunt(Clone)/Bag/Grid/";
+        Assert.True(View(ui, Depot + "Prop").activeInHierarchy);
+        Assert.Equal(("3", true), (Text(ui, Depot + "Prop/Number"), View(ui, Depot + "Prop/Bind").activeSelf));
+        Assert.Equal("item_80000001", View(ui, Depot + "Prop1/Icon").GetComponent<UISprite>().spriteName);
     }
 
     [Fact]

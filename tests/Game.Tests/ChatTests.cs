@@ -27,6 +27,15 @@ public class ChatTests
         UIHorn horn = UI.GetUI<UIHorn>();
         Until(() => View(horn, "UIHorn(Clone)/Text") != null && View(horn, "UIHorn(Clone)/Text").activeSelf);
         Assert.Equal(string.Format(Helpers.Language(10009), "Bob", "hi all"), Text(horn, "UIHorn(Clone)/Text"));
+
+        // The chat window lists the channel's messages; a new one joins them.
+        UISocialSystem social = UI.OpenUI<UISocialSystem>();
+        const string Messages = "UISocialSystem(Clone)/Chat/Messages/";
+        Until(() => View(social, Messages + "Item") != null);
+        Frames(2);
+        Assert.Equal(string.Format(Helpers.Language(10009), "Bob", "hi all"), Text(social, Messages + "Item/Content"));
+        Push("gs2c_chat", "{'channel_id':2,'sender_name':'Cid','sender_id':8,'level':5,'msg':'yo'}");
+        Assert.Equal(string.Format(Helpers.Language(10009), "Cid", "yo"), Text(social, Messages + "Item1/Content"));
     }
 
     [Fact]
@@ -86,20 +95,8 @@ public class ChatTests
     {
         Fresh();
         SingleInstance<HornData>.instance.Destroy();
-        UISocialSystem social = UI.OpenUI<UISocialSystem>();
-        const string Chat = "UISocialSystem(Clone)/Chat/";
-        Until(() => View(social, Chat + "EmojiBtn") != null);
-        Frames(2);
-        UICamera.Notify(View(social, Chat + "EmojiBtn"), "OnClick", null);
-        Frames(2);
-        // The panel lays out its 84 emoji and makes them the codes chat text is read with.
-        Assert.Equal(84, SingleInstance<Helpers>.instance.EmojiData.Count);
-        UICamera.Notify(View(social, Chat + "Emoji/Panel/Grid/B05"), "OnClick", null);
-        UICamera.Notify(View(social, Chat + "Emoji/Panel/Grid/B12"), "OnClick", null);
-        Assert.Equal("[#B05][#B12]", View(social, Chat + "Input").GetComponent<UIInput>().value);
-        UICamera.Notify(View(social, Chat + "Emoji/Mask"), "OnClick", null);
-        Assert.False(View(social, Chat + "Emoji").activeSelf);
-
+        // A new game's helpers: the emoji panel has never been opened.
+        SingleInstance<Helpers>.instance.Destroy();
         Push("gs2c_chat", "{'channel_id':2,'sender_name':'Bob','sender_id':9,'level':5,'msg':'hi [#B05]'}");
         UIHorn horn = UI.GetUI<UIHorn>();
         Until(() => View(horn, "UIHorn(Clone)/Text") != null && View(horn, "UIHorn(Clone)/Text").activeSelf);
@@ -108,5 +105,18 @@ public class ChatTests
         // The horn's label draws the code as the emoji's sprite.
         DefaultEmojiProvider emoji = (DefaultEmojiProvider)View(horn, "UIHorn(Clone)/Text").GetComponent<UILabel>().emojiProvider;
         Assert.Equal("B05", emoji.MatchSymbol("hi #05", 3).spriteName);
+
+        UISocialSystem social = UI.OpenUI<UISocialSystem>();
+        const string Chat = "UISocialSystem(Clone)/Chat/";
+        Until(() => View(social, Chat + "EmojiBtn") != null);
+        Frames(2);
+        UICamera.Notify(View(social, Chat + "EmojiBtn"), "OnClick", null);
+        Frames(2);
+        Assert.Equal(84, SingleInstance<Helpers>.instance.EmojiData.Count);
+        UICamera.Notify(View(social, Chat + "Emoji/Panel/Grid/B05"), "OnClick", null);
+        UICamera.Notify(View(social, Chat + "Emoji/Panel/Grid/B12"), "OnClick", null);
+        Assert.Equal("[#B05][#B12]", View(social, Chat + "Input").GetComponent<UIInput>().value);
+        UICamera.Notify(View(social, Chat + "Emoji/Mask"), "OnClick", null);
+        Assert.False(View(social, Chat + "Emoji").activeSelf);
     }
 }

@@ -1,4 +1,5 @@
 using SingleInstance;
+using UnityEngine;
 using Xunit;
 using static ServerHost;
 
@@ -26,8 +27,10 @@ public class FriendsTests
     [Fact]
     public void ListFillsAndFollowsUpdates()
     {
+        // The friend tab opens on the friends and asks for them.
         UISocialSystem social = OpenFriends();
-        Click(social, "FriendBtn");
+        Assert.Equal("{}", Request("c2gs_friend_list"));
+        Assert.True(View(social, Tab + "MyFriend").activeSelf);
         Push("gs2c_friend_list", "{'friend_list':[{'player_id':21,'name':'Ann','level':12,'online':1},{'player_id':22,'name':'Ben','level':30,'online':0}],'army_list':[{'player_id':31,'name':'Foe','level':40,'online':1}]}");
         // Online friends first.
         Assert.Equal("Ann", Text(social, Tab + "MyFriend/Item0/Name"));
@@ -39,6 +42,15 @@ public class FriendsTests
         Push("gs2c_friend_update", "{'player_id':22,'level':-1,'fight':-1,'camp_id':-1,'online':1}");
         Assert.Equal("Ben", Text(social, Tab + "MyFriend/Item0/Name"));
         Assert.Equal("30", Text(social, Tab + "MyFriend/Item0/Level"));
+
+        // A friend's row opens the menu; its last item deletes him after the hint's confirm.
+        Click(social, "MyFriend/Item0");
+        Transform menu = View(social, Tab + "Menu/Grid").transform;
+        Assert.Equal(3, menu.childCount);
+        UICamera.Notify(menu.GetChild(2).gameObject, "OnClick", null);
+        Until(() => UITree.Find("UICommonHint(Clone)/Right") != null);
+        UICamera.Notify(UITree.Find("UICommonHint(Clone)/Right"), "OnClick", null);
+        Assert.Equal("{\"player_id\":22}", Request("c2gs_del_friend"));
 
         Click(social, "EnemyBtn");
         Assert.False(View(social, Tab + "MyFriend").activeSelf);
@@ -59,7 +71,6 @@ public class FriendsTests
         // The add dialog drops spaces and keeps at most 6 characters.
         Click(social, "OpenAdd");
         UIInput dialog = View(social, Tab + "AddFriend/Input").GetComponent<UIInput>();
-        dialog.characterLimit = 20;
         dialog.value = "a b cdefgh";
         Assert.Equal("abcdef", dialog.value);
         Click(social, "AddFriend/Sure");

@@ -107,6 +107,14 @@ public class GuildTests
         Assert.Equal(2, Guild.m_shopLv);
         Assert.Equal("2", Text(ui, Joined + "Info/ShopBtn/Lv"));
         Assert.Equal(4500, Guild.m_fund);
+
+        // The person button raises building 2 and shows its level; the library button's stays.
+        Push("gs2c_level_up_leaguebuilding", "{'buildingtype':2,'buildinglevel':1,'fund':4000}");
+        Assert.Equal(("1", "0"), (Text(ui, Joined + "Info/PersonBtn/Lv"), Text(ui, Joined + "Info/CollecBtn/Lv")));
+        Click(ui, Joined + "Info/PersonBtn");
+        Until(() => UITree.Find("UICommonHint(Clone)/Right") != null);
+        UICamera.Notify(UITree.Find("UICommonHint(Clone)/Right"), "OnClick", null);
+        Assert.Contains("\"buildingtype\":2", Request("c2gs_level_up_leaguebuilding"));
     }
 
     [Fact]
@@ -155,15 +163,28 @@ public class GuildTests
     [Fact]
     public void ShopAndBuildingSkills()
     {
-        Joined_();
+        UIGuild ui = Joined_();
+        Click(ui, Joined + "Info/ShopOpen");
+        Assert.NotNull(Request("c2gs_get_leagueshop_items"));
         Push("gs2c_get_leagueshop_items", "{'refresh_time':60,'items':[{'shop_id':1,'item_id':80000001,'price':5,'left_num':3}]}");
         Assert.Equal((1, 3, 60), (Guild.m_guildShop[0].m_id, Guild.m_guildShop[0].m_limit, Guild.m_shopTime));
+        // The shop page lists each item with the count left and its price.
+        const string Item = Joined + "Info/ShopFace/Grid/Item/";
+        Assert.Equal(("item_80000001", "3", "5"), (View(ui, Item + "Icon").GetComponent<UISprite>().spriteName, Text(ui, Item + "Num"), Text(ui, Item + "Price")));
         Push("gs2c_leagueshop_buy", "{'shop_id':1,'left_num':2,'left_devote':35}");
         Assert.Equal((2, 35), (Guild.m_guildShop[0].m_limit, Guild.m_roleDevote));
+        Assert.Equal("2", Text(ui, Item + "Num"));
 
+        // The skills page lists the building's skills; a raised one shows its new id.
+        Push("gs2c_level_up_leaguebuilding", "{'buildingtype':3,'buildinglevel':1,'fund':4500}");
+        Click(ui, Joined + "Info/PersonOpen");
+        Assert.NotNull(Request("c2gs_league_open_building_skill"));
         Push("gs2c_league_open_building_skill", "{'skill_ids':[1,4]}");
         Push("gs2c_league_lv_building_skill", "{'old_id':4,'new_id':5,'devote':20}");
         Assert.Equal(new[] { 1, 5 }, Guild.m_skillInfos.ConvertAll(s => s.id).ToArray());
+        Transform skills = View(ui, Joined + "Info/PersonFace/Grid").transform;
+        Assert.True(View(ui, Joined + "Info/PersonFace").activeSelf);
+        Assert.Equal(("1", "5"), (skills.GetChild(0).GetComponent<UILabel>().text, skills.GetChild(1).GetComponent<UILabel>().text));
     }
 
     [Fact]
