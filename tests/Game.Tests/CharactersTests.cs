@@ -74,6 +74,27 @@ public class CharactersTests
     }
 
     [Fact]
+    public void TheSelectedTargetsHeadShowsItsNameAndFollowsItsHp()
+    {
+        EnterGame();
+        ServerHost.Push("gs2c_look_info_player", "{'id':101,'name':'other','career':2,'level':5,'pos_x':10000,'pos_y':9000,'hp':300,'hp_total':600,'speed':300}");
+        UICamera.Notify(Unit(101).gameObject, "OnClick", null);
+        Assert.Equal("other", MainUITests.Label("OtherHeadInfo/Root/Name"));
+        Assert.Equal("300/600", MainUITests.Label("OtherHeadInfo/Root/Hp"));
+        ServerHost.Push("gs2c_player_single_property_sync", "{'player_id':101,'type':6,'value':500}");
+        Assert.Equal("500/600", MainUITests.Label("OtherHeadInfo/Root/Hp"));
+
+        // A hit on the selected monster shows the HP the server gave it.
+        MessageCharacterController monster = Monster(201, 9200, 9000);
+        UICamera.Notify(monster.gameObject, "OnClick", null);
+        Object.FindObjectOfType<SkillButton>().OnClickSkill1(null);
+        string request = ServerHost.Request("c2gs_use_skill");
+        ServerHost.Push("gs2c_player_single_property_sync", "{'player_id':201,'type':6,'value':60}");
+        ServerHost.Push("gs2c_skill_effect", "{'casterid':7,'skillid':10011,'time':" + SentTime(request) + ",'effectList':[{'targetid':201,'effects':[{'effect_type':2,'data':40}]}]}");
+        Assert.Equal("60/100", MainUITests.Label("OtherHeadInfo/Root/Hp"));
+    }
+
+    [Fact]
     public void ServerMovesStopsAndPlacesOthers()
     {
         EnterGame();

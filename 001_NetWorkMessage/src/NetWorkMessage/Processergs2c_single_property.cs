@@ -96,14 +96,13 @@ namespace NetWorkMessage
                     {
                         case 6:
                             // The head bar only updates for the selected player when HP goes up.
-                            // It sends the old m_HP, which ChangeStates has not updated yet.
                             if (character.m_info.m_HP < (int)m_ProtoObj.value &&
                                  SingleInstance<GameGlobalData>.instance.m_seleteChatacter != null
                                 && SingleInstance<GameGlobalData>.instance.m_seleteChatacter.m_info.m_ID == character.m_info.m_ID)
                             {
                                 SingleInstance<UIEventManager>.instance.OnEvent<int, int>(
                                    UIEventEnum.OtherHeadHpInfoChange,
-                                   character.m_info.m_HP,
+                                   (int)m_ProtoObj.value,
                                    character.m_info.m_maxHP);
 
                             }
