@@ -232,6 +232,7 @@ public class Helpers : SingleInstance<Helpers>
             case 1: return CONST.ZSINIT_MODEL;
             case 2: return CONST.FSINIT_MODEL;
             case 3: return CONST.DSINIT_MODEL;
+            case 4: return CONST.CKINIT_MODEL;
             default: return string.Empty;
         }
     }

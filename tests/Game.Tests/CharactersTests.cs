@@ -55,12 +55,14 @@ public class CharactersTests
     {
         EnterGame();
         ServerHost.Push("gs2c_look_info_player", "{'id':101,'name':'other','career':2,'level':5,'pos_x':10000,'pos_y':9000,'hp':300,'hp_total':600,'speed':300}");
+        ServerHost.Push("gs2c_look_info_player", "{'id':102,'name':'assassin','career':4,'level':5,'pos_x':10000,'pos_y':9500,'hp':300,'hp_total':600,'speed':300}");
         ServerHost.Push("gs2c_look_info_npc", "{'id':301,'npc_data_id':10001,'pos_x':10000,'pos_y':10000}");
         MessageCharacterController monster = Monster(201, 9500, 9500);
 
         PlayerBase player = (PlayerBase)Unit(101);
         Assert.Equal("other", HeadName(player));
         Assert.Equal(300, player.m_info.m_HP);
+        Assert.Equal("assassin", HeadName(Unit(102)));
         Assert.Equal(new Vector3(100, 0, 90), player.transform.position);
         Assert.Equal("怪物30001", HeadName(monster));
         Assert.Equal(10001, ((NPCBase)Unit(301)).m_def.m_id);
