@@ -27,7 +27,7 @@ public class UISkill : UIPanelBase<UIPanelControl, UIDataInfoBase>
         m_view = transform.FindChild(Name + "(Clone)");
         UIEventListener.Get(m_view.Find("ActivelyBtn").gameObject).onClick = x => SetType(SkillType.Actively);
         UIEventListener.Get(m_view.Find("PassivityBtn").gameObject).onClick = x => SetType(SkillType.Passivity);
-        Ref();
+        SetType(m_type);
     }
 
     /// <summary>

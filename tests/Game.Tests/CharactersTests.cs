@@ -223,10 +223,11 @@ public class CharactersTests
     public void SkillPanelListsTheCareersSkillsLearnedOrNot()
     {
         EnterGame();
+        // Opened as its callers do: the tab is set before the view has loaded.
         UISkill panel = ServerHost.UI.OpenUI<UISkill>(PanelShowStyle.CenterScaleBigNomal);
-        ServerHost.Frames(5);
         panel.SetType(SkillType.Actively);
-        ServerHost.Frames(2);
+        ServerHost.Frames(5);
+        Assert.Equal("1button_mingcheng1", ServerHost.View(panel, "UISkill(Clone)/ActivelyBtn").GetComponent<UISprite>().spriteName);
         Assert.Equal("LV.1", ServerHost.Text(panel, "UISkill(Clone)/List/Grid/0/Level"));
         Assert.Equal("skill_1001", ServerHost.View(panel, "UISkill(Clone)/List/Grid/0/Icon").GetComponent<UISprite>().spriteName);
         Assert.False(ServerHost.View(panel, "UISkill(Clone)/List/Grid/0/Lock").activeSelf);
