@@ -276,4 +276,27 @@ public class MainUITests
         WaitFor(() => Find("UIFightingChange(Clone)") == null);
         Assert.Null(Find("UIFightingChange(Clone)"));
     }
+
+    [Fact]
+    public void ChangeSwitchesTheTargetAndTheMoneyBarsAddButtonsOpenTheExchangeOrRecharge()
+    {
+        EnterGame();
+        // Change goes through the units near the player, nearest first.
+        Push("gs2c_look_info_player", "{'id':102,'name':'other','career':2,'level':5,'pos_x':9300,'pos_y':9000,'hp':300,'hp_total':600,'speed':300}");
+        Push("gs2c_look_info_monster", "{'id':201,'monster_data_id':30001,'pos_x':9400,'pos_y':9200,'hp':100,'hp_total':100,'speed':200}");
+        Until(() => FocusManager.instance.focusList != null && FocusManager.instance.focusList.Count == 2);
+        Click("RightButtons/Change");
+        Assert.Equal(102, GameGlobalData.instance.m_seleteChatacter.m_info.m_ID);
+        Click("RightButtons/Change");
+        Assert.Equal(201, GameGlobalData.instance.m_seleteChatacter.m_info.m_ID);
+
+        // A window that needs the money bar shows it with its add buttons.
+        Click("TopRightButtons/Back/Grid/Strong");
+        WaitFor(() => Find("property/GameObject/Lingyu/lingyu") != null);
+        Click("property/GameObject/Lingyu/lingyu");
+        WaitFor(() => Find("UIExchangeItem(Clone)/SureBtn") != null);
+        Assert.NotNull(Find("UIExchangeItem(Clone)/SureBtn"));
+        Click("property/GameObject/Gold/gold");
+        Assert.NotNull(Request("c2gs_get_pay_list"));
+    }
 }
