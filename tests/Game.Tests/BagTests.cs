@@ -129,7 +129,7 @@ public class BagTests : System.IDisposable
     {
         BagWithItems();
         InGame.Click(Bag + "PackageItem_0/Icon");
-        Assert.Equal("EXPEND_ITEM", InGame.Label("OtherGoodsTips/Type"));
+        Assert.Equal("DRUG_ITEM", InGame.Label("OtherGoodsTips/Type"));
         InGame.Click("OtherGoodsTips/BtnGrid/SellBtn");
         InGame.Click("UICommonHint(Clone)/Right");
         Assert.Equal("{\"sell_infos\":[{\"index\":0,\"num\":5}]}", Request("c2gs_bag_sell_items"));

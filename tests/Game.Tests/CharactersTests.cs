@@ -220,6 +220,16 @@ public class CharactersTests
     }
 
     [Fact]
+    public void BelowTheHpLineTheBagsPotionIsDrunk()
+    {
+        EnterGame();
+        ServerHost.Push("gs2c_bag_items", "{'type':1,'items':[{'id':1,'item_id':20000001,'count':5,'index':3}]}");
+        ServerHost.Push("gs2c_player_single_property", "{'type':6,'value':300}");
+        Assert.Contains("\"index\":3", ServerHost.Request("c2gs_use_item"));
+        Assert.Equal(20000001, SingleInstance<GameGlobalData>.instance.settingData.DrinkHpId);
+    }
+
+    [Fact]
     public void SkillPanelListsTheCareersSkillsLearnedOrNot()
     {
         EnterGame();
