@@ -151,6 +151,12 @@ public class MainUITests
         // Functions the table doesn't name are open.
         Assert.True(unlock.IsUnlockByFunctionType(Function_Type.Guild_Fun));
 
+        // The first task opens the function icons at the side.
+        Assert.Null(Find("FunctionLimit/Grid/MRHD"));
+        Push("gs2c_complete_task", "{'task_id':100001}");
+        Assert.NotNull(Find("FunctionLimit/Grid/MRHD"));
+        Assert.NotNull(Find("FunctionLimit/Grid/Store"));
+
         Push("gs2c_complete_task", "{'task_id':100002}");
         Assert.True(unlock.IsUnlockByFunctionType(Function_Type.Skill_Fun));
         Assert.Equal(Helpers.Language(860001), Label("UnlockShow/Show/Function/Label"));

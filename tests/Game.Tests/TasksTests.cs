@@ -118,4 +118,18 @@ public class TasksTests
         Click("UITask(Clone)/Close");
         Assert.NotNull(Find("BottomBtn/Open"));
     }
+
+    [Fact]
+    public void AnNpcTransportsFromItsTalk()
+    {
+        EnterGame();
+        Npcs();
+        Until(() => NpcManager.instance.Find(10002) != null);
+        UICamera.Notify(NpcManager.instance.Find(10002).gameObject, "OnClick", null);
+        WaitForTalk(Helpers.Language(8900002));
+        Click("UINPCTalk(Clone)/TopLeft/Npc_Transfer");
+        Assert.Equal("[u]NPC 10001", Label("UINPCTalk(Clone)/Transfer/10001/Label"));
+        Click("UINPCTalk(Clone)/Transfer/10001");
+        Assert.Equal("{\"npc_data_id\":10002,\"npc_id\":5002,\"to_npc_data_id\":10001}", Request("c2gs_pre_transport_by_npc"));
+    }
 }
