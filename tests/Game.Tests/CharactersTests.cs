@@ -55,12 +55,14 @@ public class CharactersTests
     {
         EnterGame();
         ServerHost.Push("gs2c_look_info_player", "{'id':101,'name':'other','career':2,'level':5,'pos_x':10000,'pos_y':9000,'hp':300,'hp_total':600,'speed':300}");
+        ServerHost.Push("gs2c_look_info_player", "{'id':102,'name':'assassin','career':4,'level':5,'pos_x':10000,'pos_y':9500,'hp':300,'hp_total':600,'speed':300}");
         ServerHost.Push("gs2c_look_info_npc", "{'id':301,'npc_data_id':10001,'pos_x':10000,'pos_y':10000}");
         MessageCharacterController monster = Monster(201, 9500, 9500);
 
         PlayerBase player = (PlayerBase)Unit(101);
         Assert.Equal("other", HeadName(player));
         Assert.Equal(300, player.m_info.m_HP);
+        Assert.Equal("assassin", HeadName(Unit(102)));
         Assert.Equal(new Vector3(100, 0, 90), player.transform.position);
         Assert.Equal("怪物30001", HeadName(monster));
         Assert.Equal(10001, ((NPCBase)Unit(301)).m_def.m_id);
@@ -71,6 +73,27 @@ public class CharactersTests
         Assert.Null(SingleInstance<MonsterManager>.instance.Find(201));
         Assert.True(monster == null);
         Assert.NotNull(SingleInstance<NpcManager>.instance.Find(10001));
+    }
+
+    [Fact]
+    public void TheSelectedTargetsHeadShowsItsNameAndFollowsItsHp()
+    {
+        EnterGame();
+        ServerHost.Push("gs2c_look_info_player", "{'id':101,'name':'other','career':2,'level':5,'pos_x':10000,'pos_y':9000,'hp':300,'hp_total':600,'speed':300}");
+        UICamera.Notify(Unit(101).gameObject, "OnClick", null);
+        Assert.Equal("other", MainUITests.Label("OtherHeadInfo/Root/Name"));
+        Assert.Equal("300/600", MainUITests.Label("OtherHeadInfo/Root/Hp"));
+        ServerHost.Push("gs2c_player_single_property_sync", "{'player_id':101,'type':6,'value':500}");
+        Assert.Equal("500/600", MainUITests.Label("OtherHeadInfo/Root/Hp"));
+
+        // A hit on the selected monster shows the HP the server gave it.
+        MessageCharacterController monster = Monster(201, 9200, 9000);
+        UICamera.Notify(monster.gameObject, "OnClick", null);
+        Object.FindObjectOfType<SkillButton>().OnClickSkill1(null);
+        string request = ServerHost.Request("c2gs_use_skill");
+        ServerHost.Push("gs2c_player_single_property_sync", "{'player_id':201,'type':6,'value':60}");
+        ServerHost.Push("gs2c_skill_effect", "{'casterid':7,'skillid':10011,'time':" + SentTime(request) + ",'effectList':[{'targetid':201,'effects':[{'effect_type':2,'data':40}]}]}");
+        Assert.Equal("60/100", MainUITests.Label("OtherHeadInfo/Root/Hp"));
     }
 
     [Fact]
@@ -197,13 +220,24 @@ public class CharactersTests
     }
 
     [Fact]
+    public void BelowTheHpLineTheBagsPotionIsDrunk()
+    {
+        EnterGame();
+        ServerHost.Push("gs2c_bag_items", "{'type':1,'items':[{'id':1,'item_id':20000001,'count':5,'index':3}]}");
+        ServerHost.Push("gs2c_player_single_property", "{'type':6,'value':300}");
+        Assert.Contains("\"index\":3", ServerHost.Request("c2gs_use_item"));
+        Assert.Equal(20000001, SingleInstance<GameGlobalData>.instance.settingData.DrinkHpId);
+    }
+
+    [Fact]
     public void SkillPanelListsTheCareersSkillsLearnedOrNot()
     {
         EnterGame();
+        // Opened as its callers do: the tab is set before the view has loaded.
         UISkill panel = ServerHost.UI.OpenUI<UISkill>(PanelShowStyle.CenterScaleBigNomal);
-        ServerHost.Frames(5);
         panel.SetType(SkillType.Actively);
-        ServerHost.Frames(2);
+        ServerHost.Frames(5);
+        Assert.Equal("1button_mingcheng1", ServerHost.View(panel, "UISkill(Clone)/ActivelyBtn").GetComponent<UISprite>().spriteName);
         Assert.Equal("LV.1", ServerHost.Text(panel, "UISkill(Clone)/List/Grid/0/Level"));
         Assert.Equal("skill_1001", ServerHost.View(panel, "UISkill(Clone)/List/Grid/0/Icon").GetComponent<UISprite>().spriteName);
         Assert.False(ServerHost.View(panel, "UISkill(Clone)/List/Grid/0/Lock").activeSelf);
