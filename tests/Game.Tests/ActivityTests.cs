@@ -241,11 +241,11 @@ public class ActivityTests
         const string View_ = "UISignIn(Clone)/";
         Until(() => View(ui, View_ + "Day") != null);
         Frames(2);
-        Assert.Equal(string.Format(Helpers.Language(70127), 1, 28), Text(ui, View_ + "Day"));
+        Assert.Equal("1/28", Text(ui, View_ + "Day"));
         Click(ui, View_ + "Button");
         Assert.Equal("{\"order\":2}", Request("c2gs_get_sign_in_award"));
         Push("gs2c_get_sign_in_award", "{'ret':1,'order':2}");
-        Assert.Equal(string.Format(Helpers.Language(70127), 2, 28), Text(ui, View_ + "Day"));
+        Assert.Equal("2/28", Text(ui, View_ + "Day"));
         Assert.True(View(ui, View_ + "State").activeSelf);
         Assert.False(SIDM.instance.reminder);
     }
@@ -326,7 +326,7 @@ public class ActivityTests
         Assert.NotNull(ui);
         const string Item = "UIResFindBack(Clone)/List/Grid/Item/";
         Until(() => View(ui, Item + "Name") != null && Text(ui, Item + "Name") != string.Empty);
-        Assert.Equal(Helpers.Language(940001), Text(ui, Item + "Name"));
+        Assert.Equal("经验", Text(ui, Item + "Name"));
         Assert.Equal("200", Text(ui, Item + "Pros/Pro/Count"));
         Click(ui, Item + "Button");
         Assert.True(View(ui, "UIResFindBack(Clone)/Hint").activeSelf);

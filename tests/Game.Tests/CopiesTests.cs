@@ -57,7 +57,7 @@ public class CopiesTests : System.IDisposable
 
         // No bind price: the gold price of the first purchase (20) with the VIP level and buys left.
         Click(ui, Copy + "Enter");
-        Assert.Equal(string.Format(Helpers.Language(10131), 20, 0, 1), Hint(true));
+        Assert.Equal("是否花费20元宝购买一次进入次数？（VIP0今日还可购买1次）", Hint(true));
         Assert.Contains("\"copy_id\":4", Request("c2gs_buy_copy_map_cd"));
         Push("gs2c_updat_player_copy_cd_info", "{'copy_cd_info':{'copy_id':4,'enter_cnt':2,'remain_cnt':1,'bought_cd_cnt':1}}");
         Assert.Equal("1", Text(ui, Copy + "Info/Chance"));

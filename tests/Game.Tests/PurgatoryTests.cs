@@ -143,7 +143,7 @@ public class PurgatoryTests : System.IDisposable
 
         Helpers.playerData.m_gold = 100;
         Click(ui, Normal + "SureBuy");
-        Assert.Equal(string.Format(Helpers.Language(10041), 10, 5), Hint(true));
+        Assert.Equal("是否花费10元宝提升5点元素亲和？", Hint(true));
         Assert.NotNull(Request("c2gs_tower_promote"));
         Push("gs2c_tower_promote", "{'type':0,'ret_code':0,'promote_num':1}");
         Assert.Equal(string.Format(Helpers.Language(10029), 5), Text(ui, Normal + "PlusLabel"));
@@ -260,10 +260,10 @@ public class PurgatoryTests : System.IDisposable
         Frames(5);
         TargetManager main = Object.FindObjectOfType<TargetManager>();
         Assert.True(View(main, "Purgatory").activeSelf);
-        Assert.Equal(string.Format(Helpers.Language(400019), Helpers.Language(30001)), Text(main, "Purgatory/Name0"));
+        Assert.Equal("怪物30001", Text(main, "Purgatory/Name0"));
         Assert.False(View(main, "Purgatory/Name2").activeSelf);
         Push("gs2c_copy_monster_count", "{'type':1,'count':1}");
-        Assert.Equal(string.Format(Helpers.Language(70127), 1, 1), Text(main, "Purgatory/Number1"));
+        Assert.Equal("1/1", Text(main, "Purgatory/Number1"));
         Assert.Equal(new Color(0, 1, 0), View(main, "Purgatory/Number1").GetComponent<UILabel>().color);
     }
 
@@ -274,7 +274,7 @@ public class PurgatoryTests : System.IDisposable
         TargetManager main = Targets();
         Assert.True(View(main, "TeamPurgatory/Extend").activeSelf);
         Push("gs2c_team_copy_wave", "{'wave':2,'type':0,'end_time':0}");
-        Assert.Equal(string.Format(Helpers.Language(360007), 2, 3), Text(main, "TeamPurgatory/LayerLabel"));
+        Assert.Equal("2/3", Text(main, "TeamPurgatory/LayerLabel"));
 
         // Wave 1 is reached: its reward is claimed once.
         Click(main, "TeamPurgatory/Extend/Page1/Item1");
@@ -294,6 +294,6 @@ public class PurgatoryTests : System.IDisposable
         data.WillOpen((int)Helpers.serverTime - 10, (int)Helpers.serverTime + 600);
         Frames(2);
         Assert.Equal("5", Text(main, "BraveTrials/Prop0/Number"));
-        Assert.Equal(string.Format(Helpers.Language(400035).Replace("/n", "\n"), 10, 0), Text(main, "BraveTrials/Countdown"));
+        Assert.Equal("剩余时间：10分0秒", Text(main, "BraveTrials/Countdown"));
     }
 }

@@ -52,7 +52,7 @@ public class TasksTests
     {
         EnterGame();
         Push("gs2c_task_list", "{'tasks':[{'task_id':100002,'progress':3}],'complete_ids':[100001]}");
-        Assert.Contains("3", Label("List/Button/Target"));
+        Assert.Contains("要完成5次才能完成任务（3/5）", Label("List/Button/Target"));
         Push("gs2c_task_progress", "{'task_id':100002,'progress':5}");
         Assert.Equal(TaskState.TaskCanComplete, Tasks.GetTask(100002).taskState);
 
@@ -112,6 +112,7 @@ public class TasksTests
         Assert.Equal(Helpers.Language(800001), Label("UITask(Clone)/List/1/Name"));
         Click("UITask(Clone)/Tabs/2");
         Assert.Equal(Helpers.Language(800005), Label("UITask(Clone)/List/1/Name"));
+        Assert.Equal("【1级】" + Helpers.Language(800005), Label("UITask(Clone)/List/1/NameDes"));
         Assert.Null(Find("UITask(Clone)/List/2"));
         Assert.NotNull(Find("UITask(Clone)/Tabs/2/Dot"));
         // Closed, it gives the main screen back with the bottom bar's button.
