@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -40,5 +44,19 @@ public class TableTests
         map.LoadFile("Xml/2001");
         Assert.Empty(map.Get<PortalXmlConfig>().m_data);
         Assert.Equal(30002, map.Get<MonsterXmlConfig>().Data[0].id);
+    }
+
+    [Fact]
+    public void EveryTextIdTheCodeReadsHasItsText()
+    {
+        string root = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "Game.sln")))
+            root = Path.GetDirectoryName(root);
+        List<string> missing = new List<string>();
+        foreach (string file in Directory.GetFiles(Path.Combine(root, "001_NetWorkMessage", "src"), "*.cs", SearchOption.AllDirectories))
+            foreach (Match m in Regex.Matches(File.ReadAllText(file), @"(GetValueById|GetLanguageString|Language)\s*\(\s*(\d+)\s*\)"))
+                if (LanguageManager.instance.GetValueById(int.Parse(m.Groups[2].Value)) == m.Groups[2].Value)
+                    missing.Add(Path.GetFileName(file) + ": " + m.Groups[2].Value);
+        Assert.Empty(missing);
     }
 }
