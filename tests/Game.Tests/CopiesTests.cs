@@ -90,14 +90,17 @@ public class CopiesTests : System.IDisposable
     public void InsideACopyTheKillsAndTheLeftTimeShow()
     {
         UICopy ui = OpenCopies(20);
+        Click(ui, Copy + "Tabs/Event");
         Click(ui, Copy + "Enter");
-        Push("gs2c_pre_enter_copy_map", "{'ret':1,'copy_id':1,'x':100,'y':0,'z':100}");
-        Push("gs2c_change_map", "{'map_id':2001,'line_id':1,'end_time':0}");
+        Push("gs2c_pre_enter_copy_map", "{'ret':1,'copy_id':5,'x':100,'y':0,'z':100}");
+        Push("gs2c_change_map", "{'map_id':2005,'line_id':1,'end_time':0}");
         UICopyInfoInterFace info = null;
         Until(() => (info = Object.FindObjectOfType<UICopyInfoInterFace>()) != null);
         Frames(2);
+        // The copy's own name and goal (ten of monster 30001), not another copy's.
+        Assert.Equal(Helpers.Language(920005), info.transform.Find("Info/Name").GetComponent<UILabel>().text);
         Push("gs2c_copy_monster_count", "{'type':0,'count':1}");
-        Assert.EndsWith("[00ff00]1/1", info.transform.Find("Info/Number1").GetComponent<UILabel>().text);
+        Assert.Equal(Helpers.Language(30001) + " [ff0000]1/10", info.transform.Find("Info/Number1").GetComponent<UILabel>().text);
 
         Push("gs2c_copy_left_time", "{'time':150}");
         Assert.Equal(150f, GameGlobalData.instance.copyData.m_fairyTime);
