@@ -9,6 +9,7 @@ public class GS_GamePlay : GameState
 {
     private SceneFSM m_sceneFSM;
     private int m_loadedMap = -1;
+    private int m_loadedCopy = -1;
 
     public override GameStateEnum StateType
     {
@@ -39,16 +40,17 @@ public class GS_GamePlay : GameState
     }
 
     // The server's map change answer: a map other than the loaded one is loaded, and the same map
-    // again after a line change.
+    // again after a line change or for another copy on it (the tower's floors).
     void MapChanged()
     {
-        if (SingleInstance<GameGlobalData>.instance.mapData.m_mapID != m_loadedMap || SceneHelper.LineChanging)
+        if (SingleInstance<GameGlobalData>.instance.mapData.m_mapID != m_loadedMap || SingleInstance<GameGlobalData>.instance.mapData.m_copyMapConfigID != m_loadedCopy || SceneHelper.LineChanging)
             Load(SceneHelper.TakeChangeType());
     }
 
     void Load(ChangeMapTypeEnum type)
     {
         m_loadedMap = SingleInstance<GameGlobalData>.instance.mapData.m_mapID;
+        m_loadedCopy = SingleInstance<GameGlobalData>.instance.mapData.m_copyMapConfigID;
         m_sceneFSM.m_data.m_changeMapType = type;
         m_sceneFSM.NextState(new SceneLoadState());
     }

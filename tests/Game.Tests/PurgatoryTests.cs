@@ -265,6 +265,15 @@ public class PurgatoryTests : System.IDisposable
         Push("gs2c_copy_monster_count", "{'type':1,'count':1}");
         Assert.Equal(string.Format(Helpers.Language(70127), 1, 1), Text(main, "Purgatory/Number1"));
         Assert.Equal(new Color(0, 1, 0), View(main, "Purgatory/Number1").GetComponent<UILabel>().color);
+
+        // Floor 2 is on the same map: entering it, the target shows its own kills, none yet.
+        Push("gs2c_copy_complete", "{}");
+        Until(() => UI.GetUI<UIPurgatorySuccess>() != null && View(UI.GetUI<UIPurgatorySuccess>(), "UIPurgatorySuccess(Clone)/Next") != null);
+        Click(UI.GetUI<UIPurgatorySuccess>(), "UIPurgatorySuccess(Clone)/Next");
+        Push("gs2c_pre_enter_copy_map", "{'ret':1,'copy_id':102,'x':5000,'y':0,'z':5000}");
+        Push("gs2c_change_map", "{'map_id':3001,'line_id':1,'end_time':0}");
+        Until(() => Text(main, "Purgatory/Number1") == string.Format(Helpers.Language(70127), 0, 1));
+        Assert.Equal(string.Format(Helpers.Language(70127), 0, 1), Text(main, "Purgatory/Number1"));
     }
 
     [Fact]
