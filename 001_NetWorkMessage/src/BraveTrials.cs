@@ -30,6 +30,13 @@ public class BraveTrials : TargetBase
         SingleInstance<UIEventManager>.instance.RemoveEvent<BraveTrialsActivityData>(UIEventEnum.BraveTrialsUpdate, BraveTrialsUpdate);
     }
 
+    // The activity may have opened before this panel was made, so its data is read on opening.
+    public override void Open()
+    {
+        base.Open();
+        BraveTrialsUpdate(SingleInstance<ActivityManager>.instance.GetActivity(Activity_Type.BraveTrials) as BraveTrialsActivityData);
+    }
+
     void BraveTrialsUpdate(BraveTrialsActivityData data)
     {
         m_data = data;

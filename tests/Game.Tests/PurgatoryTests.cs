@@ -305,4 +305,21 @@ public class PurgatoryTests : System.IDisposable
         Assert.Equal("5", Text(main, "BraveTrials/Prop0/Number"));
         Assert.Equal(string.Format(Helpers.Language(400035).Replace("/n", "\n"), 10, 0), Text(main, "BraveTrials/Countdown"));
     }
+
+    [Fact]
+    public void ABraveTrialsOpenBeforeTheMainScreenShowsInItsTarget()
+    {
+        Start();
+        MonoSingleInstanceDontDestroy<WinMain>.instance.ServerTime = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        long now = Helpers.serverTime;
+        Push("gs2c_active_info", "{'type':1,'ids':[{'id':30,'start_time':" + (now - 10) + ",'end_time':" + (now + 600) + ",'extendshowtime':0}]}");
+        Push("gs2c_player_property", "{'player_id':7,'name':'hero','career':1,'level':1,'hp':1000,'hp_total':1000,'mp':500,'mp_total':500,'speed':350}");
+        Push("gs2c_enter_game_ret", "{'map_data_id':4001,'x':9000,'y':9000}");
+        Push("gs2c_change_map", "{'map_id':4001,'line_id':1}");
+        TargetManager main = null;
+        Until(() => (main = Object.FindObjectOfType<TargetManager>()) != null && View(main, "BraveTrials").activeSelf);
+        Frames(2);
+        Assert.Equal("5", Text(main, "BraveTrials/Prop0/Number"));
+        Assert.Matches("^" + string.Format(Helpers.Language(400035).Replace("/n", "\n"), "(10|9)", "[0-9]+") + "$", Text(main, "BraveTrials/Countdown"));
+    }
 }
