@@ -295,6 +295,12 @@ public class ActivityTests
         Click(ui, Grid + "Node0/Button");
         Assert.False(ui.gameObject.activeSelf);
         Assert.NotNull(UI.GetUI<UICopy>());
+        // The treasure hunt goal asks the server for the hunt, whose answer opens it.
+        UI.OpenUI<UIDaily>(PanelShowStyle.CenterScaleBigNomal);
+        Until(() => View(ui, Grid + "Node3/Button") != null && ui.gameObject.activeSelf);
+        Assert.Equal(Helpers.Language(910048), Text(ui, Grid + "Node3/Name"));
+        Click(ui, Grid + "Node3/Button");
+        Assert.Equal("{}", Request("c2gs_treasure_hunt_init"));
     }
 
     [Fact]

@@ -82,6 +82,12 @@ public class TasksTests
         Click("TaskJump/Control/Scroll/Grid/Item");
         Until(() => UIManager.instance.GetUI<UIForge>() != null);
         Assert.Null(Find("TaskJump/Control"));
+        // The treasure hunt's entry asks the server for the hunt.
+        Tasks.GetTask(100005).Process();
+        Until(() => Find("TaskJump/Control/Scroll/Grid/Item1") != null);
+        Assert.Equal(Helpers.Language(910048), Label("TaskJump/Control/Scroll/Grid/Item1/Label"));
+        Click("TaskJump/Control/Scroll/Grid/Item1");
+        Assert.Equal("{}", Request("c2gs_treasure_hunt_init"));
     }
 
     [Fact]
