@@ -75,6 +75,10 @@ public class OfflineRewardManager : SingleInstance<OfflineRewardManager>
             PropData pd = new PropData(msg.items[i].item_data_id, msg.items[i].num, false);
             m_data[i] = pd;
         }
+        if (m_offlineExp > 0)
+        {
+            SingleInstance<UIManager>.instance.OpenUI<UIOfflineReward>();
+        }
     }
 
     public int Get(Offline_Type type)

@@ -307,9 +307,12 @@ public class ActivityTests
     public void TheOfflineRewardIsClaimedAndItsWindowCloses()
     {
         Begin();
+        // A report without offline exp opens nothing; one with it opens the window.
+        Push("gs2c_offline_exp", "{'offline_time':60,'offline_exp':0}");
+        Assert.Null(UI.GetUI<UIOfflineReward>());
         Push("gs2c_offline_exp", "{'offline_time':7260,'offline_exp':500,'items':[{'item_data_id':20000001,'num':2}]}");
-        // Nothing in the game opens this window (the main screen that did is not part of it).
-        UIOfflineReward ui = UI.OpenUI<UIOfflineReward>();
+        UIOfflineReward ui = UI.GetUI<UIOfflineReward>();
+        Assert.NotNull(ui);
         const string View_ = "UIOfflineReward(Clone)/";
         Until(() => View(ui, View_ + "Exp") != null);
         Frames(2);

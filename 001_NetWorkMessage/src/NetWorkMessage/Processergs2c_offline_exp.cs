@@ -4,7 +4,7 @@ using UnityCommon.DebugTools;
 namespace NetWorkMessage
 {
     /// <summary>
-    /// Passes the offline experience data to the manager. It opens no screen by itself.
+    /// Passes the offline experience data to the manager, which opens its screen.
     /// </summary>
     public class Processergs2c_offline_exp : ProcesserBase<gs2c_offline_exp, Processergs2c_offline_exp>
     {
