@@ -29,6 +29,8 @@ public class UIStrongControl : MonoBehaviour
         // Subscribed in Awake and removed in OnDestroy so the event manager keeps no handler for a
         // destroyed panel.
         SingleInstance.SingleInstance<UIEventManager>.instance.AddEvent<int, int>(UIEventEnum.Ref_StrongInterFace, Ref);
+        UIEventListener.Get(m_button1.gameObject).onClick = go => Ref(1, UIStrong.m_rowIndex);
+        UIEventListener.Get(m_button2.gameObject).onClick = go => Ref(2, UIStrong.m_rowIndex);
     }
 
     void OnDestroy()

@@ -353,6 +353,15 @@ public class ActivityTests
         Frames(2);
         Assert.Equal(Helpers.Language(890101), Text(ui, View_ + "Info/Grid/Node/Name"));
         Assert.Equal(Helpers.Language(890001), Text(ui, View_ + "Types/Grid/Node/Label"));
+        // Another kind's tab lists its ways; the top tabs switch to the world bosses and back.
+        Click(ui, View_ + "Types/Node1");
+        Assert.Equal(Helpers.Language(890102), Text(ui, View_ + "Info/Grid/Node/Name"));
+        Click(ui, "UIStrong(Clone)/Tab1");
+        Assert.True(View(ui, "UIStrong(Clone)/WorldBoss").activeSelf);
+        Assert.False(View(ui, "UIStrong(Clone)/Strong").activeSelf);
+        Click(ui, "UIStrong(Clone)/Tab2");
+        Assert.True(View(ui, "UIStrong(Clone)/Strong").activeSelf);
+        Assert.False(View(ui, "UIStrong(Clone)/WorldBoss").activeSelf);
     }
 
     [Fact]
