@@ -90,6 +90,63 @@ public class TasksTests
         Assert.Equal("{}", Request("c2gs_treasure_hunt_init"));
     }
 
+    static void Going(int taskId)
+    {
+        Push("gs2c_task_list", "{'tasks':[{'task_id':" + taskId + ",'progress':0}],'complete_ids':[]}");
+        Click("List/Button");
+    }
+
+    [Fact]
+    public void CampAndCopyTargetsOpenTheirWindowsFromTheList()
+    {
+        EnterGame();
+        Npcs();
+        Push("gs2c_all_copy_cd_info", "{'copy_cd_infos':[]}");
+        // A player with no camp is offered the camp choice.
+        Going(100007);
+        Until(() => Find("UISeleteCamp(Clone)/Close") != null);
+        Click("UISeleteCamp(Clone)/Close");
+
+        // The exp copy target opens the copies.
+        Going(100009);
+        Until(() => Find("UICopy(Clone)/Close") != null);
+        Click("UICopy(Clone)/Close");
+
+        // The scenario copy target offers its jump, which opens the copies.
+        Going(100010);
+        Until(() => Find("TaskJump/Control/Scroll/Grid/Item") != null);
+        Assert.Equal(Helpers.Language(960304), Label("TaskJump/Control/Scroll/Grid/Item/Label"));
+        Click("TaskJump/Control/Scroll/Grid/Item");
+        Until(() => Find("UICopy(Clone)/Close") != null);
+        Click("UICopy(Clone)/Close");
+
+        // The special copy target walks to its NPC, whose talk shows the task.
+        Going(100011);
+        WaitForTalk(Helpers.Language(8900001));
+        Assert.Equal(Helpers.Language(800011), Label("TaskNpc/Task/Name"));
+    }
+
+    [Fact]
+    public void APickTargetGathersAndADarkTempleTargetIsTurnedIn()
+    {
+        EnterGame();
+        Npcs();
+        Push("gs2c_look_info_npc", "{'id':5003,'npc_data_id':10003,'pos_x':8000,'pos_y':8000,'pos_z':0}");
+        // The pick target walks to the gather point, and auto pick gathers it.
+        Going(100008);
+        WaitFor(() => Sent("c2gs_gather"));
+        Assert.True(AutoPick.instance.enabled);
+        Assert.Equal("{\"npc_id\":5003}", Request("c2gs_gather"));
+
+        // The dark temple target walks to the temple; once the server counts it, the task goes back
+        // to its NPC to be turned in.
+        Going(100012);
+        WaitFor(() => TaskAutoProcess.instance.taskTarget == Tasks.GetTask(100012));
+        Push("gs2c_task_progress", "{'task_id':100012,'progress':1}");
+        WaitForTalk(Helpers.Language(8900001));
+        Assert.Equal(Helpers.Language(Define.ID_Task_CompleteTask), Label("TaskNpc/Task/Button/Label"));
+    }
+
     [Fact]
     public void AcceptableTasksFollowEarlierTasksAndLevel()
     {
