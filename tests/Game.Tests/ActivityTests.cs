@@ -303,15 +303,24 @@ public class ActivityTests
         Click(ui, Grid + "Node0/Button");
         Assert.False(ui.gameObject.activeSelf);
         Assert.NotNull(UI.GetUI<UICopy>());
+        // The treasure hunt goal asks the server for the hunt, whose answer opens it.
+        UI.OpenUI<UIDaily>(PanelShowStyle.CenterScaleBigNomal);
+        Until(() => View(ui, Grid + "Node3/Button") != null && ui.gameObject.activeSelf);
+        Assert.Equal(Helpers.Language(910048), Text(ui, Grid + "Node3/Name"));
+        Click(ui, Grid + "Node3/Button");
+        Assert.Equal("{}", Request("c2gs_treasure_hunt_init"));
     }
 
     [Fact]
     public void TheOfflineRewardIsClaimedAndItsWindowCloses()
     {
         Begin();
+        // A report without offline exp opens nothing; one with it opens the window.
+        Push("gs2c_offline_exp", "{'offline_time':60,'offline_exp':0}");
+        Assert.Null(UI.GetUI<UIOfflineReward>());
         Push("gs2c_offline_exp", "{'offline_time':7260,'offline_exp':500,'items':[{'item_data_id':20000001,'num':2}]}");
-        // Nothing in the game opens this window (the main screen that did is not part of it).
-        UIOfflineReward ui = UI.OpenUI<UIOfflineReward>();
+        UIOfflineReward ui = UI.GetUI<UIOfflineReward>();
+        Assert.NotNull(ui);
         const string View_ = "UIOfflineReward(Clone)/";
         Until(() => View(ui, View_ + "Exp") != null);
         Frames(2);
@@ -352,6 +361,15 @@ public class ActivityTests
         Frames(2);
         Assert.Equal(Helpers.Language(890101), Text(ui, View_ + "Info/Grid/Node/Name"));
         Assert.Equal(Helpers.Language(890001), Text(ui, View_ + "Types/Grid/Node/Label"));
+        // Another kind's tab lists its ways; the top tabs switch to the world bosses and back.
+        Click(ui, View_ + "Types/Node1");
+        Assert.Equal(Helpers.Language(890102), Text(ui, View_ + "Info/Grid/Node/Name"));
+        Click(ui, "UIStrong(Clone)/Tab1");
+        Assert.True(View(ui, "UIStrong(Clone)/WorldBoss").activeSelf);
+        Assert.False(View(ui, "UIStrong(Clone)/Strong").activeSelf);
+        Click(ui, "UIStrong(Clone)/Tab2");
+        Assert.True(View(ui, "UIStrong(Clone)/Strong").activeSelf);
+        Assert.False(View(ui, "UIStrong(Clone)/WorldBoss").activeSelf);
     }
 
     [Fact]

@@ -265,6 +265,15 @@ public class PurgatoryTests : System.IDisposable
         Push("gs2c_copy_monster_count", "{'type':1,'count':1}");
         Assert.Equal("1/1", Text(main, "Purgatory/Number1"));
         Assert.Equal(new Color(0, 1, 0), View(main, "Purgatory/Number1").GetComponent<UILabel>().color);
+
+        // Floor 2 is on the same map: entering it, the target shows its own kills, none yet.
+        Push("gs2c_copy_complete", "{}");
+        Until(() => UI.GetUI<UIPurgatorySuccess>() != null && View(UI.GetUI<UIPurgatorySuccess>(), "UIPurgatorySuccess(Clone)/Next") != null);
+        Click(UI.GetUI<UIPurgatorySuccess>(), "UIPurgatorySuccess(Clone)/Next");
+        Push("gs2c_pre_enter_copy_map", "{'ret':1,'copy_id':102,'x':5000,'y':0,'z':5000}");
+        Push("gs2c_change_map", "{'map_id':3001,'line_id':1,'end_time':0}");
+        Until(() => Text(main, "Purgatory/Number1") == string.Format(Helpers.Language(70127), 0, 1));
+        Assert.Equal(string.Format(Helpers.Language(70127), 0, 1), Text(main, "Purgatory/Number1"));
     }
 
     [Fact]
@@ -295,5 +304,22 @@ public class PurgatoryTests : System.IDisposable
         Frames(2);
         Assert.Equal("5", Text(main, "BraveTrials/Prop0/Number"));
         Assert.Equal("剩余时间：10分0秒", Text(main, "BraveTrials/Countdown"));
+    }
+
+    [Fact]
+    public void ABraveTrialsOpenBeforeTheMainScreenShowsInItsTarget()
+    {
+        Start();
+        MonoSingleInstanceDontDestroy<WinMain>.instance.ServerTime = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        long now = Helpers.serverTime;
+        Push("gs2c_active_info", "{'type':1,'ids':[{'id':30,'start_time':" + (now - 10) + ",'end_time':" + (now + 600) + ",'extendshowtime':0}]}");
+        Push("gs2c_player_property", "{'player_id':7,'name':'hero','career':1,'level':1,'hp':1000,'hp_total':1000,'mp':500,'mp_total':500,'speed':350}");
+        Push("gs2c_enter_game_ret", "{'map_data_id':4001,'x':9000,'y':9000}");
+        Push("gs2c_change_map", "{'map_id':4001,'line_id':1}");
+        TargetManager main = null;
+        Until(() => (main = Object.FindObjectOfType<TargetManager>()) != null && View(main, "BraveTrials").activeSelf);
+        Frames(2);
+        Assert.Equal("5", Text(main, "BraveTrials/Prop0/Number"));
+        Assert.Matches("^" + string.Format(Helpers.Language(400035).Replace("/n", "\n"), "(10|9)", "[0-9]+") + "$", Text(main, "BraveTrials/Countdown"));
     }
 }
