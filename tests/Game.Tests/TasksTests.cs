@@ -123,7 +123,7 @@ public class TasksTests
         // The special copy target walks to its NPC, whose talk shows the task.
         Going(100011);
         WaitForTalk(Helpers.Language(8900001));
-        Assert.Equal(Helpers.Language(800011), Label("TaskNpc/Task/Name"));
+        Assert.Equal(Helpers.Language(800111), Label("TaskNpc/Task/Name"));
     }
 
     [Fact]
