@@ -102,7 +102,9 @@ public class LoginFlowTests : IDisposable
     [Fact]
     public void FailedLoginShowsTheCodesHint()
     {
-        Assert.Equal("sent", m_server.Push("ls2c_login_ret", "{\"result\":-5}"));
+        // The server takes the connection on its own thread: it may not hold it yet.
+        bool sent = false;
+        Until(() => sent || (sent = m_server.Push("ls2c_login_ret", "{\"result\":-5}") == "sent"));
         Until(() => UITree.Find("UICommonHint(Clone)/Text") != null);
         Assert.Equal(SingleInstance<LanguageManager>.instance.GetValueById(20019), HintText());
     }
