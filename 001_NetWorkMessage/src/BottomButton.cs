@@ -354,6 +354,14 @@ public class BottomButton : MonoBehaviour {
             UIManager.instance.OpenUI<UIActionHouse>(PanelShowStyle.CenterScaleBigNomal);
         });
     }
+    public void SettingBtnCallBack()
+    {
+        AudioPlayHelper.PlaySFX("SFX_OpenUI");
+        UIEventManager.instance.OnEvent<bool, Action>(UIEventEnum.BottomBtns, false, () =>
+        {
+            UIManager.instance.OpenUI<UISystem>(PanelShowStyle.CenterScaleBigNomal).ShowType(SettingBtnType.BaseSetting);
+        });
+    }
 
     void ForgeReminder()
     {

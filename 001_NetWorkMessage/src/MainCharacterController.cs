@@ -318,6 +318,7 @@ public class MainCharacterController : CharacterBase
         }
         MainCharacterDeadState dead = new MainCharacterDeadState(true);
         m_fsmMachine.NextState(dead);
+        CommonHint.m_autoSend = true;
         dead.Send();
     }
 

@@ -60,12 +60,16 @@ public class TopBtn : MonoBehaviour
 
     void Awake()
     {
-        
+        SingleInstance.SingleInstance<UISystemSettingBroadcastEvent>.instance.AddEvent<SettingBtnType>(SettingBroadcast.TopBtn_Ref, ChangeBtnStatus);
+        UIEventListener.Get(m_baseBtnSprite.gameObject).onClick = go => ChangeBtnStatus(SettingBtnType.BaseSetting);
+        UIEventListener.Get(m_autoBtnSprite.gameObject).onClick = go => ChangeBtnStatus(SettingBtnType.AutoDrink);
+        UIEventListener.Get(m_pushBtnSprite.gameObject).onClick = go => ChangeBtnStatus(SettingBtnType.PushSetting);
+        UIEventListener.Get(m_hangUpSprite.gameObject).onClick = go => ChangeBtnStatus(SettingBtnType.HangUp);
     }
 
     void OnDestroy()
     {
-       
+        SingleInstance.SingleInstance<UISystemSettingBroadcastEvent>.instance.RemoveEvent<SettingBtnType>(SettingBroadcast.TopBtn_Ref, ChangeBtnStatus);
     }
 
     /// <summary>

@@ -8,7 +8,12 @@ public class UIActionHouse : UIPanelBase<UIPanelControl, UIDataInfoBase> {
     // Use this for initialization
     void Start () {
         this.name = Name;
-        InitResource(Name);
+        InitResource(Name, InitMeshOver);
+    }
+    private void InitMeshOver(bool b)
+    {
+        if (b)
+            UIEventListener.Get(transform.FindChild(Name + "(Clone)/Close").gameObject).onClick = go => UIManager.instance.CloseUI<UIActionHouse>(PanelShowStyle.CenterScaleBigNomal);
     }
 	/// <summary>
 	/// The open request is sent before the base panel is shown.

@@ -32,6 +32,7 @@ public class UIDaily : UIPanelBase<UIPanelControl, UIDataInfoBase>
             entry.Set(list[i]);
         }
         grid.GetComponent<UIGrid>().repositionNow = true;
+        UIEventListener.Get(transform.Find(Name + "(Clone)/Close").gameObject).onClick = go => UIManager.instance.CloseUI<UIDaily>(PanelShowStyle.CenterScaleBigNomal);
     }
 
     public override bool IsShield()

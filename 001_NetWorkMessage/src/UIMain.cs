@@ -40,6 +40,7 @@ public class UIMain : UIPanelBase<UIPanelControl, UIDataInfoBase>
     void Start()
     {
         UIEventManager.instance.AddEvent<bool>(UIEventEnum.FindWayShow, SetFindWay);
+        UIEventManager.instance.AddEvent<System.Action, string, float>(UIEventEnum.ProgressPlay, PlayProgress);
 
         // The name is set before loading starts so the object can be found as "UIMain".
         name = "UIMain";
@@ -49,6 +50,7 @@ public class UIMain : UIPanelBase<UIPanelControl, UIDataInfoBase>
     void OnDestroy()
     {
         UIEventManager.instance.RemoveEvent<bool>(UIEventEnum.FindWayShow, SetFindWay);
+        UIEventManager.instance.RemoveEvent<System.Action, string, float>(UIEventEnum.ProgressPlay, PlayProgress);
 
         // Destroys each section separately; if loading failed and a field was never set, these
         // calls can throw.
@@ -108,6 +110,12 @@ public class UIMain : UIPanelBase<UIPanelControl, UIDataInfoBase>
     void SetFindWay(bool b)
     {
         m_find.SetActive(b);
+    }
+
+    // The common progress bar runs for the time with the title; the action follows only a full bar.
+    void PlayProgress(System.Action action, string title, float time)
+    {
+        CommonProgressControl.instance.ProgressActive(time, title, (ok) => { if (ok) action(); });
     }
     #endregion
 

@@ -24,6 +24,7 @@ public class UISystem : UIPanelBase<UIPanelControl, UIDataInfoBase>
         if (b)
         {
             m_init = true;
+            UIEventListener.Get(transform.FindChild(Name + "(Clone)/Close").gameObject).onClick = go => SingleInstance.SingleInstance<UIManager>.instance.CloseUI<UISystem>(PanelShowStyle.CenterScaleBigNomal);
             SingleInstance.SingleInstance<UISystemSettingBroadcastEvent>.instance.OnEvent(SettingBroadcast.Show);
             SingleInstance.SingleInstance<UISystemSettingBroadcastEvent>.instance.OnEvent<SettingBtnType>(SettingBroadcast.TopBtn_Ref,m_showType);
         }

@@ -154,6 +154,11 @@ public class ActivityTests
         // While a hunt is being settled another one is refused.
         Click(ui, Page + "Once");
         Assert.False(Sent("c2gs_treasure_hunt_start"));
+        // The depot page closes the window.
+        Click(ui, Page + "Bag");
+        Assert.True(View(ui, "UITreasureHunt(Clone)/Bag").activeSelf);
+        Click(ui, "UITreasureHunt(Clone)/Bag/Close");
+        Assert.False(ui.gameObject.activeSelf);
     }
 
     [Fact]
@@ -355,6 +360,12 @@ public class ActivityTests
         Assert.Equal(ActivityState_Type.Close, Lottery.m_data.state);
         Open(-10, 49);
         Assert.Equal(ActivityState_Type.Open, Lottery.m_data.state);
+        // Open, its window opens as its entry button opens it, and closes.
+        UILottery window = UI.OpenUI<UILottery>(PanelShowStyle.Nomal);
+        window.SetCommand("open:!");
+        Until(() => View(window, "UILottery(Clone)/Close") != null);
+        Click(window, "UILottery(Clone)/Close");
+        Assert.False(window.gameObject.activeSelf);
         LotteryActivityData lottery = (LotteryActivityData)Lottery.m_data;
         Push("gs2c_active_state", "{'id':49,'state':0,'prize_state':0}");
         Assert.True(lottery.canReceiveReward);

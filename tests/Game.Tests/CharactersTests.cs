@@ -186,6 +186,30 @@ public class CharactersTests
     }
 
     [Fact]
+    public void AnUnansweredDeathRevivesByItselfAndARefusedReviveGoesBackToTheCity()
+    {
+        MainCharacterController me = EnterGame();
+        MainUITests.WaitFor(() => MainUITests.Find("RightButtons/BackCity") != null);
+        ServerHost.Push("gs2c_role_effect", "{'effectList':[{'targetid':7,'effects':[{'effect_type':5,'data':0}]}]}");
+        UICommonHint hint = ServerHost.UI.GetUI<UICommonHint>();
+        Assert.True(ServerHost.View(hint, "UICommonHint(Clone)/Tips").activeSelf);
+        // Thirty seconds on the server's clock: the revive is asked by itself.
+        ServerHost.Push("gs2c_heart_beat", "{'servertime':" + (Helpers.serverTime + 30) + "}");
+        Assert.Equal("{\"recover_type\":4}", ServerHost.Request("c2gs_recover_life"));
+
+        // Refused, the player goes back to the city: its bar runs first, then the revive is asked.
+        ServerHost.Push("gs2c_recover_life", "{'ret_code':1}");
+        MainUITests.Click("UICommonHint(Clone)/Center");
+        MainUITests.Click("RightButtons/BackCity");
+        MainUITests.WaitFor(() => MainUITests.Find("UICommonProgress(Clone)/Title") != null);
+        Assert.Equal(Helpers.Language(70604), MainUITests.Label("UICommonProgress(Clone)/Title"));
+        Assert.False(ServerHost.Sent("c2gs_recover_life"));
+        Assert.Equal("{\"recover_type\":4}", ServerHost.Request("c2gs_recover_life"));
+        ServerHost.Push("gs2c_recover_life", "{'ret_code':0}");
+        Assert.True(me.m_fsmMachine.GetState().KindOf(CharacterStateType.IDLE_STATE));
+    }
+
+    [Fact]
     public void AutoFightFindsAMonsterAndCasts()
     {
         EnterGame();

@@ -54,6 +54,9 @@ public class ChatTests
         Push("gs2c_announcement", "{'announcement_list':[{'title':'News','content_title':'Today','content':'Patch','type':1}]}");
         NoticeData notice = SingleInstance<NoticeDataManager>.instance.notice[0];
         Assert.Equal((0, "News", "Patch"), (notice.id, notice.title, notice.content));
+        UINotice board = UI.GetUI<UINotice>();
+        Until(() => View(board, "UINotice(Clone)/Text") != null);
+        Assert.Contains("Patch", Text(board, "UINotice(Clone)/Text"));
 
         Push("gs2c_return_comment_link", "{'result':0,'linkStr':'http://127.0.0.1/review'}");
         Assert.Equal("http://127.0.0.1/review", SingleInstance<CommentManager>.instance.commentURL);

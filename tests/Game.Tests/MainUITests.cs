@@ -95,6 +95,8 @@ public class MainUITests
         Assert.False(Sent("c2gs_change_line"));
         Click("Lines/Grid/2");
         Assert.Equal("{\"line_id\":2}", Request("c2gs_change_line"));
+        Push("gs2c_change_map", "{'map_id':1001,'line_id':2}");
+        Assert.Equal(string.Format(Helpers.Language(950178), 2), Label("Map/Line"));
     }
 
     [Fact]
@@ -134,8 +136,10 @@ public class MainUITests
     {
         EnterGame();
         Click("TopRightButtons/Back/Grid/Daily");
-        Until(() => UIManager.instance.GetUI<UIDaily>() != null);
-        UIManager.instance.CloseUI<UIDaily>(PanelShowStyle.CenterScaleBigNomal);
+        Until(() => Find("UIDaily(Clone)/Close") != null);
+        Click("UIDaily(Clone)/Close");
+        Assert.False(UIManager.instance.GetUI<UIDaily>().gameObject.activeSelf);
+        Click("BottomBtn/Open");
         Click("BottomBtn/Butns/Task");
         Until(() => Find("UITask(Clone)/List/1/Name") != null);
         Assert.Equal(Helpers.Language(800001), Label("UITask(Clone)/List/1/Name"));

@@ -12,6 +12,7 @@ public class SettingsAuctionTests
         LocallySaveFile save = SingleInstance<LocallySaveFile>.instance;
         save.account = "g7settings";
         UISystem ui = UI.OpenUI<UISystem>(PanelShowStyle.CenterScaleBigNomal);
+        ui.ShowType(SettingBtnType.BaseSetting);
         Until(() => View(ui, "UISystem(Clone)/Base/ImgLow") != null);
         Frames(2);
         const string Base = "UISystem(Clone)/Base/";
@@ -50,6 +51,8 @@ public class SettingsAuctionTests
         string down = Request("c2gs_auction_down");
         Assert.Contains("\"id\":501", down);
         Assert.Contains("\"price\":7", down);
+        UICamera.Notify(View(ui, "UIAuctionHouse(Clone)/Close"), "OnClick", null);
+        Assert.False(ui.gameObject.activeSelf);
     }
 
     [Fact]
@@ -61,9 +64,16 @@ public class SettingsAuctionTests
         save.bBlueSell = false;
         save.bBlueDeco = true;
         SingleInstance<SystemSettingManager>.instance.SetSellState();
-        UISystem ui = UI.OpenUI<UISystem>(PanelShowStyle.CenterScaleBigNomal);
-        Until(() => View(ui, "UISystem(Clone)/HangUp/Sell/2") != null);
+        // The main screen's settings button opens the base page; the hang-up tab shows its page.
+        MainUITests.Click("BottomBtn/Butns/Setting");
+        UISystem ui = null;
+        Until(() => (ui = UI.GetUI<UISystem>()) != null && View(ui, "UISystem(Clone)/HangUp/Sell/2") != null);
         Frames(2);
+        Assert.True(View(ui, "UISystem(Clone)/Base").activeSelf);
+        Assert.False(View(ui, "UISystem(Clone)/HangUp").activeSelf);
+        MainUITests.Click("UISystem(Clone)/Tabs/HangUp");
+        Assert.False(View(ui, "UISystem(Clone)/Base").activeSelf);
+        Assert.False(View(ui, "UISystem(Clone)/Bottom").activeSelf);
         const string HangUp = "UISystem(Clone)/HangUp/";
         // A checked box stands for a flag that is off: blue equipment is sold, not decomposed.
         Assert.True(View(ui, HangUp + "Sell/2").GetComponent<UIToggle>().value);
@@ -73,8 +83,13 @@ public class SettingsAuctionTests
         Assert.True(save.bBlueSell);
         Assert.False(View(ui, HangUp + "Sell/2").GetComponent<UIToggle>().value);
 
-        // Changing role asks first, then goes back to the role choice.
-        UICamera.Notify(View(ui, "UISystem(Clone)/Bottom/ChangeRole"), "OnClick", null);
+        // Closed, it opens again on its base page; changing role asks first, then goes back to the role choice.
+        MainUITests.Click("UISystem(Clone)/Close");
+        Assert.False(ui.gameObject.activeSelf);
+        MainUITests.Click("BottomBtn/Open");
+        MainUITests.Click("BottomBtn/Butns/Setting");
+        Until(() => MainUITests.Find("UISystem(Clone)/Bottom/ChangeRole") != null);
+        MainUITests.Click("UISystem(Clone)/Bottom/ChangeRole");
         Until(() => UI.GetUI<UICommonHint>() != null && View(UI.GetUI<UICommonHint>(), "UICommonHint(Clone)/Right") != null);
         UICamera.Notify(View(UI.GetUI<UICommonHint>(), "UICommonHint(Clone)/Right"), "OnClick", null);
         Assert.NotNull(Request("c2gs_return_select_role"));

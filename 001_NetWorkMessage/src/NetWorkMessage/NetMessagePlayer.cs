@@ -285,6 +285,7 @@ namespace NetWorkMessage
             }
             SingleInstance<GameGlobalData>.instance.mapData.m_mapServerID = (int)m_ProtoObj.map_id;
             SingleInstance<Helpers>.instance.CurrentLines = (int)m_ProtoObj.line_id;
+            SingleInstance<UIEventManager>.instance.OnEvent<int>(UIEventEnum.LineChange, SingleInstance<Helpers>.instance.CurrentLines);
             SingleInstance<CopyMapManager>.instance.m_copyTime = m_ProtoObj.end_time;
             SingleInstance<NetWorkEventMananger>.instance.OnEvent(NetWorkEventEnum.ChangeMap_MessageGet);
         }
