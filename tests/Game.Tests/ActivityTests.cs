@@ -162,6 +162,10 @@ public class ActivityTests
         Assert.True(View(ui, Depot + "Prop").activeInHierarchy);
         Assert.Equal(("3", true), (Text(ui, Depot + "Prop/Number"), View(ui, Depot + "Prop/Bind").activeSelf));
         Assert.Equal("item_80000001", View(ui, Depot + "Prop1/Icon").GetComponent<UISprite>().spriteName);
+        // The depot page closes the window.
+        Assert.True(View(ui, "UITreasureHunt(Clone)/Bag").activeSelf);
+        Click(ui, "UITreasureHunt(Clone)/Bag/Close");
+        Assert.False(ui.gameObject.activeSelf);
     }
 
     [Fact]
@@ -381,6 +385,12 @@ public class ActivityTests
         Assert.Equal(ActivityState_Type.Close, Lottery.m_data.state);
         Open(-10, 49);
         Assert.Equal(ActivityState_Type.Open, Lottery.m_data.state);
+        // Open, its window opens as its entry button opens it, and closes.
+        UILottery window = UI.OpenUI<UILottery>(PanelShowStyle.Nomal);
+        window.SetCommand("open:!");
+        Until(() => View(window, "UILottery(Clone)/Close") != null);
+        Click(window, "UILottery(Clone)/Close");
+        Assert.False(window.gameObject.activeSelf);
         LotteryActivityData lottery = (LotteryActivityData)Lottery.m_data;
         Push("gs2c_active_state", "{'id':49,'state':0,'prize_state':0}");
         Assert.True(lottery.canReceiveReward);
