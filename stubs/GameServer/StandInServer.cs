@@ -61,6 +61,8 @@ public class StandInServer
 
     public int loginPort { get; private set; }
     public int gamePort { get; private set; }
+    /// <summary>Game connections taken so far: a new one replaces the one pushes go to.</summary>
+    public int gameConnections { get; private set; }
 
     public StandInServer(TextWriter log)
     {
@@ -159,6 +161,7 @@ public class StandInServer
                     else
                     {
                         m_gameSession = session;
+                        gameConnections++;
                     }
                     new Thread(() => Serve(session)) { IsBackground = true }.Start();
                 }

@@ -33,8 +33,10 @@ static class ServerHost
             s_server = new StandInServer(s_writer);
             s_server.Start("127.0.0.1", 0, "127.0.0.1", 0);
         }
+        int connections = s_server.gameConnections;
         SingleInstance<MapServer>.instance.Connect("127.0.0.1", s_server.gamePort);
-        Until(() => SingleInstance<MapServer>.instance.isConnected);
+        // Until the server holds this connection too: pushes before that go to the last test's.
+        Until(() => SingleInstance<MapServer>.instance.isConnected && s_server.gameConnections > connections);
         if (UI.GetUI<UICommonHint>() != null)
             UI.CloseUI<UICommonHint>();
         s_read = Log().Length;
