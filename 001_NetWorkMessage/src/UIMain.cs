@@ -41,6 +41,7 @@ public class UIMain : UIPanelBase<UIPanelControl, UIDataInfoBase>
     {
         UIEventManager.instance.AddEvent<bool>(UIEventEnum.FindWayShow, SetFindWay);
         UIEventManager.instance.AddEvent<System.Action, string, float>(UIEventEnum.ProgressPlay, PlayProgress);
+        UIEventManager.instance.AddEvent(UIEventEnum.ProgressClose, CloseProgress);
 
         // The name is set before loading starts so the object can be found as "UIMain".
         name = "UIMain";
@@ -51,6 +52,7 @@ public class UIMain : UIPanelBase<UIPanelControl, UIDataInfoBase>
     {
         UIEventManager.instance.RemoveEvent<bool>(UIEventEnum.FindWayShow, SetFindWay);
         UIEventManager.instance.RemoveEvent<System.Action, string, float>(UIEventEnum.ProgressPlay, PlayProgress);
+        UIEventManager.instance.RemoveEvent(UIEventEnum.ProgressClose, CloseProgress);
 
         // Destroys each section separately; if loading failed and a field was never set, these
         // calls can throw.
@@ -116,6 +118,13 @@ public class UIMain : UIPanelBase<UIPanelControl, UIDataInfoBase>
     void PlayProgress(System.Action action, string title, float time)
     {
         CommonProgressControl.instance.ProgressActive(time, title, (ok) => { if (ok) action(); });
+    }
+
+    // A running bar is broken off (auto pick stopped): its action does not follow.
+    void CloseProgress()
+    {
+        if (CommonProgressControl.instance.progressActive)
+            CommonProgressControl.instance.Bebreak();
     }
     #endregion
 

@@ -137,6 +137,11 @@ public class TasksTests
         WaitFor(() => Sent("c2gs_gather"));
         Assert.True(AutoPick.instance.enabled);
         Assert.Equal("{\"npc_id\":5003}", Request("c2gs_gather"));
+        // Auto pick stopped while gathering (the joystick moved): the bar breaks off, nothing is gathered.
+        WaitFor(() => CommonProgressControl.instance.progressActive);
+        AutoPick.instance.Stop();
+        Assert.False(CommonProgressControl.instance.progressActive);
+        Assert.False(Sent("c2gs_gather"));
 
         // The dark temple target walks to the temple; once the server counts it, the task goes back
         // to its NPC to be turned in.
