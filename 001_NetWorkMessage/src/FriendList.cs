@@ -18,7 +18,8 @@ public class FriendList : UIControl {
     Menu m_menu = null;
 
     private void Awake() {
-        m_items.ForEach(item => UIEventListener.Get(item.gameObject).onClick = go => FriendClick(item));
+        // A row with no friend in it has no menu.
+        m_items.ForEach(item => UIEventListener.Get(item.gameObject).onClick = go => { if (item.data != null) FriendClick(item); });
     }
 
     private void OnDestroy()

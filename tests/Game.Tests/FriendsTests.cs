@@ -51,6 +51,9 @@ public class FriendsTests
         Until(() => UITree.Find("UICommonHint(Clone)/Right") != null);
         UICamera.Notify(UITree.Find("UICommonHint(Clone)/Right"), "OnClick", null);
         Assert.Equal("{\"player_id\":22}", Request("c2gs_del_friend"));
+        // An empty row has no menu.
+        Click(social, "MyFriend/Item4");
+        Assert.False(View(social, Tab + "Menu").activeSelf);
 
         Click(social, "EnemyBtn");
         Assert.False(View(social, Tab + "MyFriend").activeSelf);
