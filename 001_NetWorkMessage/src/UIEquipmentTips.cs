@@ -6,6 +6,8 @@ using UnityEngine;
 public class UIEquipmentTips : UIPanelBase<UIEquipmentTipsControl, UIDataInfoBase>
 {
     private const string Name = "UIEquipmentTips";
+    // Suggestions given before the view has loaded; MeshInitOver shows them.
+    private System.Collections.Generic.List<Item[]> m_waiting = new System.Collections.Generic.List<Item[]>();
 
     void Start()
     {
@@ -27,11 +29,15 @@ public class UIEquipmentTips : UIPanelBase<UIEquipmentTipsControl, UIDataInfoBas
 
     public void SetItem(Item o, Item n)
     {
-        this.m_meshController.SetData(o, n);
+        if (this.m_isMeshSetOver)
+            this.m_meshController.SetData(o, n);
+        else
+            m_waiting.Add(new Item[] { o, n });
     }
 
     private void MeshInitOver(bool b)
     {
-        
+        foreach (Item[] pair in m_waiting)
+            this.m_meshController.SetData(pair[0], pair[1]);
     }
 }

@@ -24,6 +24,7 @@ public class UIRewordPanel : UIPanelBase<UIPanelControl,UIDataInfoBase>
     List<Item> _itemListData = new List<Item>(); //物品列表
      [SerializeField]
      List<int> _itemCountData = new List<int>(); //物品数量
+    int m_fashionId; //加载完成前要显示的时装
     /// <summary>
     /// Maps a coin or gem type code to the item shown for it; types 1 and 3 share an item, and any
     /// other type is rejected with an error.
@@ -81,6 +82,8 @@ public class UIRewordPanel : UIPanelBase<UIPanelControl,UIDataInfoBase>
             _littleRewordPanel = temp.transform.FindChild("LittleReword").GetComponent<LittleReword>();//获取小宝箱UI
 
             m_init = true;
+            if (m_fashionId != 0)
+                OpenRewordPanel(m_fashionId);
         }
     }
 
@@ -128,8 +131,11 @@ public class UIRewordPanel : UIPanelBase<UIPanelControl,UIDataInfoBase>
     /// <param name="freeStyleID"></param>
     public void OpenRewordPanel(int freeStyleID)
     {
-        // Unlike the other overloads this skips CheckRef and the lists, so it needs the panel
-        // references already set.
+        // Unlike the other overloads this skips CheckRef and the lists; before the view has loaded
+        // only the id is kept, and InitMeshOver shows it.
+        m_fashionId = freeStyleID;
+        if (!m_init)
+            return;
         _littleRewordPanel.gameObject.SetActive(true);
         _littleRewordPanel.OnFashionBox(freeStyleID);
         _littleRewordPanel.ShowAllItem(false);

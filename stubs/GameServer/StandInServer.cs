@@ -58,6 +58,13 @@ public class StandInServer
     private Session m_loginSession;
     private Session m_gameSession;
     private string m_gameHost;
+    /// <summary>
+    /// What a game server tells a role on entering, unasked: its tasks (a new role holds the task
+    /// table's first main task, the one with no previous task at level 1, accepted) and each copy
+    /// of the copy table with its runs left (by the cd id the client reads them under).
+    /// </summary>
+    private readonly gs2c_task_list m_tasks = new gs2c_task_list();
+    private readonly gs2c_all_copy_cd_info m_copies = new gs2c_all_copy_cd_info();
 
     public int loginPort { get; private set; }
     public int gamePort { get; private set; }
@@ -78,6 +85,11 @@ public class StandInServer
                 m_messages[(int)code.GetRawConstantValue()] = type;
                 m_ids.TryAdd(type, (int)code.GetRawConstantValue());
             }
+        }
+        m_tasks.tasks.Add(new task_info { task_id = TaskDefManager.instance.data.Values.First(t => t.m_type == (int)CommonEnum.Task_Type.Main && t.m_prevId.Length == 0 && t.m_minLevel == 1).m_id });
+        foreach (Copy_infoDef copy in Copy_infoDefManager.instance.data.Values.GroupBy(c => c.m_cd_Id).Select(g => g.First()))
+        {
+            m_copies.copy_cd_infos.Add(new player_copy_cd_info { copy_id = copy.m_cd_Id, remain_cnt = copy.m_free_cd });
         }
     }
 
@@ -301,6 +313,8 @@ public class StandInServer
                     property.skills.Add(new player_skill_info { skill_id = role.career * 10000 + FirstSkill, place = 0 });
                     Send(session, property);
                     Send(session, new gs2c_change_map { map_id = FirstMap, line_id = 1 });
+                    Send(session, m_tasks);
+                    Send(session, m_copies);
                 }
                 break;
         }

@@ -53,7 +53,7 @@ namespace UnityEngine
         /// <summary>Runs one frame of 1/30 s.</summary>
         public static void Frame() { Frame(1f / 30f); }
 
-        /// <summary>Runs one frame: time, FixedUpdate, coroutines and invokes, Start and Update, LateUpdate, end-of-frame coroutines, destroys.</summary>
+        /// <summary>Runs one frame: time, FixedUpdate, invokes, Start and Update, coroutines, LateUpdate, end-of-frame coroutines, destroys.</summary>
         public static void Frame(float deltaTime)
         {
             Input.BeginFrame();
@@ -71,7 +71,6 @@ namespace UnityEngine
             }
 
             RunInvokes();
-            RunCoroutines(Coroutine.Phase.Frame);
 
             foreach (MonoBehaviour mb in s_behaviours.ToArray())
                 if (mb.m_enableCalled && !mb.m_started && !mb.m_destroyed)
@@ -80,6 +79,7 @@ namespace UnityEngine
                     Life.Call(mb, Life.Msg.Start);
                 }
             ForEachUpdating(Life.Msg.Update);
+            RunCoroutines(Coroutine.Phase.Frame);
             NavMeshAgent.MoveAll();
             ForEachUpdating(Life.Msg.LateUpdate);
 

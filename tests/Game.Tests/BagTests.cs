@@ -165,10 +165,32 @@ public class BagTests : System.IDisposable
     }
 
     [Fact]
+    public void ABetterPieceAndALevelUpOfferThePieceInThePopUp()
+    {
+        const string Weapon = "{'type':1,'items':[{'id':1,'item_id':10010501,'count':1,'index':0}]}";
+        InGame.Enter();
+        InGame.Push("gs2c_bag_items", Weapon, () => Bag_.ItemCount == 1);
+        InGame.Push("gs2c_sync_equip_event", "{'player_id':101,'part':5,'equip_data_id':10010501,'is_equip':1,'index':0}",
+            () => Helpers.playerData.m_equips.GetEquipMentItem(CommonEnum.EquipPart.Weapon) != null);
+        // The pop-up opens with the piece: what it adds to the worn one's 100.
+        Push("gs2c_bag_add_item", "{'type':1,'add_item':{'id':2,'item_id':10010501,'count':1,'index':1,'base':[{'id':6,'value':60},{'id':7,'value':90}]}}");
+        Assert.Equal("item_10010501", InGame.Sprite("UIEquipmentTips(Clone)/Tip/Icon"));
+        Assert.Equal("50", InGame.Label("UIEquipmentTips(Clone)/Tip/Power"));
+
+        // Nothing worn, a level up offers the bag's piece.
+        InGame.Enter();
+        InGame.Push("gs2c_bag_items", Weapon, () => Bag_.ItemCount == 1);
+        Push("gs2c_player_single_property", "{'type':1,'value':11}");
+        Assert.Equal("100", InGame.Label("UIEquipmentTips(Clone)/Tip/Power"));
+    }
+
+    [Fact]
     public void WarehouseBothWaysSortAndOpeningASlot()
     {
         BagWithItems();
         InGame.Click("EquipPanel/Top/WHouseBtn");
+        // The 20 open slots show no lock.
+        Assert.Equal(string.Empty, InGame.Sprite("WHouse/Grid/Box_1/PackageItem_19/Icon"));
         InGame.Click(Bag + "PackageItem_3/Icon");
         Assert.Equal("{\"index\":3}", Request("c2gs_bag_to_warehouse"));
         InGame.Push("gs2c_bag_add_item", "{'type':2,'add_item':{'id':4,'item_id':20000203,'count':1,'index':0}}", () => Bag_.WarehouseItems.Count == 1);

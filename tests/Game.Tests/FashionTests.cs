@@ -32,6 +32,7 @@ public class FashionTests : System.IDisposable
         Assert.Equal("{\"type\":1,\"fashionID\":60000001}", Request("c2gs_activationfashion"));
         InGame.Push("gs2c_activationfashion_state", "{'fashionID':60000001,'wear':0,'expireTime':0}", () => Data.GetFashionDataByID(60000001).Is_Active);
         Assert.Null(UITree.Find(Cell + "/Lock"));
+        Assert.Equal("item_60000001", InGame.Sprite("UIRewordPanel(Clone)/LittleReword/Grid/Good/Icon"));
 
         InGame.Click("InfoPanel/WearBtn");
         Assert.Equal("{\"oldfashionid\":0,\"newwearfashionId\":60000001}", Request("c2gs_require_to_wear_fashion"));

@@ -97,6 +97,18 @@ public class LoginFlowTests : IDisposable
         Until(() => Log.Contains("-> gs2c_create_player_ret"));
         Assert.Contains("<- c2gs_create_player {\"name\":\"Hero\",\"career\":2}", Log);
         Assert.Equal(1, Log.Split("<- c2gs_create_player").Length - 1);
+
+        // Entering, the server tells the role its tasks and the copies' runs left: the first main
+        // task is taken, and the copy window opened at once shows the runs of each tab's copy.
+        Until(() => UITree.Find("UIChoiceRole(Clone)/Btn_Enter") != null);
+        Click("UIChoiceRole(Clone)/Btn_Enter");
+        Until(() => UITree.Find("List/Button/Target") != null);
+        Assert.Equal(new[] { 100001 }, SingleInstance<TaskManager>.instance.getList.ConvertAll(t => t.taskId));
+        UI.OpenUI<UICopy>();
+        Until(() => UITree.Find("UICopy(Clone)/Info/Chance") != null);
+        Assert.Equal("1", UITree.Find("UICopy(Clone)/Info/Chance").GetComponent<UILabel>().text);
+        Click("UICopy(Clone)/Tabs/Multi");
+        Assert.Equal("2", UITree.Find("UICopy(Clone)/Info/Chance").GetComponent<UILabel>().text);
     }
 
     [Fact]
