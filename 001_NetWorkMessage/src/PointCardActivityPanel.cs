@@ -117,8 +117,8 @@ public class PointCardActivityPanel : ActivityPanelBase
 		m_rightName.text = Helpers.Language(902123);
 		m_leftTips1.text = Helpers.Language(902125);
 		m_rightTips1.text = Helpers.Language(902125);
-		m_leftTips2.text = Helpers.Language(902126);
-		m_rightTips2.text = Helpers.Language(902126);
+		m_leftTips2.text = string.Format(Helpers.Language(902126), m_data.evedayReward);
+		m_rightTips2.text = string.Format(Helpers.Language(902126), m_data.evedayReward2);
 	}
 
 	private void OnDestroy()

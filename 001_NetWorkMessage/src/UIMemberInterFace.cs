@@ -69,7 +69,7 @@ public class UIMemberInterFace : MonoBehaviour
             Transform row = m_rows[i].transform;
             row.FindChild("Name").GetComponent<UILabel>().text = member.m_name;
             row.FindChild("Level").GetComponent<UILabel>().text = member.m_level.ToString();
-            row.FindChild("Post").GetComponent<UILabel>().text = Helpers.Language(s_posts[Mathf.Clamp(member.m_role, 0, 2)]);
+            row.FindChild("Post").GetComponent<UILabel>().text = string.Format(Helpers.Language(s_posts[Mathf.Clamp(member.m_role, 0, 2)]), string.Empty);
             UIEventListener.Get(m_rows[i]).onClick = go => Select(member.m_id, go);
         }
         if (GuildInfo.instance.GetMember(m_select) == null)

@@ -196,7 +196,7 @@ public class ActivityTests
         // The bag's three tiers, each with the value it shows.
         Transform tiers = View(ui, Reward + "EveryDay/Child/Grid").transform;
         Assert.Equal(3, tiers.childCount);
-        Assert.Equal(string.Format(Helpers.Language(952352), 18), tiers.GetChild(2).Find("Up").GetComponent<UILabel>().text);
+        Assert.Equal("价值18元宝", tiers.GetChild(2).Find("Up").GetComponent<UILabel>().text);
 
         // Every other showing of a ranking first asks the server for the rank rewards.
         Click(ui, Reward + "List/Item2");
@@ -219,6 +219,7 @@ public class ActivityTests
         Assert.True(View(ui, Reward + "PointCard").activeSelf);
         Assert.Equal(Helpers.Language(10030), Text(ui, Month + "LeftButton/Label"));
         Assert.Equal(string.Format(Helpers.Language(901066), 30), Text(ui, Month + "LeftTime1"));
+        Assert.Equal(("300元宝", "100绑定元宝", "100元宝到账"), (Text(ui, Month + "LeftNumber1"), Text(ui, Month + "LeftNumber2"), Text(ui, Month + "LeftTips2")));
 
         // The server says card 1 is owned with 20 days left and today's reward not taken.
         Push("gs2c_time_card_info", "{'time_card_infos':[{'type':1,'left_day':20}]}");

@@ -30,7 +30,7 @@ public class CampTests
         Frames(2);
         Assert.Equal(Helpers.Language(500002), Text(ui, "UICamp(Clone)/CampName"));
         Assert.Equal("Lu", Text(ui, "UICamp(Clone)/Names/Leader0"));
-        Assert.Equal(Helpers.Language(902381), Text(ui, "UICamp(Clone)/Names/Leader1"));
+        Assert.Equal("暂无", Text(ui, "UICamp(Clone)/Names/Leader1"));
         Assert.Equal("7", Text(ui, "UICamp(Clone)/Count/todayKill"));
         Assert.True(View(ui, "UICamp(Clone)/Military/Icon0").activeSelf);
     }

@@ -98,7 +98,7 @@ public class CharacterPanelTests : System.IDisposable
 
         InGame.Click("Right/EquipTab");
         InGame.Click("Function/StrengBtn");
-        Assert.Equal("[fffaba]906901[-]", InGame.Label("UIProperties(Clone)/Des"));
+        Assert.Equal("[fffaba]强化套装：全身装备强化等级达到要求即可激活额外属性[-]", InGame.Label("UIProperties(Clone)/Des"));
     }
 
     [Fact]
@@ -118,7 +118,7 @@ public class CharacterPanelTests : System.IDisposable
         UICamera.Notify(icon, "OnDrag", new Vector2(-30, 0));
         UICamera.Notify(icon, "OnPress", false);
         Assert.Equal("Goods_tejiehushen1", InGame.Sprite("KingPanel/Icon"));
-        Assert.Equal(Helpers.Language(10140015), InGame.Label("KingPanel/KingName"));
+        Assert.Equal("护身戒指", InGame.Label("KingPanel/KingName"));
     }
 
     [Fact]

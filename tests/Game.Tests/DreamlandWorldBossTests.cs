@@ -44,7 +44,7 @@ public class DreamlandWorldBossTests : System.IDisposable
         Assert.True(View(ui, Dream + "Boss").activeSelf);
         Assert.False(View(ui, Dream + "Boss/Content").activeSelf);
         Click(ui, Dream + "Boss/Open");
-        Assert.Equal(Helpers.Language(900431), Text(ui, Dream + "Boss/Content/Grid/Item/State"));
+        Assert.Equal("已刷新", Text(ui, Dream + "Boss/Content/Grid/Item/State"));
         Assert.Matches("^(00:59:[0-9]{2}|01:00:00)$", Text(ui, Dream + "Boss/Content/Grid/Item1/State"));
         Assert.Equal(string.Format(Helpers.Language(920714), 1, 2), Text(ui, Dream + "Boss/Text"));
 
@@ -170,7 +170,7 @@ public class DreamlandWorldBossTests : System.IDisposable
         UIWorldBoss ui = Open<UIWorldBoss>("UIWorldBoss(Clone)");
         Frames(2);
         GameGlobalData.instance.isEnterBoss = false;
-        Assert.Equal(new[] { Helpers.Language(950075) }, Messages(() =>
+        Assert.Equal(new[] { "当前地图无法进行此操作" }, Messages(() =>
             UICamera.Notify(Item(ui, 30101).transform.Find("Goto").gameObject, "OnClick", null)));
     }
 }

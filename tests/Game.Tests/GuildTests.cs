@@ -119,7 +119,7 @@ public class GuildTests
         GameObject grid = View(ui, Joined + "Member/Grid");
         Assert.Equal(2, grid.transform.childCount);
         Assert.Equal("Cid", grid.transform.GetChild(1).Find("Name").GetComponent<UILabel>().text);
-        Assert.Equal(Helpers.Language(Define.ID_Faction_Position2), grid.transform.GetChild(0).Find("Post").GetComponent<UILabel>().text);
+        Assert.Equal("首领", grid.transform.GetChild(0).Find("Post").GetComponent<UILabel>().text);
 
         UICamera.Notify(grid.transform.GetChild(1).gameObject, "OnClick", null);
         Click(ui, Joined + "Member/Deputy");
@@ -129,7 +129,7 @@ public class GuildTests
         Push("gs2c_change_leader_league", "{'new_leader_id':11,'new_leader_name':'Cid','old_leader_id':9}");
         Assert.Equal(2, Guild.GetMember(11).m_role);
         Assert.Equal(0, Guild.GetMember(9).m_role);
-        Assert.Equal(Helpers.Language(Define.ID_Faction_Position2), grid.transform.GetChild(1).Find("Post").GetComponent<UILabel>().text);
+        Assert.Equal("首领", grid.transform.GetChild(1).Find("Post").GetComponent<UILabel>().text);
 
         // An expelled member leaves the list; any other post change asks for the list again.
         Push("gs2c_op_role_league", "{'role_id':9,'type':3}");

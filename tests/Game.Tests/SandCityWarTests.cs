@@ -68,7 +68,7 @@ public class SandCityWarTests
         Push("gs2c_open_shabake", "{'war_round_type':1}");
         UICamera.Notify(View(ui, View_ + "GuildBtn"), "OnClick", null);
         Frames(1);
-        Assert.Equal(string.Format(Helpers.Language(Define.ID_SandCityWarHonour1), 1, "Beta"), Text(ui, View_ + "Guild/Holder1"));
+        Assert.Equal("挑战沙城失败：Beta", Text(ui, View_ + "Guild/Holder1"));
     }
 
     [Fact]
@@ -85,6 +85,6 @@ public class SandCityWarTests
         Assert.False(push.activeSelf);
         Push("gs2c_shabake_time", "{'push':1,'state':2,'time':90}");
         Assert.True(push.activeSelf);
-        Assert.Equal(Helpers.instance.GetLanguageString(930102) + "\n" + TimeUtility.TimeToChineseStringForSandPush(90), push.GetComponentInChildren<UILabel>().text);
+        Assert.Equal("城战报名\n" + TimeUtility.TimeToChineseStringForSandPush(90), push.GetComponentInChildren<UILabel>().text);
     }
 }
