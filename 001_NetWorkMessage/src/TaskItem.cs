@@ -31,6 +31,7 @@ public class TaskItem : MonoBehaviour {
     void Start()
     {
         // The captions are set once here, while Init can run many times to refill the same row.
+        m_taskNameDes.text = Helpers.Language(930209);
         m_taskContentDes.text = Helpers.Language(11109);
     }
 
@@ -40,7 +41,6 @@ public class TaskItem : MonoBehaviour {
         if (m_data != null)
         {
             m_taskName.text = m_data.taskName;
-            m_taskNameDes.text = string.Format(Helpers.Language(930209), m_data.minLevelLimit, m_data.taskName);
             m_taskContent.text = m_data.taskDescription;
             // SetState reads m_data.taskState, so it must stay inside the null check.
             SetState();

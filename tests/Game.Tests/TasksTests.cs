@@ -180,7 +180,7 @@ public class TasksTests
         Assert.Equal(Helpers.Language(800001), Label("UITask(Clone)/List/1/Name"));
         Click("UITask(Clone)/Tabs/2");
         Assert.Equal(Helpers.Language(800005), Label("UITask(Clone)/List/1/Name"));
-        Assert.Equal("【1级】" + Helpers.Language(800005), Label("UITask(Clone)/List/1/NameDes"));
+        Assert.Equal("任务名称：", Label("UITask(Clone)/List/1/NameDes"));
         Assert.Null(Find("UITask(Clone)/List/2"));
         Assert.NotNull(Find("UITask(Clone)/Tabs/2/Dot"));
         // Closed, it gives the main screen back with the bottom bar's button.
