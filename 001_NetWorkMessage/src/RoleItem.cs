@@ -28,7 +28,7 @@ public class RoleItem : MonoBehaviour
         m_data = data;
         m_name.text = data.name;
         m_level.text = data.level.ToString();
-        m_career.text = ((CommonEnum.Career_Type)data.career).ToString();
+        m_career.text = Helpers.GetCareer((CommonEnum.Career_Type)data.career);
         m_selected.SetActive(data.player_id == SingleInstance<ChoiceRoleData>.instance.usePlayerId);
         gameObject.SetActive(true);
     }
