@@ -329,7 +329,7 @@ public class ActivityTests
         const string View_ = "UIOfflineReward(Clone)/";
         Until(() => View(ui, View_ + "Exp") != null);
         Frames(2);
-        Assert.Equal(string.Format(Helpers.Language(900289), 500), Text(ui, View_ + "Exp"));
+        Assert.Equal("经验500", Text(ui, View_ + "Exp"));
         Assert.Equal("20", Text(ui, View_ + "Button2/Cost"));
         Assert.Equal("2", Text(ui, View_ + "Reward/Prop0/Num"));
         Click(ui, View_ + "Button2");
@@ -364,11 +364,11 @@ public class ActivityTests
         const string View_ = "UIStrong(Clone)/Strong/";
         Until(() => View(ui, View_ + "Info/Grid/Node/Name") != null && View(ui, "UIStrong(Clone)/Strong").activeSelf);
         Frames(2);
-        Assert.Equal(Helpers.Language(890101), Text(ui, View_ + "Info/Grid/Node/Name"));
-        Assert.Equal(Helpers.Language(890001), Text(ui, View_ + "Types/Grid/Node/Label"));
+        Assert.Equal("强化装备", Text(ui, View_ + "Info/Grid/Node/Name"));
+        Assert.Equal("装备", Text(ui, View_ + "Types/Grid/Node/Label"));
         // Another kind's tab lists its ways; the top tabs switch to the world bosses and back.
         Click(ui, View_ + "Types/Node1");
-        Assert.Equal(Helpers.Language(890102), Text(ui, View_ + "Info/Grid/Node/Name"));
+        Assert.Equal("升级技能", Text(ui, View_ + "Info/Grid/Node/Name"));
         Click(ui, "UIStrong(Clone)/Tab1");
         Assert.True(View(ui, "UIStrong(Clone)/WorldBoss").activeSelf);
         Assert.False(View(ui, "UIStrong(Clone)/Strong").activeSelf);

@@ -216,6 +216,7 @@ public class CharactersTests
         ServerHost.Push("gs2c_role_effect", "{'effectList':[{'targetid':7,'effects':[{'effect_type':5,'data':0}]}]}");
         UICommonHint hint = ServerHost.UI.GetUI<UICommonHint>();
         Assert.True(ServerHost.View(hint, "UICommonHint(Clone)/Tips").activeSelf);
+        Assert.Equal("30秒后自动复活", MainUITests.Label("UICommonHint(Clone)/Tips"));
         // Thirty seconds on the server's clock: the revive is asked by itself.
         ServerHost.Push("gs2c_heart_beat", "{'servertime':" + (Helpers.serverTime + 30) + "}");
         Assert.Equal("{\"recover_type\":4}", ServerHost.Request("c2gs_recover_life"));

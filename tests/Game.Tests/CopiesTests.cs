@@ -26,7 +26,7 @@ public class CopiesTests : System.IDisposable
     public void TheListShowsTheCopiesAndEnteringAsksTheServer()
     {
         UICopy ui = OpenCopies(20);
-        Assert.Equal(Helpers.Language(920001), Text(ui, Copy + "List/Node/Name"));
+        Assert.Equal("试炼之地", Text(ui, Copy + "List/Node/Name"));
         Assert.Equal("15", Text(ui, Copy + "Info/Level"));
         Assert.Equal("1", Text(ui, Copy + "Info/Chance"));
         Assert.Equal("item_10010501", View(ui, Copy + "Items/Item0/Icon").GetComponent<UISprite>().spriteName);
@@ -68,7 +68,7 @@ public class CopiesTests : System.IDisposable
     {
         UICopy ui = OpenCopies(20);
         Click(ui, Copy + "Tabs/Event");
-        Assert.Equal(Helpers.Language(920005), Text(ui, Copy + "List/Node/Name"));
+        Assert.Equal("行会副本", Text(ui, Copy + "List/Node/Name"));
         Assert.True(View(ui, Copy + "Daily").activeSelf);
 
         Push("gs2c_updat_player_copy_cd_info", "{'copy_cd_info':{'copy_id':120,'enter_cnt':0,'remain_cnt':1,'bought_cd_cnt':0}}");
@@ -98,7 +98,7 @@ public class CopiesTests : System.IDisposable
         Until(() => (info = Object.FindObjectOfType<UICopyInfoInterFace>()) != null);
         Frames(2);
         // The copy's own name and goal (ten of monster 30001), not another copy's.
-        Assert.Equal(Helpers.Language(920005), info.transform.Find("Info/Name").GetComponent<UILabel>().text);
+        Assert.Equal("行会副本", info.transform.Find("Info/Name").GetComponent<UILabel>().text);
         Push("gs2c_copy_monster_count", "{'type':0,'count':1}");
         Assert.Equal(Helpers.Language(30001) + " [ff0000]1/10", info.transform.Find("Info/Number1").GetComponent<UILabel>().text);
 
