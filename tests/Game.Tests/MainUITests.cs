@@ -160,6 +160,9 @@ public class MainUITests
         Push("gs2c_complete_task", "{'task_id':100001}");
         Assert.NotNull(Find("FunctionLimit/Grid/MRHD"));
         Assert.NotNull(Find("FunctionLimit/Grid/Store"));
+        // Their unlock animations play one after another, each showing its icon again at its end.
+        Frames(30 * 25);
+        Assert.NotNull(Find("FunctionLimit/Grid/MRHD/icon"));
 
         Push("gs2c_complete_task", "{'task_id':100002}");
         Assert.True(unlock.IsUnlockByFunctionType(Function_Type.Skill_Fun));
