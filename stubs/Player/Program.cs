@@ -92,6 +92,15 @@ public static class Program
                 else
                 {
                     UIInput input = go.GetComponent<UIInput>();
+                    UISlider slider = go.GetComponent<UISlider>();
+                    float v;
+                    if (input == null && slider != null && parts.Length > 2 && float.TryParse(parts[2], out v))
+                    {
+                        // A slider is dragged to the value given (0..1).
+                        slider.value = v;
+                        Console.WriteLine("typed " + UITree.PathOf(go));
+                        return 1;
+                    }
                     if (input == null)
                     {
                         Console.WriteLine("no UIInput on " + UITree.PathOf(go));

@@ -6,7 +6,7 @@ public static class UITree
 {
     /// <summary>
     /// The game state and every active object of the UI, indented by depth, with panels, label texts,
-    /// sprite names, toggle and input values.
+    /// sprite names, toggle, input and slider values.
     /// </summary>
     public static string Print()
     {
@@ -64,6 +64,7 @@ public static class UITree
             else if (c is UISprite sprite) sb.Append(" sprite=").Append(sprite.spriteName);
             else if (c is UIToggle toggle) sb.Append(" toggle=").Append(toggle.value ? "on" : "off");
             else if (c is UIInput input) sb.Append(" input=\"").Append(input.value).Append('"');
+            else if (c is UIProgressBar bar) sb.Append(" value=").Append(bar.value);
             else if (c is UIButton button) sb.Append(button.isEnabled ? " [button]" : " [button disabled]");
         }
         sb.AppendLine();
