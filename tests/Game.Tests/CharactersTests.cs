@@ -63,6 +63,9 @@ public class CharactersTests
         Assert.Equal("other", HeadName(player));
         Assert.Equal(300, player.m_info.m_HP);
         Assert.Equal("assassin", HeadName(Unit(102)));
+        // Clothes taken off: the Assassin wears its career's own model again.
+        ServerHost.Push("gs2c_sync_equip_event", "{'player_id':102,'part':1,'equip_data_id':0,'is_equip':0,'index':0}");
+        Assert.Equal(CONST.CKINIT_MODEL, Unit(102).m_info.m_modelName);
         Assert.Equal(new Vector3(100, 0, 90), player.transform.position);
         Assert.Equal("怪物30001", HeadName(monster));
         Assert.Equal(10001, ((NPCBase)Unit(301)).m_def.m_id);

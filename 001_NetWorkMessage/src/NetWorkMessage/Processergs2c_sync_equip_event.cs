@@ -80,6 +80,9 @@ namespace NetWorkMessage
 							case 3:
 								messageCharacterController.m_info.m_modelName = CONST.DSINIT_MODEL;
 								break;
+							case 4:
+								messageCharacterController.m_info.m_modelName = CONST.CKINIT_MODEL;
+								break;
 							}
 						}
 
