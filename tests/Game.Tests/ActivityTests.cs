@@ -267,6 +267,8 @@ public class ActivityTests
     public void StreakRewardsShowTheirDaysAndOpenTheirTips()
     {
         Begin();
+        // The item tips read the main character's level: the player stands on his map.
+        EnterScene();
         SIDM.instance.Destroy();
         // Three days signed in a row: the day-3 streak reward is taken, the day-7 one is not yet.
         Push("gs2c_sign_in_info", "{'sign':14,'order':4,'serial_days':3,'serial_sign':8}");

@@ -104,16 +104,21 @@ static class ServerHost
     /// </summary>
     public static void Push(string name, string json, int frames = 20)
     {
+        object processer = Processer(name);
+        object before = Taken(processer);
         string result = s_server.Push(name, json.Replace('\'', '"'));
         if (result != "sent")
             throw new InvalidOperationException(result);
-        // Frames run until the game's connection has nothing left to read or to hand on, twice in a
-        // row (at most about four seconds), so a busy machine doesn't outrun the socket.
-        for (int i = 0, idle = 0; i < 800 && (i < frames || idle < 2); i++)
+        // Frames run from when the message's processor has taken it in, until the game's connection
+        // has nothing left to read or to hand on, twice in a row (at most about four seconds), so a
+        // busy machine doesn't outrun the socket or the thread that reads it.
+        for (int i = 0, idle = 0, taken = 0; i < 800 && (taken < frames || idle < 2); i++)
         {
             System.Threading.Thread.Sleep(5);
             EngineHost.Frame();
             idle = Pending() ? 0 : idle + 1;
+            if (processer == null || Taken(processer) != before)
+                taken++;
         }
     }
 
@@ -124,6 +129,23 @@ static class ServerHost
         var client = (System.Net.Sockets.TcpClient)t.GetField("m_client", Flags).GetValue(map);
         var received = (System.Collections.ICollection)t.GetField("m_received", Flags).GetValue(map);
         return (client != null && client.Connected && client.Available > 0) || (received != null && received.Count > 0);
+    }
+
+    // The processor of a server message, as the dispatcher holds it; null when it has none.
+    static object Processer(string name)
+    {
+        int id = (int)typeof(ProtoNetWorkMessage.GameCode).GetField("cmd_" + name).GetValue(null);
+        if (!Assets.Script.NetWorkHandler.ServerMessage.MessageDispatcher.processers.ContainsKey(id))
+            return null;
+        var handlers = (System.Collections.Generic.Dictionary<int, Action<byte[]>>)typeof(Assets.Script.NetWorkHandler.ServerMessage.MessageDispatcher)
+            .GetField("s_handlers", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+        return handlers[id].Target;
+    }
+
+    // The last message the processor took in: each one it takes is a new object.
+    static object Taken(object processer)
+    {
+        return processer == null ? null : processer.GetType().GetField("m_ProtoObj", Flags).GetValue(processer);
     }
 
     const System.Reflection.BindingFlags Flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
