@@ -28,6 +28,10 @@ public class UICopyAllFace : MeshControllerBase
         {
             m_face.gameObject.SetActive(false);
         }
+        if (m_finish != null)
+        {
+            m_finish.gameObject.SetActive(false);
+        }
         gameObject.SetActive(false);
     }
 

@@ -28,6 +28,12 @@ public class UICopyInfoFace : UIPanelBase<UICopyAllFace, UIDataInfoBase>
 
     public override void Show()
     {
+        // A copy entered again: the view and the side face the last Hide closed show again.
+        if (m_face != null)
+        {
+            m_meshController.gameObject.SetActive(true);
+            m_face.gameObject.SetActive(true);
+        }
         UIEventManager.instance.OnEvent(UIEventEnum.CopyMap_RefreshNumber);
         base.Show();
     }

@@ -111,5 +111,17 @@ public class CopiesTests : System.IDisposable
         Until(() => (finish = Object.FindObjectOfType<UICopyMapFinishFace>()) != null);
         Assert.Equal(Helpers.Language(70313), finish.transform.Find("Title1").GetComponent<UILabel>().text);
         Assert.True(finish.transform.Find("Win").gameObject.activeSelf);
+
+        // Back in the city and into copy 1: its face shows again with its own name, the last finish gone.
+        Push("gs2c_pre_leave_copy_map", "{'copy_id':1001,'x':9000,'y':0,'z':9000}");
+        Push("gs2c_change_map", "{'map_id':1001,'line_id':1,'end_time':0}");
+        Until(() => SceneHelper.s_currentMapType == CommonEnum.Map_Type.World_Map);
+        Push("gs2c_pre_enter_copy_map", "{'ret':1,'copy_id':1,'x':100,'y':0,'z':100}");
+        Push("gs2c_change_map", "{'map_id':2001,'line_id':1,'end_time':0}");
+        Until(() => info.gameObject.activeInHierarchy);
+        Frames(2);
+        Assert.True(info.gameObject.activeInHierarchy);
+        Assert.Equal(Helpers.Language(920001), info.transform.Find("Info/Name").GetComponent<UILabel>().text);
+        Assert.False(finish.gameObject.activeSelf);
     }
 }
