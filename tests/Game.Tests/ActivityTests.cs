@@ -166,6 +166,12 @@ public class ActivityTests
         Assert.True(View(ui, "UITreasureHunt(Clone)/Bag").activeSelf);
         Click(ui, "UITreasureHunt(Clone)/Bag/Close");
         Assert.False(ui.gameObject.activeSelf);
+        // So does the exchange page, which the first commit leaves empty.
+        Push("gs2c_treasure_hunt_init", "{'items':[],'player_score':7,'pay_item':{'item_data_id':80000100,'num':1},'hunt_type':[1,10,50],'exchange_rate':[10,8]}");
+        Click(ui, Page + "Redeem");
+        Assert.True(View(ui, "UITreasureHunt(Clone)/Redeem").activeSelf);
+        Click(ui, "UITreasureHunt(Clone)/Redeem/Close");
+        Assert.False(ui.gameObject.activeSelf);
     }
 
     [Fact]
