@@ -108,13 +108,14 @@ public class GuildTests
         Assert.Equal("2", Text(ui, Joined + "Info/ShopBtn/Lv"));
         Assert.Equal(4500, Guild.m_fund);
 
-        // The person button raises building 2 and shows its level; the library button's stays.
-        Push("gs2c_level_up_leaguebuilding", "{'buildingtype':2,'buildinglevel':1,'fund':4000}");
-        Assert.Equal(("1", "0"), (Text(ui, Joined + "Info/PersonBtn/Lv"), Text(ui, Joined + "Info/CollecBtn/Lv")));
+        // The person button raises building 2 from level 0 (not built yet) and shows its level; the
+        // library button's stays.
         Click(ui, Joined + "Info/PersonBtn");
         Until(() => UITree.Find("UICommonHint(Clone)/Right") != null);
         UICamera.Notify(UITree.Find("UICommonHint(Clone)/Right"), "OnClick", null);
         Assert.Contains("\"buildingtype\":2", Request("c2gs_level_up_leaguebuilding"));
+        Push("gs2c_level_up_leaguebuilding", "{'buildingtype':2,'buildinglevel':1,'fund':4000}");
+        Assert.Equal(("1", "0"), (Text(ui, Joined + "Info/PersonBtn/Lv"), Text(ui, Joined + "Info/CollecBtn/Lv")));
     }
 
     [Fact]
