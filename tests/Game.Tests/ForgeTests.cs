@@ -125,6 +125,9 @@ public class ForgeTests
         UIForge ui = OpenForge(1, 30000101, 7);
         Click(ui, Forge + "Tabs/Compount");
         Transform first = View(ui, Forge + "Compount/Right/Grid").transform.GetChild(0);
+        // The recipe the bag can make says so; the grid's cells past the two recipes are closed and say nothing.
+        Assert.True(first.Find("Can").gameObject.activeSelf);
+        Assert.False(first.parent.GetChild(2).Find("Can").gameObject.activeSelf);
         UICamera.Notify(first.gameObject, "OnClick", null);
         Frames(2);
         // Seven of the three-stone material make two.
