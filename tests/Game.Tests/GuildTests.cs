@@ -6,7 +6,7 @@ using static ServerHost;
 public class GuildTests
 {
     const string Joined = "UIGuild(Clone)/Join/";
-    const string Info = "{'info':{'id':7,'name':'Alpha','level':2,'leader_id':9,'leader_name':'Bob','fund':5000,'wuzi':30,'announcement':'hello','role':2,'devote':40,'total_devote':90,'devote_count':0,'shop_lv':1,'collec_lv':0,'person_lv':0}}";
+    const string Info = "{'info':{'id':7,'name':'Alpha','level':2,'leader_id':9,'leader_name':'Bob','fund':500000,'wuzi':30,'announcement':'hello','role':2,'devote':40,'total_devote':90,'devote_count':0,'shop_lv':1,'collec_lv':0,'person_lv':0}}";
 
     static GuildInfo Guild { get { return SingleInstance<GuildInfo>.instance; } }
 
@@ -85,12 +85,12 @@ public class GuildTests
         UIGuild ui = Joined_();
         Assert.Equal("hello", Text(ui, Joined + "Info/Announcement"));
         Assert.Equal("2", Text(ui, Joined + "Info/Level"));
-        Assert.Equal("5000/2000", Text(ui, Joined + "Info/Money"));
+        Assert.Equal("500000/200000", Text(ui, Joined + "Info/Money"));
         Assert.Equal("1", Text(ui, Joined + "Info/ShopBtn/Lv"));
         // The shop (level 1) asks for its goods; the bonus buildings (level 0) stay shut.
         Assert.NotNull(Request("c2gs_get_leagueshop_items"));
         Assert.False(Sent("c2gs_league_open_building_skill"));
-        // Fund 5000 covers the shop's next level (500) below the guild level: its glow is on.
+        // Fund 500000 covers the shop's next level (50000) below the guild level: its glow is on.
         Assert.True(View(ui, Joined + "Info/ShopBtn/ui_qiandao_shengji").activeSelf);
     }
 
@@ -101,12 +101,13 @@ public class GuildTests
         Click(ui, Joined + "Info/ShopBtn");
         // The confirm dialog: cancel on the left, confirm on the right.
         Until(() => UITree.Find("UICommonHint(Clone)/Right") != null);
+        Assert.Equal("升级需要消耗5万行会资金，是否升级？", UITree.Find("UICommonHint(Clone)/Text").GetComponent<UILabel>().text);
         UICamera.Notify(UITree.Find("UICommonHint(Clone)/Right"), "OnClick", null);
         Assert.Contains("\"buildingtype\":1", Request("c2gs_level_up_leaguebuilding"));
-        Push("gs2c_level_up_leaguebuilding", "{'buildingtype':1,'buildinglevel':2,'fund':4500}");
+        Push("gs2c_level_up_leaguebuilding", "{'buildingtype':1,'buildinglevel':2,'fund':450000}");
         Assert.Equal(2, Guild.m_shopLv);
         Assert.Equal("2", Text(ui, Joined + "Info/ShopBtn/Lv"));
-        Assert.Equal(4500, Guild.m_fund);
+        Assert.Equal(450000, Guild.m_fund);
 
         // The person button raises building 2 from level 0 (not built yet) and shows its level; the
         // library button's stays.
@@ -114,7 +115,7 @@ public class GuildTests
         Until(() => UITree.Find("UICommonHint(Clone)/Right") != null);
         UICamera.Notify(UITree.Find("UICommonHint(Clone)/Right"), "OnClick", null);
         Assert.Contains("\"buildingtype\":2", Request("c2gs_level_up_leaguebuilding"));
-        Push("gs2c_level_up_leaguebuilding", "{'buildingtype':2,'buildinglevel':1,'fund':4000}");
+        Push("gs2c_level_up_leaguebuilding", "{'buildingtype':2,'buildinglevel':1,'fund':400000}");
         Assert.Equal(("1", "0"), (Text(ui, Joined + "Info/PersonBtn/Lv"), Text(ui, Joined + "Info/CollecBtn/Lv")));
     }
 
@@ -154,11 +155,11 @@ public class GuildTests
         Click(ui, Joined + "Info/DonateBtn");
         Click(ui, Joined + "Info/Donation/Node1/Give");
         Assert.Contains("\"type\":1", Request("c2gs_devote_league"));
-        Push("gs2c_devote_league", "{'league_fund':5100,'devote':50,'total_devote':100}");
-        Assert.Equal((5100, 50, 100, 1), (Guild.m_fund, Guild.m_roleDevote, Guild.m_roleTotalDevote, Guild.m_devote));
+        Push("gs2c_devote_league", "{'league_fund':510000,'devote':50,'total_devote':100}");
+        Assert.Equal((510000, 50, 100, 1), (Guild.m_fund, Guild.m_roleDevote, Guild.m_roleTotalDevote, Guild.m_devote));
         // A devote of 0 donated nothing: only the fund moves.
-        Push("gs2c_devote_league", "{'league_fund':5200,'devote':0,'total_devote':0}");
-        Assert.Equal((5200, 50, 1), (Guild.m_fund, Guild.m_roleDevote, Guild.m_devote));
+        Push("gs2c_devote_league", "{'league_fund':520000,'devote':0,'total_devote':0}");
+        Assert.Equal((520000, 50, 1), (Guild.m_fund, Guild.m_roleDevote, Guild.m_devote));
     }
 
     [Fact]
@@ -177,7 +178,7 @@ public class GuildTests
         Assert.Equal("2", Text(ui, Item + "Num"));
 
         // The skills page lists the building's skills; a raised one shows its new id.
-        Push("gs2c_level_up_leaguebuilding", "{'buildingtype':3,'buildinglevel':1,'fund':4500}");
+        Push("gs2c_level_up_leaguebuilding", "{'buildingtype':3,'buildinglevel':1,'fund':450000}");
         Click(ui, Joined + "Info/PersonOpen");
         Assert.NotNull(Request("c2gs_league_open_building_skill"));
         Push("gs2c_league_open_building_skill", "{'skill_ids':[1,4]}");
@@ -246,7 +247,7 @@ public class GuildTests
         UIGuild ui = OpenGuild();
         Click(ui, Joined + "Info/CollecOpen");
         Assert.True(View(ui, Joined + "Info/CollecFace").activeSelf);
-        Assert.Equal("5000", Text(ui, Joined + "Info/CollecFace/Wuzi"));
+        Assert.Equal("500000", Text(ui, Joined + "Info/CollecFace/Wuzi"));
         Assert.Equal("1/1", Text(ui, Joined + "Info/CollecFace/List/Node/Level"));
         Assert.Equal("100", Text(ui, Joined + "Info/CollecFace/List/Node/UpNeed"));
         Click(ui, Joined + "Info/CollecFace/Back");
