@@ -1,3 +1,4 @@
+using UnityEngine;
 using Scene;
 using SingleInstance;
 
@@ -36,6 +37,11 @@ public class GS_GamePlay : GameState
     public override void Exit(Game game)
     {
         SingleInstance<NetWorkEventMananger>.instance.RemoveEvent(NetWorkEventEnum.ChangeMap_MessageGet, MapChanged);
+        // The map is left as for a map change: its units, character and camera go with its scene,
+        // and the main screen goes too (entering again builds a new one).
+        SceneHelper.LeaveScene();
+        Application.LoadLevelAsync(Define.EMPTYSCENE);
+        SingleInstance<UIManager>.instance.DelUI<UIMain>();
         base.Exit(game);
     }
 

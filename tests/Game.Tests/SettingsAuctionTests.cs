@@ -93,5 +93,22 @@ public class SettingsAuctionTests
         Until(() => UI.GetUI<UICommonHint>() != null && View(UI.GetUI<UICommonHint>(), "UICommonHint(Clone)/Right") != null);
         UICamera.Notify(View(UI.GetUI<UICommonHint>(), "UICommonHint(Clone)/Right"), "OnClick", null);
         Assert.NotNull(Request("c2gs_return_select_role"));
+        // The server's answer leads to the role choice: the map's character and camera and the main screen are gone.
+        Push("gs2c_return_select_role", "{'player_list':[{'player_id':101,'name':'Hero','level':1,'career':1}]}");
+        MainUITests.WaitFor(() => MainUITests.Find("UIChoiceRole(Clone)") != null);
+        Frames(2);
+        Assert.Null(MainUITests.Find("BottomBtn"));
+        Assert.Null(MainUITests.Find("HeadInfo"));
+        Assert.Null(Object.FindObjectOfType<MainCharacterController>());
+        Assert.Null(Object.FindObjectOfType<CameraFollow>());
+        // Entering again builds a new main screen whose bottom bar opens the settings.
+        Push("gs2c_enter_game_ret", "{'map_data_id':1001,'x':9000,'y':9000,'z':0}");
+        Push("gs2c_change_map", "{'map_id':1001,'line_id':1}");
+        MainUITests.WaitFor(() => MainUITests.Find("BottomBtn/Butns/Setting") != null && MainUITests.Find("HeadInfo/Name") != null);
+        Frames(5);
+        MainUITests.Click("BottomBtn/Butns/Setting");
+        Until(() => MainUITests.Find("UISystem(Clone)/Bottom/ChangeRole") != null);
+        Assert.NotNull(MainUITests.Find("UISystem(Clone)/Bottom/ChangeRole"));
+        Assert.NotNull(Object.FindObjectOfType<MainCharacterController>());
     }
 }
