@@ -22,13 +22,21 @@ public class UICopyAllFace : MeshControllerBase
         UIEventManager.instance.RemoveEvent(UIEventEnum.CopyMap_Over, Over);
     }
 
+    // Shown again with its panel: the face, which sits under the left anchor, comes back too.
+    void OnEnable()
+    {
+        if (m_face != null)
+        {
+            m_face.gameObject.SetActive(true);
+        }
+    }
+
     public void Close()
     {
         if (m_face != null)
         {
             m_face.gameObject.SetActive(false);
         }
-        gameObject.SetActive(false);
     }
 
     private void Over()

@@ -111,5 +111,17 @@ public class CopiesTests : System.IDisposable
         Until(() => (finish = Object.FindObjectOfType<UICopyMapFinishFace>()) != null);
         Assert.Equal(Helpers.Language(70313), finish.transform.Find("Title1").GetComponent<UILabel>().text);
         Assert.True(finish.transform.Find("Win").gameObject.activeSelf);
+
+        // Left and entered again, the info face shows once more with its countdown running.
+        Push("gs2c_pre_leave_copy_map", "{'copy_id':1001,'x':9000,'y':9000,'z':0}");
+        Push("gs2c_change_map", "{'map_id':1001,'line_id':1,'end_time':0}");
+        Until(() => !info.gameObject.activeInHierarchy);
+        Assert.False(info.gameObject.activeInHierarchy);
+        Push("gs2c_pre_enter_copy_map", "{'ret':1,'copy_id':5,'x':100,'y':0,'z':100}");
+        Push("gs2c_change_map", "{'map_id':2005,'line_id':1,'end_time':0}");
+        Until(() => info.transform.Find("Info/CountDown").gameObject.activeInHierarchy);
+        Frames(2);
+        Assert.True(info.transform.Find("Info/CountDown").gameObject.activeInHierarchy);
+        Assert.Equal(Helpers.Language(30052) + "00:00", info.transform.Find("Info/CountDown").GetComponent<UILabel>().text);
     }
 }
