@@ -425,7 +425,7 @@ public class Define
     public const int ID_Dreamland_GotoSure = 100049;                  // 前往充值
 
     // 限时疲劳
-    public const int ID_ChallengeTime = 30052;                        // 活动次数已用完
+    public const int ID_ChallengeTime = 30052;                        // 剩余时间：
 
     // 武道大会
     public const int ID_Activity_KungFuNoOpen = 30115;                // 今天已获得7000元宝，请下次再来

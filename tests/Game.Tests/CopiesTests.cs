@@ -122,6 +122,6 @@ public class CopiesTests : System.IDisposable
         Until(() => info.transform.Find("Info/CountDown").gameObject.activeInHierarchy);
         Frames(2);
         Assert.True(info.transform.Find("Info/CountDown").gameObject.activeInHierarchy);
-        Assert.Equal(Helpers.Language(30052) + "00:00", info.transform.Find("Info/CountDown").GetComponent<UILabel>().text);
+        Assert.Equal("剩余时间：00:00", info.transform.Find("Info/CountDown").GetComponent<UILabel>().text);
     }
 }
