@@ -508,8 +508,9 @@ public class ActivityTests
     public void ADailyActivityAnnouncedForLaterOpensAtItsStartAndClosesAtItsEnd()
     {
         Begin();
+        // Seconds ahead: the real clock passing a second or two while the message comes in leaves it announced.
         long now = Helpers.serverTime;
-        Push("gs2c_active_info", "{'type':1,'ids':[{'id':10,'start_time':" + (now + 1) + ",'end_time':" + (now + 2) + ",'extendshowtime':0}]}");
+        Push("gs2c_active_info", "{'type':1,'ids':[{'id':10,'start_time':" + (now + 3) + ",'end_time':" + (now + 5) + ",'extendshowtime':0}]}");
         ActivityDataBase siege = Activities.GetActivity(10);
         Assert.Same(siege, Activities.notice[Activity_Type.MonsterSiege]);
         Assert.Equal(ActivityState_Type.Close, siege.state);

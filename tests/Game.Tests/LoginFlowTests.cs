@@ -101,8 +101,10 @@ public class LoginFlowTests : IDisposable
         // Entering, the server tells the role its tasks and the copies' runs left: the first main
         // task is taken, and the copy window opened at once shows the runs of each tab's copy.
         Until(() => UITree.Find("UIChoiceRole(Clone)/Btn_Enter") != null);
+        SingleInstance<TaskManager>.instance.Destroy();
+        SingleInstance<CopyMapManager>.instance.Destroy();
         Click("UIChoiceRole(Clone)/Btn_Enter");
-        Until(() => UITree.Find("List/Button/Target") != null);
+        Until(() => UITree.Find("List/Button/Target") != null && SingleInstance<TaskManager>.instance.getList.Count > 0 && SingleInstance<CopyMapManager>.instance.m_infos != null);
         Assert.Equal(new[] { 100001 }, SingleInstance<TaskManager>.instance.getList.ConvertAll(t => t.taskId));
         UI.OpenUI<UICopy>();
         Until(() => UITree.Find("UICopy(Clone)/Info/Chance") != null);

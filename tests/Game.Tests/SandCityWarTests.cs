@@ -83,8 +83,13 @@ public class SandCityWarTests
         Assert.NotNull(Request("c2gs_shabake_time"));
         GameObject push = View(main, "UIMain(Clone)/SandPush");
         Assert.False(push.activeSelf);
+        // The label as the message leaves it: the countdown goes on with the real clock while frames run.
+        string shown = null;
+        System.Action<bool, int, int> read = (p, s, t) => shown = push.GetComponentInChildren<UILabel>().text;
+        UIEventManager.instance.AddEvent(UIEventEnum.Guild_ShabakePush, read);
         Push("gs2c_shabake_time", "{'push':1,'state':2,'time':90}");
+        UIEventManager.instance.RemoveEvent(UIEventEnum.Guild_ShabakePush, read);
         Assert.True(push.activeSelf);
-        Assert.Equal("城战报名\n" + TimeUtility.TimeToChineseStringForSandPush(90), push.GetComponentInChildren<UILabel>().text);
+        Assert.Equal("城战报名\n" + TimeUtility.TimeToChineseStringForSandPush(90), shown);
     }
 }
