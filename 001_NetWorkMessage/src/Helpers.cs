@@ -286,12 +286,12 @@ public class Helpers : SingleInstance<Helpers>
     }
 
     /// <summary>
-    /// Text of a gem hole of this type: the attribute its gems give, the empty hole's text for
+    /// Text of a gem hole of this type: the attribute its gems give, the unopened hole's text for
     /// NONE.
     /// </summary>
     public string GetStoneAttributeByType(Item_Stone_Type type)
     {
-        return type == Item_Stone_Type.NONE ? type.ToString() : GetAttributeStringByType(StoneAttribute(type));
+        return type == Item_Stone_Type.NONE ? GetLanguageString(950400) : GetAttributeStringByType(StoneAttribute(type));
     }
 
     /// <summary>
@@ -572,11 +572,13 @@ public class Helpers : SingleInstance<Helpers>
     }
 
     /// <summary>
-    /// Name of an attribute id of the equipment tables (Attribute_Type).
+    /// Name of an attribute id of the equipment tables (Attribute_Type): the text the code names
+    /// the attribute by elsewhere, else text 950200 + the id.
     /// </summary>
     public string GetAttributeStringByType(int type)
     {
-        return ((Attribute_Type)type).ToString();
+        int[] named = { 0, 0, 950001, 951013, 0, 0, 950002, 0, 950003, 0, 950004, 0, 950007, 950010, 950012, 950011, 950018, 950016, 0, 950008, 950019, 950095, 950017, 0, 0, 0, 950013, 950014, 950015 };
+        return GetLanguageString(type < named.Length && named[type] != 0 ? named[type] : 950200 + type);
     }
 
     #region main screen, map and NPC services

@@ -181,11 +181,11 @@ public class Item
     public int Param5 { get { return m_def != null ? m_def.m_param5 : 0; } }
 
     /// <summary>
-    /// Name of the item's kind.
+    /// Name of the item's kind: text 950300 + the kind.
     /// </summary>
     public string GetItemTypeToString()
     {
-        return GetItemType.ToString();
+        return Helpers.Language(950300 + (int)GetItemType);
     }
     #endregion
 

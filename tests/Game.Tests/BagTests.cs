@@ -129,7 +129,7 @@ public class BagTests : System.IDisposable
     {
         BagWithItems();
         InGame.Click(Bag + "PackageItem_0/Icon");
-        Assert.Equal("DRUG_ITEM", InGame.Label("OtherGoodsTips/Type"));
+        Assert.Equal("药品", InGame.Label("OtherGoodsTips/Type"));
         InGame.Click("OtherGoodsTips/BtnGrid/SellBtn");
         InGame.Click("UICommonHint(Clone)/Right");
         Assert.Equal("{\"sell_infos\":[{\"index\":0,\"num\":5}]}", Request("c2gs_bag_sell_items"));
@@ -151,7 +151,7 @@ public class BagTests : System.IDisposable
     {
         BagWithItems();
         InGame.Click(Bag + "PackageItem_1/Icon");
-        Assert.Equal("[DEC991]Min_PhyAttack:[-]", InGame.Label("EquipGoodsTips/ScrollView/Grid/Base1"));
+        Assert.Equal("[DEC991]物理攻击:[-]", InGame.Label("EquipGoodsTips/ScrollView/Grid/Base1"));
         Assert.Equal("[DEC991]12-20[-]", InGame.Label("EquipGoodsTips/ScrollView/Grid/Base1/value"));
         InGame.Click("EquipGoodsTips/BtnGrid/UseBtn");
         Assert.Equal("{\"index\":1,\"part\":5}", Request("c2gs_equip_item"));
@@ -233,7 +233,7 @@ public class BagTests : System.IDisposable
         Assert.Equal((1, 10), (item.EquipQuality, item.EquipStart));
         List<string> lines = new List<string>();
         item.GetBaseAttribute(ref lines);
-        Assert.Equal(new[] { "Min_PhyAttack:12-20", "Max_HP:50" }, lines);
+        Assert.Equal(new[] { "物理攻击:12-20", "生命:50" }, lines);
         List<int> keys = new List<int>();
         item.GetRandAttributeKey(ref keys);
         Assert.Equal(new[] { 14 }, keys);
@@ -241,7 +241,7 @@ public class BagTests : System.IDisposable
         // A piece not rolled yet previews the table's attributes and power.
         Item table = new Item(10010501);
         Assert.Equal(100, table.Fighting);
-        Assert.Equal("5-10", table.GetLocalBaseAttribute["Min_PhyAttack"]);
+        Assert.Equal("5-10", table.GetLocalBaseAttribute["物理攻击"]);
         Assert.Equal(1, table.Equipment);
         Assert.Equal(0, new Item(20000001).Equipment);
     }
