@@ -577,9 +577,11 @@ public class Helpers : SingleInstance<Helpers>
     /// </summary>
     public string GetAttributeStringByType(int type)
     {
-        int[] named = { 0, 0, 950001, 951013, 0, 0, 950002, 0, 950003, 0, 950004, 0, 950007, 950010, 950012, 950011, 950018, 950016, 0, 950008, 950019, 950095, 950017, 0, 0, 0, 950013, 950014, 950015 };
-        return GetLanguageString(type < named.Length && named[type] != 0 ? named[type] : 950200 + type);
+        return GetLanguageString(type < s_attributeTexts.Length && s_attributeTexts[type] != 0 ? s_attributeTexts[type] : 950200 + type);
     }
+
+    // The text the code names each attribute by elsewhere, by attribute id (0: none).
+    static readonly int[] s_attributeTexts = { 0, 0, 950001, 951013, 0, 0, 950002, 0, 950003, 0, 950004, 0, 950007, 950010, 950012, 950011, 950018, 950016, 0, 950008, 950019, 950095, 950017, 0, 0, 0, 950013, 950014, 950015 };
 
     #region main screen, map and NPC services
     /// <summary>
