@@ -61,7 +61,8 @@ public class StandInServer
     /// <summary>
     /// What a game server tells a role on entering, unasked: its tasks (a new role holds the task
     /// table's first main task, the one with no previous task at level 1, accepted) and each copy
-    /// of the copy table with its runs left (by the cd id the client reads them under).
+    /// of the copy table with its runs left (by the cd id the client reads them under), then the
+    /// activities open now (none runs here until a tester announces one).
     /// </summary>
     private readonly gs2c_task_list m_tasks = new gs2c_task_list();
     private readonly gs2c_all_copy_cd_info m_copies = new gs2c_all_copy_cd_info();
@@ -318,6 +319,7 @@ public class StandInServer
                     Send(session, new gs2c_change_map { map_id = FirstMap, line_id = 1 });
                     Send(session, m_tasks);
                     Send(session, m_copies);
+                    Send(session, new gs2c_active_info { type = 1 });
                 }
                 break;
         }

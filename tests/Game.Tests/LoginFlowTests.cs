@@ -98,11 +98,13 @@ public class LoginFlowTests : IDisposable
         Assert.Contains("<- c2gs_create_player {\"name\":\"Hero\",\"career\":2}", Log);
         Assert.Equal(1, Log.Split("<- c2gs_create_player").Length - 1);
 
-        // Entering, the server tells the role its tasks and the copies' runs left: the first main
-        // task is taken, and the copy window opened at once shows the runs of each tab's copy.
+        // Entering, the server tells the role its tasks, the copies' runs left and the open
+        // activities: the first main task is taken, the copy window opened at once shows the runs
+        // of each tab's copy, and the siege's holders it pushes are kept.
         Until(() => UITree.Find("UIChoiceRole(Clone)/Btn_Enter") != null);
         SingleInstance<TaskManager>.instance.Destroy();
         SingleInstance<CopyMapManager>.instance.Destroy();
+        SingleInstance<ActivityManager>.instance.Destroy();
         Click("UIChoiceRole(Clone)/Btn_Enter");
         Until(() => UITree.Find("List/Button/Target") != null && SingleInstance<TaskManager>.instance.getList.Count > 0 && SingleInstance<CopyMapManager>.instance.m_infos != null);
         Assert.Equal(new[] { 100001 }, SingleInstance<TaskManager>.instance.getList.ConvertAll(t => t.taskId));
@@ -111,6 +113,8 @@ public class LoginFlowTests : IDisposable
         Assert.Equal("1", UITree.Find("UICopy(Clone)/Info/Chance").GetComponent<UILabel>().text);
         Click("UICopy(Clone)/Tabs/Multi");
         Assert.Equal("2", UITree.Find("UICopy(Clone)/Info/Chance").GetComponent<UILabel>().text);
+        Assert.Equal("sent", m_server.Push("gs2c_shabake_info", "{\"league_names\":[\"Alpha\"],\"end_time\":0}"));
+        Until(() => (SingleInstance<ActivityManager>.instance.GetActivity(Activity_Type.SandCityWar) as SandCityWarActivityData)?.league_name1 == "Alpha");
     }
 
     [Fact]
