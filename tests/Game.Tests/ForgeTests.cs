@@ -107,16 +107,34 @@ public class ForgeTests
     }
 
     [Fact]
-    public void GemHoleOpensWithTheServersAnswer()
+    public void GemHoleOpensAndTakesAGemWithTheServersAnswers()
     {
-        UIForge ui = OpenForge(3);
+        UIForge ui = OpenForge(3, 30000101, 1);
         Assert.True(View(ui, Forge + "Inlay/Right/Punch").activeSelf);
         Click(ui, Forge + "Inlay/Right/Punch/PunchBtn");
         Assert.Equal("{\"equip_id\":900,\"pos\":2,\"hole_id\":1}", Request("c2gs_stone_hole"));
-        Push("gs2c_stone_inlay", "{'result':0,'stone_id':0,'equip_id':900,'stones':[{'hole_id':1,'type':1,'stone_data_id':0,'bind':0,'exp':0}]}");
+        // An attack hole (kind 2) takes the attack gem and says what it gives.
+        Push("gs2c_stone_inlay", "{'result':0,'stone_id':0,'equip_id':900,'stones':[{'hole_id':1,'type':2,'stone_data_id':0,'bind':0,'exp':0}]}");
         Assert.Single(Weapon.GetStone_Item_Info);
-        Assert.True(View(ui, Forge + "Inlay/Right/Holes/Hole_1/AddInlay").activeSelf);
+        string hole = Forge + "Inlay/Right/Holes/Hole_1/";
+        Assert.True(View(ui, hole + "NoGem/AddInlay").activeSelf);
+        Assert.False(View(ui, hole + "NoGem/Lock").activeSelf);
+        Assert.Equal("物理攻击", Text(ui, hole + "NoGem/Desc"));
+        Assert.False(View(ui, hole + "GemIcon/GemName").activeInHierarchy);
         Assert.True(View(ui, Forge + "Inlay/Right/Set").activeSelf);
+        Click(ui, Forge + "Inlay/Right/Set/Gems/0");
+        Assert.Equal("1级攻击宝石", Text(ui, Forge + "Inlay/Right/Set/GemName"));
+        Assert.Equal("物理攻击+5-10", Text(ui, Forge + "Inlay/Right/Set/GemDesc"));
+
+        Click(ui, Forge + "Inlay/Right/Set/InlayBtn");
+        Assert.Equal("{\"op_type\":1,\"equip_id\":900,\"hole_id\":1,\"stone_data\":[{\"bind\":0,\"number\":1,\"stone_id\":30000101}]}", Request("c2gs_stone_inlay"));
+        Push("gs2c_stone_inlay", "{'result':0,'stone_id':30000101,'equip_id':900,'stones':[{'hole_id':1,'type':2,'stone_data_id':30000101,'bind':0,'exp':0}]}");
+        // The hole holding the gem shows the gem, not the lock or the unopened hole's text.
+        Assert.False(View(ui, hole + "NoGem/Lock").activeInHierarchy);
+        Assert.False(View(ui, hole + "NoGem/Desc").activeInHierarchy);
+        Assert.True(View(ui, hole + "GemIcon").activeSelf);
+        Assert.Equal("1级攻击宝石", Text(ui, hole + "GemIcon/GemName"));
+        Assert.Equal("物理攻击+5-10", Text(ui, hole + "GemIcon/GemAtt"));
     }
 
     [Fact]
