@@ -1,3 +1,4 @@
+using System.Linq;
 using ProtoNetWorkMessage;
 using UnityEngine;
 using Xunit;
@@ -162,11 +163,25 @@ public class ForgeTests
     [Fact]
     public void StarUpSendsThePieceAndTheAnswerRaisesItsStar()
     {
-        UIForge ui = OpenForge(7, 40000019, 2);
+        UIForge ui = OpenForge(7, 40000019, 2, 10010201, 1);
         Assert.True(View(ui, Forge + "StartUp").activeSelf);
+        // A belt put on joins the weapon in the list: every piece has its star rows.
+        Push("gs2c_sync_equip_event", "{'player_id':0,'part':2,'equip_data_id':10010201,'is_equip':1,'index':1}");
+        Transform grid = View(ui, Forge + "StartUp/Right/Grid").transform;
+        Assert.Equal(new[] { "item_10010201", "item_10010501" }, Enumerable.Range(0, grid.childCount).Select(grid.GetChild)
+            .Where(n => n.gameObject.activeSelf).Select(n => n.Find("Icon").GetComponent<UISprite>().spriteName).OrderBy(x => x));
+
         Click(ui, Forge + "StartUp/Left/UpStartBtn");
         Assert.Equal("{\"equip_id\":900,\"pos\":2,\"bind\":0}", Request("c2gs_equip_star"));
         Push("gs2c_equip_star", "{'equip_id':900,'rise_star':100105011,'bind':0}");
         Assert.Equal(1, Weapon.EquipStart);
+        Assert.Equal("1阶1星", Text(ui, Forge + "StartUp/Left/Order"));
+        // At the top star the button gives way to the full-star text.
+        Click(ui, Forge + "StartUp/Left/UpStartBtn");
+        Assert.NotNull(Request("c2gs_equip_star"));
+        Push("gs2c_equip_star", "{'equip_id':900,'rise_star':100105012,'bind':0}");
+        Assert.False(View(ui, Forge + "StartUp/Left/UpStartBtn").activeSelf);
+        Assert.True(View(ui, Forge + "StartUp/Left/MaxTip").activeSelf);
+        Assert.Equal("已满星", Text(ui, Forge + "StartUp/Left/MaxTip"));
     }
 }
