@@ -67,6 +67,16 @@ public class ForgeTests
         Assert.Equal(1, Weapon.m_curStrongLv);
         Assert.Equal("+1", Text(ui, Forge + "Intensify/Right/StrongLv"));
         Assert.Equal("[fff9db]1000[-]", Text(ui, Forge + "Intensify/Right/Money/Cost"));
+
+        // Past +3 each level has its own cost: at +4 the next level asks 2500 coins (row 155).
+        for (int lv = 2; lv <= 4; lv++)
+        {
+            Click(ui, Forge + "Intensify/Right/IncreaseBtn");
+            Assert.NotNull(Request("c2gs_equip_streng"));
+            Push("gs2c_equip_streng", "{'result':" + lv + ",'base_strong':[]}");
+        }
+        Assert.Equal("+4", Text(ui, Forge + "Intensify/Right/StrongLv"));
+        Assert.Equal("[fff9db]2500[-]", Text(ui, Forge + "Intensify/Right/Money/Cost"));
     }
 
     [Fact]
