@@ -1,3 +1,4 @@
+using System.Linq;
 using ProtoNetWorkMessage;
 using UnityEngine;
 using Xunit;
@@ -66,6 +67,16 @@ public class ForgeTests
         Assert.Equal(1, Weapon.m_curStrongLv);
         Assert.Equal("+1", Text(ui, Forge + "Intensify/Right/StrongLv"));
         Assert.Equal("[fff9db]1000[-]", Text(ui, Forge + "Intensify/Right/Money/Cost"));
+
+        // Past +3 each level has its own cost: at +4 the next level asks 2500 coins (row 155).
+        for (int lv = 2; lv <= 4; lv++)
+        {
+            Click(ui, Forge + "Intensify/Right/IncreaseBtn");
+            Assert.NotNull(Request("c2gs_equip_streng"));
+            Push("gs2c_equip_streng", "{'result':" + lv + ",'base_strong':[]}");
+        }
+        Assert.Equal("+4", Text(ui, Forge + "Intensify/Right/StrongLv"));
+        Assert.Equal("[fff9db]2500[-]", Text(ui, Forge + "Intensify/Right/Money/Cost"));
     }
 
     [Fact]
@@ -107,16 +118,34 @@ public class ForgeTests
     }
 
     [Fact]
-    public void GemHoleOpensWithTheServersAnswer()
+    public void GemHoleOpensAndTakesAGemWithTheServersAnswers()
     {
-        UIForge ui = OpenForge(3);
+        UIForge ui = OpenForge(3, 30000101, 1);
         Assert.True(View(ui, Forge + "Inlay/Right/Punch").activeSelf);
         Click(ui, Forge + "Inlay/Right/Punch/PunchBtn");
         Assert.Equal("{\"equip_id\":900,\"pos\":2,\"hole_id\":1}", Request("c2gs_stone_hole"));
-        Push("gs2c_stone_inlay", "{'result':0,'stone_id':0,'equip_id':900,'stones':[{'hole_id':1,'type':1,'stone_data_id':0,'bind':0,'exp':0}]}");
+        // An attack hole (kind 2) takes the attack gem and says what it gives.
+        Push("gs2c_stone_inlay", "{'result':0,'stone_id':0,'equip_id':900,'stones':[{'hole_id':1,'type':2,'stone_data_id':0,'bind':0,'exp':0}]}");
         Assert.Single(Weapon.GetStone_Item_Info);
-        Assert.True(View(ui, Forge + "Inlay/Right/Holes/Hole_1/AddInlay").activeSelf);
+        string hole = Forge + "Inlay/Right/Holes/Hole_1/";
+        Assert.True(View(ui, hole + "NoGem/AddInlay").activeSelf);
+        Assert.False(View(ui, hole + "NoGem/Lock").activeSelf);
+        Assert.Equal("物理攻击", Text(ui, hole + "NoGem/Desc"));
+        Assert.False(View(ui, hole + "GemIcon/GemName").activeInHierarchy);
         Assert.True(View(ui, Forge + "Inlay/Right/Set").activeSelf);
+        Click(ui, Forge + "Inlay/Right/Set/Gems/0");
+        Assert.Equal("1级攻击宝石", Text(ui, Forge + "Inlay/Right/Set/GemName"));
+        Assert.Equal("物理攻击+5-10", Text(ui, Forge + "Inlay/Right/Set/GemDesc"));
+
+        Click(ui, Forge + "Inlay/Right/Set/InlayBtn");
+        Assert.Equal("{\"op_type\":1,\"equip_id\":900,\"hole_id\":1,\"stone_data\":[{\"bind\":0,\"number\":1,\"stone_id\":30000101}]}", Request("c2gs_stone_inlay"));
+        Push("gs2c_stone_inlay", "{'result':0,'stone_id':30000101,'equip_id':900,'stones':[{'hole_id':1,'type':2,'stone_data_id':30000101,'bind':0,'exp':0}]}");
+        // The hole holding the gem shows the gem, not the lock or the unopened hole's text.
+        Assert.False(View(ui, hole + "NoGem/Lock").activeInHierarchy);
+        Assert.False(View(ui, hole + "NoGem/Desc").activeInHierarchy);
+        Assert.True(View(ui, hole + "GemIcon").activeSelf);
+        Assert.Equal("1级攻击宝石", Text(ui, hole + "GemIcon/GemName"));
+        Assert.Equal("物理攻击+5-10", Text(ui, hole + "GemIcon/GemAtt"));
     }
 
     [Fact]
@@ -144,11 +173,25 @@ public class ForgeTests
     [Fact]
     public void StarUpSendsThePieceAndTheAnswerRaisesItsStar()
     {
-        UIForge ui = OpenForge(7, 40000019, 2);
+        UIForge ui = OpenForge(7, 40000019, 2, 10010201, 1);
         Assert.True(View(ui, Forge + "StartUp").activeSelf);
+        // A belt put on joins the weapon in the list: every piece has its star rows.
+        Push("gs2c_sync_equip_event", "{'player_id':0,'part':2,'equip_data_id':10010201,'is_equip':1,'index':1}");
+        Transform grid = View(ui, Forge + "StartUp/Right/Grid").transform;
+        Assert.Equal(new[] { "item_10010201", "item_10010501" }, Enumerable.Range(0, grid.childCount).Select(grid.GetChild)
+            .Where(n => n.gameObject.activeSelf).Select(n => n.Find("Icon").GetComponent<UISprite>().spriteName).OrderBy(x => x));
+
         Click(ui, Forge + "StartUp/Left/UpStartBtn");
         Assert.Equal("{\"equip_id\":900,\"pos\":2,\"bind\":0}", Request("c2gs_equip_star"));
         Push("gs2c_equip_star", "{'equip_id':900,'rise_star':100105011,'bind':0}");
         Assert.Equal(1, Weapon.EquipStart);
+        Assert.Equal("1阶1星", Text(ui, Forge + "StartUp/Left/Order"));
+        // At the top star the button gives way to the full-star text.
+        Click(ui, Forge + "StartUp/Left/UpStartBtn");
+        Assert.NotNull(Request("c2gs_equip_star"));
+        Push("gs2c_equip_star", "{'equip_id':900,'rise_star':100105012,'bind':0}");
+        Assert.False(View(ui, Forge + "StartUp/Left/UpStartBtn").activeSelf);
+        Assert.True(View(ui, Forge + "StartUp/Left/MaxTip").activeSelf);
+        Assert.Equal("已满星", Text(ui, Forge + "StartUp/Left/MaxTip"));
     }
 }
