@@ -265,8 +265,12 @@ public class MainUITests
     public void FlyShoesShowWhileWalkingToATargetAndTheBagButtonOpensTheCharacter()
     {
         EnterGame();
+        // With the bottom menu folded, the first click opens it.
+        Click("BottomBtn/Open");
+        WaitFor(() => Find("BottomBtn/Butns") == null);
         Click("BottomBtn/Package");
         WaitFor(() => Find("UIMainCharacter(Clone)") != null);
+        Assert.NotNull(Find("UIMainCharacter(Clone)"));
         UIManager.instance.CloseUI<UIMainCharacter>(PanelShowStyle.CenterScaleBigNomal);
 
         Assert.Null(Find("FindWay/Fly"));
