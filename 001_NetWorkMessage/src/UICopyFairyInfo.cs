@@ -28,7 +28,11 @@ public class UICopyFairyInfo : MonoBehaviour
     private void Start()
     {
         UIEventManager.instance.AddEvent(UIEventEnum.CopyMap_fairylandInit, Ref);
+    }
 
+    // Shown again for the next entry: the layout follows that entry's map.
+    private void OnEnable()
+    {
         DreamlandDef tempcfg = DreamlandDefManager.Instance.GetDataByID(GameGlobalData.instance.mapData.m_mapID);
         // Tab 1 selects the simple panel, and any other value selects the boss panel.
         bool isSP = tempcfg.m_tab == 1;

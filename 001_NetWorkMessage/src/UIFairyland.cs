@@ -15,12 +15,14 @@ public class UIFairyland : MonoBehaviour {
 	{
         SingleInstance.UIEventManager.instance.AddEvent(UIEventEnum.CopyMap_RefreshTime, FairylandInit);
 	}
-	void Start()
+	// Shown again for the next entry, the tick starts over at once from that entry's time.
+	void OnEnable()
 	{
 		instance = this;
 		UIEventListener.Get(m_leave).onClick=Leave;
 		
 		// Ticks every 60 seconds, so the display and m_time move in whole minutes.
+		CancelInvoke("CountDown");
 		InvokeRepeating("CountDown",0,60);
 	}
 

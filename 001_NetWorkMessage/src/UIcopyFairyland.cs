@@ -13,6 +13,8 @@ public class UIcopyFairyland : UIPanelBase<UIPanelControl, UIDataInfoBase> {
         InitResource(Name, MeshInitOver);
     }
     public override void Show() {
+        // Each entry shows the panel again: its view takes that entry's time.
+        UIEventManager.instance.OnEvent(UIEventEnum.CopyMap_RefreshTime);
         base.Show();
     }
 

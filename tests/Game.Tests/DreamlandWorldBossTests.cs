@@ -55,6 +55,7 @@ public class DreamlandWorldBossTests : System.IDisposable
         Assert.Contains("\"copy_id\":3,\"enter_type\":5", Request("c2gs_pre_enter_copy_map"));
 
         // Inside the sanctuary (a dreamland map) its panel lists the map's bosses.
+        Push("gs2c_copy_left_time", "{'time':1500}");
         Push("gs2c_pre_enter_copy_map", "{'ret':1,'copy_id':3,'x':6000,'y':0,'z':6000}");
         Push("gs2c_change_map", "{'map_id':2003,'line_id':1,'end_time':0}");
         UIcopyFairyland fairy = null;
@@ -62,6 +63,19 @@ public class DreamlandWorldBossTests : System.IDisposable
         Frames(3);
         Assert.False(View(fairy, "UIFairyland(Clone)/Left/Info/Simple").activeSelf);
         Assert.Equal(string.Format(Helpers.Language(920714), 1, 2), Text(fairy, "UIFairyland(Clone)/Left/Info/Boss/List/Text"));
+        Assert.Equal(string.Format(Helpers.Language(30053), 25), Text(fairy, "UIFairyland(Clone)/CountDown"));
+
+        // Left, then a tab 1 dreamland entered: the panel shows again with this entry's time and layout.
+        Push("gs2c_pre_leave_copy_map", "{'copy_id':3,'x':9000,'y':9000,'z':0}");
+        Push("gs2c_change_map", "{'map_id':1001,'line_id':1,'end_time':0}");
+        Until(() => !fairy.gameObject.activeSelf);
+        Push("gs2c_copy_left_time", "{'time':720}");
+        Push("gs2c_pre_enter_copy_map", "{'ret':1,'copy_id':2,'x':6000,'y':0,'z':6000}");
+        Push("gs2c_change_map", "{'map_id':2002,'line_id':1,'end_time':0}");
+        Until(() => fairy.gameObject.activeSelf);
+        Frames(3);
+        Assert.True(View(fairy, "UIFairyland(Clone)/Left/Info/Simple").activeSelf);
+        Assert.Equal(string.Format(Helpers.Language(30053), 12), Text(fairy, "UIFairyland(Clone)/CountDown"));
     }
 
     [Fact]
