@@ -78,6 +78,8 @@ public class SettingsAuctionTests
         // A checked box stands for a flag that is off: blue equipment is sold, not decomposed.
         Assert.True(View(ui, HangUp + "Sell/2").GetComponent<UIToggle>().value);
         Assert.False(View(ui, HangUp + "Decompose/2").GetComponent<UIToggle>().value);
+        Assert.Equal("出售蓝色装备", Text(ui, HangUp + "Sell/2/Label"));
+        Assert.Equal("分解蓝色装备", Text(ui, HangUp + "Decompose/2/Label"));
         UICamera.Notify(View(ui, HangUp + "Decompose/2"), "OnClick", null);
         Assert.False(save.bBlueDeco);
         Assert.True(save.bBlueSell);
@@ -89,6 +91,8 @@ public class SettingsAuctionTests
         MainUITests.Click("BottomBtn/Open");
         MainUITests.Click("BottomBtn/Butns/Setting");
         Until(() => MainUITests.Find("UISystem(Clone)/Bottom/ChangeRole") != null);
+        Assert.Equal(new[] { "切换角色", "切换服务器", "公告", "客服" },
+            System.Array.ConvertAll(new[] { "ChangeRole", "ChangeServer", "Notice", "Help" }, b => Text(ui, "UISystem(Clone)/Bottom/" + b + "/Label")));
         MainUITests.Click("UISystem(Clone)/Bottom/ChangeRole");
         Until(() => UI.GetUI<UICommonHint>() != null && View(UI.GetUI<UICommonHint>(), "UICommonHint(Clone)/Right") != null);
         UICamera.Notify(View(UI.GetUI<UICommonHint>(), "UICommonHint(Clone)/Right"), "OnClick", null);

@@ -69,6 +69,7 @@ public class ShopTests
         UIShop ui = UI.OpenUI<UIShop>();
         Until(() => View(ui, Shop + "List/Grid/Item1") != null && View(ui, Shop + "List/Grid/Item1").activeInHierarchy);
         Frames(2);
+        Assert.Equal("合成", Text(ui, Shop + "Right/Tabs/OtherTab/Label"));
 
         Click(ui, Shop + "List/Grid/Item1");
         Assert.True(View(ui, Shop + "Right/Sure").activeSelf);
