@@ -216,11 +216,11 @@ public class Helpers : SingleInstance<Helpers>
     }
 
     /// <summary>
-    /// Name of a career; "" for 0, an item every career may use.
+    /// Name of a career (texts 20011 on); for 0, an item every career may use, text 20000.
     /// </summary>
     public string GetOccupationString(int career)
     {
-        return career >= (int)CommonEnum.Career_Type.Warrior && career <= (int)CommonEnum.Career_Type.Taoist ? Language(Define.ID_CareerWarrior - 1 + career) : string.Empty;
+        return career >= 0 && career <= (int)CommonEnum.Career_Type.Assassin ? Language(career == 0 ? 20000 : Define.ID_CareerWarrior - 1 + career) : string.Empty;
     }
 
     /// <summary>
@@ -493,17 +493,11 @@ public class Helpers : SingleInstance<Helpers>
     }
 
     /// <summary>
-    /// A career's name.
+    /// A career's name, as GetOccupationString gives it.
     /// </summary>
     public static string GetCareer(CommonEnum.Career_Type career)
     {
-        switch (career)
-        {
-            case CommonEnum.Career_Type.Warrior: return Language(Define.ID_CareerWarrior);
-            case CommonEnum.Career_Type.Master: return Language(Define.ID_CareerMaster);
-            case CommonEnum.Career_Type.Taoist: return Language(Define.ID_CareerTaoist);
-            default: return career.ToString();
-        }
+        return career >= 0 && career <= CommonEnum.Career_Type.Assassin ? instance.GetOccupationString((int)career) : career.ToString();
     }
 
 

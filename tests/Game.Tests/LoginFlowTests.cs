@@ -92,15 +92,16 @@ public class LoginFlowTests : IDisposable
         UI.CloseUI<UICommonHint>();
 
         UITree.Find("UICreateRole(Clone)/Name/Input").GetComponent<UIInput>().value = "Hero";
-        Click("UICreateRole(Clone)/Careers/Master");
+        Click("UICreateRole(Clone)/Careers/Assassin");
         Click("UICreateRole(Clone)/Btn_Create");
         Until(() => Log.Contains("-> gs2c_create_player_ret"));
-        Assert.Contains("<- c2gs_create_player {\"name\":\"Hero\",\"career\":2}", Log);
+        Assert.Contains("<- c2gs_create_player {\"name\":\"Hero\",\"career\":4}", Log);
         Assert.Equal(1, Log.Split("<- c2gs_create_player").Length - 1);
 
         // Entering, the server tells the role its tasks and the copies' runs left: the first main
         // task is taken, and the copy window opened at once shows the runs of each tab's copy.
         Until(() => UITree.Find("UIChoiceRole(Clone)/Btn_Enter") != null);
+        Assert.Equal(Helpers.Language(20014), UITree.Find("UIChoiceRole(Clone)/Roles/Role/Career").GetComponent<UILabel>().text);
         SingleInstance<TaskManager>.instance.Destroy();
         SingleInstance<CopyMapManager>.instance.Destroy();
         Click("UIChoiceRole(Clone)/Btn_Enter");

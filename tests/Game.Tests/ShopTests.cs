@@ -72,6 +72,9 @@ public class ShopTests
 
         Click(ui, Shop + "List/Grid/Item1");
         Assert.True(View(ui, Shop + "Right/Sure").activeSelf);
+        // Goods every career uses say so, in the list and on the buy panel.
+        Assert.EndsWith("(" + Helpers.Language(20000) + ")", Text(ui, Shop + "List/Grid/Item1/Name"));
+        Assert.Equal(Helpers.Language(20000), Text(ui, Shop + "Right/Sure/Career"));
         Click(ui, Shop + "Right/Sure/Bottom/Add");
         Click(ui, Shop + "Right/Sure/Bottom/Add");
         Click(ui, Shop + "Right/Sure/Bottom/BuyBtn");
