@@ -153,8 +153,10 @@ public class GuildTests
     {
         UIGuild ui = Joined_();
         Click(ui, Joined + "Info/DonateBtn");
-        Click(ui, Joined + "Info/Donation/Node1/Give");
-        Assert.Contains("\"type\":1", Request("c2gs_devote_league"));
+        // Each of the three kinds the view offers has its table row.
+        Assert.Equal((Helpers.Language(970003), "10"), (Text(ui, Joined + "Info/Donation/Node3/Name"), Text(ui, Joined + "Info/Donation/Node3/Cost")));
+        Click(ui, Joined + "Info/Donation/Node3/Give");
+        Assert.Contains("\"type\":3", Request("c2gs_devote_league"));
         Push("gs2c_devote_league", "{'league_fund':510000,'devote':50,'total_devote':100}");
         Assert.Equal((510000, 50, 100, 1), (Guild.m_fund, Guild.m_roleDevote, Guild.m_roleTotalDevote, Guild.m_devote));
         // A devote of 0 donated nothing: only the fund moves.
