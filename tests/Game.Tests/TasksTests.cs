@@ -201,4 +201,41 @@ public class TasksTests
         Click("UINPCTalk(Clone)/Transfer/10001");
         Assert.Equal("{\"npc_data_id\":10002,\"npc_id\":5002,\"to_npc_data_id\":10001}", Request("c2gs_pre_transport_by_npc"));
     }
+
+    static void Talk(int npc)
+    {
+        UICamera.Notify(NpcManager.instance.Find(npc).gameObject, "OnClick", null);
+        WaitForTalk(Helpers.Language(8900000 + npc - 10000));
+    }
+
+    [Fact]
+    public void TheFirstMapsSmithAndMerchantsServeFromTheirTalk()
+    {
+        EnterGame();
+        // The server shows them where the first map places them.
+        foreach (int npc in new[] { 10004, 10009 })
+        {
+            Vector3 at = GameGlobalData.instance.mapData.m_mapData.Get<NpcXmlConfig>().Data[npc].position;
+            Push("gs2c_look_info_npc", "{'id':" + (npc - 5000) + ",'npc_data_id':" + npc + ",'pos_x':" + at.x * 100 + ",'pos_y':" + at.z * 100 + ",'pos_z':0}");
+        }
+        Until(() => NpcManager.instance.Find(10009) != null);
+
+        // The smith opens the forge on the page asked for.
+        Helpers.playerData.m_info.m_level = 20;
+        Talk(10009);
+        Click("UINPCTalk(Clone)/TopLeft/Npc_Inlay");
+        WaitFor(() => Find("UIForge(Clone)/Title") != null);
+        Assert.Equal(Helpers.Language(40032), Label("UIForge(Clone)/Title"));
+        Click("UIForge(Clone)/Close");
+
+        // The weapon merchant's shop sells its row's weapons, one a career.
+        Talk(10004);
+        Click("UINPCTalk(Clone)/TopLeft/Npc_Weapon");
+        WaitFor(() => Find("UIShop(Clone)/List/Grid/Item3") != null);
+        Assert.Equal(Helpers.Language(952045), Label("UIShop(Clone)/Top/Title"));
+        Assert.EndsWith("(" + Helpers.Language(20014) + ")", Label("UIShop(Clone)/List/Grid/Item3/Name"));
+        Click("UIShop(Clone)/List/Grid/Item3");
+        Click("UIShop(Clone)/Right/Sure/Bottom/BuyBtn");
+        Assert.Equal("{\"npc_data_id\":10004,\"item_data_id\":10010504,\"num\":1}", Request("c2gs_npc_buy"));
+    }
 }
