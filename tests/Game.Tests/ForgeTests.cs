@@ -176,7 +176,7 @@ public class ForgeTests
         UIForge ui = OpenForge(7, 40000019, 2, 10010201, 1);
         Assert.True(View(ui, Forge + "StartUp").activeSelf);
         // A belt put on joins the weapon in the list: every piece has its star rows.
-        Push("gs2c_sync_equip_event", "{'player_id':0,'part':2,'equip_data_id':10010201,'is_equip':1,'index':1}");
+        Push("gs2c_sync_equip_event", "{'player_id':" + Player.m_info.m_ID + ",'part':2,'equip_data_id':10010201,'is_equip':1,'index':1}");
         Transform grid = View(ui, Forge + "StartUp/Right/Grid").transform;
         Assert.Equal(new[] { "item_10010201", "item_10010501" }, Enumerable.Range(0, grid.childCount).Select(grid.GetChild)
             .Where(n => n.gameObject.activeSelf).Select(n => n.Find("Icon").GetComponent<UISprite>().spriteName).OrderBy(x => x));
