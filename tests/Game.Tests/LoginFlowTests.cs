@@ -115,7 +115,9 @@ public class LoginFlowTests : IDisposable
         Click("UICopy(Clone)/Tabs/Multi");
         Assert.Equal("2", UITree.Find("UICopy(Clone)/Info/Chance").GetComponent<UILabel>().text);
         Assert.Equal("sent", m_server.Push("gs2c_shabake_info", "{\"league_names\":[\"Alpha\"],\"end_time\":0}"));
-        Until(() => (SingleInstance<ActivityManager>.instance.GetActivity(Activity_Type.SandCityWar) as SandCityWarActivityData)?.league_name1 == "Alpha");
+        Func<string> holder = () => (SingleInstance<ActivityManager>.instance.GetActivity(Activity_Type.SandCityWar) as SandCityWarActivityData)?.league_name1;
+        Until(() => holder() == "Alpha");
+        Assert.Equal("Alpha", holder());
     }
 
     [Fact]

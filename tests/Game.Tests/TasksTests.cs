@@ -194,8 +194,7 @@ public class TasksTests
         EnterGame();
         Npcs();
         Until(() => NpcManager.instance.Find(10002) != null);
-        UICamera.Notify(NpcManager.instance.Find(10002).gameObject, "OnClick", null);
-        WaitForTalk(Helpers.Language(8900002));
+        Talk(10002);
         Click("UINPCTalk(Clone)/TopLeft/Npc_Transfer");
         Assert.Equal("[u]NPC 10001", Label("UINPCTalk(Clone)/Transfer/10001/Label"));
         Click("UINPCTalk(Clone)/Transfer/10001");
