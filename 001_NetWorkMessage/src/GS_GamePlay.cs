@@ -40,6 +40,7 @@ public class GS_GamePlay : GameState
         // The map is left as for a map change: its units, character and camera go with its scene,
         // and the main screen goes too (entering again builds a new one).
         SceneHelper.LeaveScene();
+        SceneHelper.s_loading = false;
         Application.LoadLevelAsync(Define.EMPTYSCENE);
         SingleInstance<UIManager>.instance.DelUI<UIMain>();
         base.Exit(game);

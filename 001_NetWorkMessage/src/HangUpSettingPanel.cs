@@ -154,6 +154,7 @@ public class HangUpSettingPanel : MonoBehaviour
                 break;
         }
 
+        SingleInstance.SingleInstance<UISystemSettingBroadcastEvent>.instance.OnEvent(SettingBroadcast.SellDecom);
     }
 
     /// <summary>
@@ -215,6 +216,7 @@ public class HangUpSettingPanel : MonoBehaviour
                 }
                 break;
         }
+        SingleInstance.SingleInstance<UISystemSettingBroadcastEvent>.instance.OnEvent(SettingBroadcast.SellDecom);
     }
 
     /// <summary>

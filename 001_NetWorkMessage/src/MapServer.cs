@@ -6,6 +6,15 @@ using SingleInstance;
 /// </summary>
 public class MapServer : Server.ServerConnection<MapServer>
 {
+    /// <summary>
+    /// What the server sends while a map's scene loads waits for the scene: the units it shows
+    /// belong to the new map, whose entering would drop them.
+    /// </summary>
+    protected override bool Holding
+    {
+        get { return SceneHelper.s_loading; }
+    }
+
     protected override void OnConnected()
     {
         SingleInstance<NetWorkEventMananger>.instance.OnEvent(NetWorkEventEnum.MapServerConnection_Succeed);

@@ -17,6 +17,11 @@ public static class SceneHelper
     /// </summary>
     public static Map_Type s_currentMapType = Map_Type.None;
 
+    /// <summary>
+    /// A map's scene is loading (from the scene machine's load until the map is entered or the play left).
+    /// </summary>
+    public static bool s_loading = false;
+
     private static ChangeMapTypeEnum s_changeType = ChangeMapTypeEnum.ChangeMap;
     private static bool s_lineChanging = false;
 

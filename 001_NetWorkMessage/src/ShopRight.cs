@@ -611,12 +611,12 @@ public class ShopRight : MonoBehaviour
         switch (UIShopData.m_CurrentType)
         {
             case 1:
-                // The player's m_bindCoin is added to itself, so this is twice that balance
-                // divided by the unit BuyValue, using integer division. For example, a balance of
-                // 500 and a price of 100 give 1000 / 100 = 10. A BuyValue of 0 throws
+                // The player's bound and unbound coins together divided by the unit BuyValue,
+                // using integer division. For example, 300 bound and 200 unbound coins and a price
+                // of 50 give 500 / 50 = 10. A BuyValue of 0 throws
                 // DivideByZeroException, and a null current item throws before the division.
                 // UpdateNumPicker then caps the result at maxNum, which is 999 on this tab.
-                numPicker = (SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_bindCoin + SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_bindCoin) / UIShopData.m_CurrentShopItem.m_Item.BuyValue;
+                numPicker = (SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_bindCoin + SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_coin) / UIShopData.m_CurrentShopItem.m_Item.BuyValue;
                 break;
 
             case 3:

@@ -66,6 +66,11 @@ public class StandInServer
     /// </summary>
     private readonly gs2c_task_list m_tasks = new gs2c_task_list();
     private readonly gs2c_all_copy_cd_info m_copies = new gs2c_all_copy_cd_info();
+    /// <summary>
+    /// The NPCs standing in view on entering: those the first map's file places, each shown by its
+    /// NPC id at its place.
+    /// </summary>
+    private readonly List<gs2c_look_info_npc> m_npcs = new List<gs2c_look_info_npc>();
 
     public int loginPort { get; private set; }
     public int gamePort { get; private set; }
@@ -93,6 +98,14 @@ public class StandInServer
         foreach (Copy_infoDef copy in Copy_infoDefManager.instance.data.Values.GroupBy(c => c.m_cd_Id).Select(g => g.First()))
         {
             m_copies.copy_cd_infos.Add(new player_copy_cd_info { copy_id = copy.m_cd_Id, remain_cnt = copy.m_free_cd });
+        }
+        XmlConfigMap map = new XmlConfigMap();
+        map.LoadFile("Xml/" + FirstMap);
+        foreach (NpcInfo info in map.Get<NpcXmlConfig>().Data.Values)
+        {
+            int x, y, z;
+            Vector3SCChange.C2S(info.position, out x, out y, out z);
+            m_npcs.Add(new gs2c_look_info_npc { id = info.id, npc_data_id = info.id, pos_x = x, pos_y = y, pos_z = z });
         }
     }
 
@@ -312,14 +325,19 @@ public class StandInServer
             case c2gs_enter_game m:
                 {
                     player_info role = AccountOf(session.userId).roles.First(r => r.player_id == m.player_id);
-                    Send(session, new gs2c_enter_game_ret { map_data_id = FirstMap, x = StartX, y = StartY });
+                    // The role's properties come first: what follows the enter answer waits until the map is in.
                     gs2c_player_property property = new gs2c_player_property { player_id = role.player_id, name = role.name, career = role.career, level = role.level, hp = RoleLife, hp_total = RoleLife, mp = RoleMana, mp_total = RoleMana, speed = RoleSpeed, grid_num = BagSlots, warehouse_num = WarehouseSlots };
                     property.skills.Add(new player_skill_info { skill_id = role.career * 10000 + FirstSkill, place = 0 });
                     Send(session, property);
+                    Send(session, new gs2c_enter_game_ret { map_data_id = FirstMap, x = StartX, y = StartY });
                     Send(session, new gs2c_change_map { map_id = FirstMap, line_id = 1 });
                     Send(session, m_tasks);
                     Send(session, m_copies);
                     Send(session, new gs2c_active_info { type = 1 });
+                    foreach (gs2c_look_info_npc npc in m_npcs)
+                    {
+                        Send(session, npc);
+                    }
                 }
                 break;
         }

@@ -98,9 +98,10 @@ public class LoginFlowTests : IDisposable
         Assert.Contains("<- c2gs_create_player {\"name\":\"Hero\",\"career\":4}", Log);
         Assert.Equal(1, Log.Split("<- c2gs_create_player").Length - 1);
 
-        // Entering, the server tells the role its tasks, the copies' runs left and the open
-        // activities: the first main task is taken, the copy window opened at once shows the runs
-        // of each tab's copy, and the siege's holders it pushes are kept.
+        // Entering, the server tells the role its tasks, the copies' runs left, the open activities
+        // and the NPCs in view: the first main task is taken, the NPCs the first map's file places
+        // stand in the scene, the copy window opened at once shows the runs of each tab's copy, and
+        // the siege's holders it pushes are kept.
         Until(() => UITree.Find("UIChoiceRole(Clone)/Btn_Enter") != null);
         Assert.Equal(Helpers.Language(20014), UITree.Find("UIChoiceRole(Clone)/Roles/Role/Career").GetComponent<UILabel>().text);
         SingleInstance<TaskManager>.instance.Destroy();
@@ -109,6 +110,10 @@ public class LoginFlowTests : IDisposable
         Click("UIChoiceRole(Clone)/Btn_Enter");
         Until(() => UITree.Find("List/Button/Target") != null && SingleInstance<TaskManager>.instance.getList.Count > 0 && SingleInstance<CopyMapManager>.instance.m_infos != null);
         Assert.Equal(new[] { 100001 }, SingleInstance<TaskManager>.instance.getList.ConvertAll(t => t.taskId));
+        System.Collections.Generic.ICollection<int> npcs = CacheScene.Get(1001).Get<NpcXmlConfig>().Data.Keys;
+        Until(() => SingleInstance<NpcManager>.instance.dic.Count == npcs.Count);
+        foreach (int npc in npcs)
+            Assert.NotNull(SingleInstance<NpcManager>.instance.Find(npc));
         UI.OpenUI<UICopy>();
         Until(() => UITree.Find("UICopy(Clone)/Info/Chance") != null);
         Assert.Equal("1", UITree.Find("UICopy(Clone)/Info/Chance").GetComponent<UILabel>().text);

@@ -85,6 +85,13 @@ public class MainUITests
         EnterGame();
         Assert.Equal(Helpers.Language(9001001), Label("Map/Name"));
         Assert.Equal(string.Format(Helpers.Language(950178), 1), Label("Map/Line"));
+        // Units near the role have their markers: a monster, another player and an NPC one each.
+        Push("gs2c_look_info_monster", "{'id':201,'monster_data_id':30001,'pos_x':9500,'pos_y':9000,'hp':100,'hp_total':100,'speed':200}");
+        Push("gs2c_look_info_player", "{'id':102,'name':'other','career':2,'level':5,'pos_x':9000,'pos_y':9500,'hp':300,'hp_total':600,'speed':300}");
+        Push("gs2c_look_info_npc", "{'id':301,'npc_data_id':10004,'pos_x':8000,'pos_y':10000}");
+        Until(() => Find("Map/Texture/Monsters/M0") != null && Find("Map/Texture/Players/P0") != null && Find("Map/Texture/Npcs/N0") != null);
+        Assert.NotNull(Find("Map/Texture/Npcs/N0"));
+        Assert.Null(Find("Map/Texture/Monsters/M1"));
 
         Click("Map/Lines");
         Assert.NotNull(Request("c2gs_get_lines"));
@@ -105,6 +112,8 @@ public class MainUITests
         EnterGame();
         Click("Map/WorldMap");
         WaitFor(() => Find("Tabs/WorldBtn") != null);
+        // The current map marks each of the first map's nine NPCs.
+        Assert.NotNull(Find("MapTexture/Npcs/N8"));
         Click("Tabs/WorldBtn");
         Assert.Equal(Helpers.Language(9001002), Label("Maps/Map2/Name"));
 
@@ -301,7 +310,7 @@ public class MainUITests
         // Change goes through the units near the player, nearest first.
         Push("gs2c_look_info_player", "{'id':102,'name':'other','career':2,'level':5,'pos_x':9300,'pos_y':9000,'hp':300,'hp_total':600,'speed':300}");
         Push("gs2c_look_info_monster", "{'id':201,'monster_data_id':30001,'pos_x':9400,'pos_y':9200,'hp':100,'hp_total':100,'speed':200}");
-        Until(() => FocusManager.instance.focusList != null && FocusManager.instance.focusList.Count == 2);
+        Until(() => FocusManager.instance.focusList != null && FocusManager.instance.focusList.Count == 2 && FocusManager.instance.focusList.TrueForAll(u => u != null));
         Click("RightButtons/Change");
         Assert.Equal(102, GameGlobalData.instance.m_seleteChatacter.m_info.m_ID);
         Click("RightButtons/Change");

@@ -56,6 +56,32 @@ public class SettingsAuctionTests
     }
 
     [Fact]
+    public void ANewAccountTicksNoHangUpBoxAndHangUpSellsTheTickedQuality()
+    {
+        SingleInstance<LocallySaveFile>.instance.Destroy();
+        MainUITests.EnterGame();
+        SingleInstance<LocallySaveFile>.instance.account = "newhangup";
+        MainUITests.Click("BottomBtn/Butns/Setting");
+        UISystem ui = null;
+        Until(() => (ui = UI.GetUI<UISystem>()) != null && View(ui, "UISystem(Clone)/HangUp/Sell/0") != null);
+        MainUITests.Click("UISystem(Clone)/Tabs/HangUp");
+        const string HangUp = "UISystem(Clone)/HangUp/";
+        for (int i = 0; i < 5; i++)
+        {
+            Assert.False(View(ui, HangUp + "Sell/" + i).GetComponent<UIToggle>().value);
+            Assert.False(View(ui, HangUp + "Decompose/" + i).GetComponent<UIToggle>().value);
+        }
+        // White equipment ticked for sale: hang-up sells the white piece of the bag, not the green one.
+        MainUITests.Click(HangUp + "Sell/0");
+        MainUITests.Click("UISystem(Clone)/Close");
+        Push("gs2c_bag_items", "{'type':1,'items':[{'id':1,'item_id':10000001,'count':1,'index':0},{'id':2,'item_id':10010501,'count':1,'index':1}]}");
+        MainUITests.Click("RightButtons/GJ(Button)");
+        MainUITests.WaitFor(() => Sent("c2gs_bag_sell_items"));
+        SingleInstance<RoleAutoAction.AutoRealize>.instance.BeginAutoFight(false, 15f);
+        Assert.Equal("{\"sell_infos\":[{\"index\":0,\"num\":1}]}", Request("c2gs_bag_sell_items"));
+    }
+
+    [Fact]
     public void HangUpTogglesKeepOneChoicePerRarityAndTheBottomButtonsLeaveTheGame()
     {
         MainUITests.EnterGame();

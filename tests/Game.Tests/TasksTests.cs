@@ -227,7 +227,13 @@ public class TasksTests
         Assert.Equal(Helpers.Language(40032), Label("UIForge(Clone)/Title"));
         Click("UIForge(Clone)/Close");
 
-        // The weapon merchant's shop sells its row's weapons, one a career.
+        // The weapon merchant picked in the map's NPC list: the role walks to him, and tapped he talks;
+        // his shop sells his row's weapons, one a career.
+        Click("Map/WorldMap");
+        WaitFor(() => Find("Current/NpcList") != null);
+        Click("Current/NpcList");
+        Click("NpcList/List/Grid/10004");
+        WaitFor(() => Vector3.Distance(Object.FindObjectOfType<MainCharacterController>().transform.position, NpcManager.instance.Find(10004).transform.position) < 2f);
         Talk(10004);
         Click("UINPCTalk(Clone)/TopLeft/Npc_Weapon");
         WaitFor(() => Find("UIShop(Clone)/List/Grid/Item3") != null);

@@ -19,6 +19,7 @@ namespace Scene
 
             MapData map = SingleInstance<GameGlobalData>.instance.mapData;
             map.m_isChangingMap = true;
+            SceneHelper.s_loading = true;
             SceneHelper.LeaveScene();
             data.m_mapData = CacheScene.Get(map.m_mapID);
             map.m_mapData = data.m_mapData;

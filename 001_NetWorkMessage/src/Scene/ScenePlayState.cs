@@ -12,6 +12,7 @@ namespace Scene
         {
             int map = SingleInstance<GameGlobalData>.instance.mapData.m_mapID;
             SingleInstance<GameGlobalData>.instance.mapData.m_isChangingMap = false;
+            SceneHelper.s_loading = false;
             SceneHelper.EnterScene(data);
             SingleInstance<UIEventManager>.instance.OnEvent<int, string>(UIEventEnum.MinMapChange, map, SingleInstance<SceneGroup>.instance.Get(map));
             SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.ShowMapName);

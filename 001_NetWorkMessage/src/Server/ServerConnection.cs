@@ -94,7 +94,7 @@ namespace Server
             ConcurrentQueue<KeyValuePair<int, byte[]>> received = m_received;
             KeyValuePair<int, byte[]> item;
             // A processor may close or reconnect; what the old connection still queued is dropped.
-            while (received != null && received == m_received && received.TryDequeue(out item))
+            while (!Holding && received != null && received == m_received && received.TryDequeue(out item))
             {
                 switch (item.Key)
                 {
@@ -120,6 +120,14 @@ namespace Server
                         break;
                 }
             }
+        }
+
+        /// <summary>
+        /// While true, what arrives stays queued for a later Update.
+        /// </summary>
+        protected virtual bool Holding
+        {
+            get { return false; }
         }
 
         protected abstract void OnConnected();
