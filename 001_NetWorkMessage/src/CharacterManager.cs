@@ -123,13 +123,15 @@ public class CharacterManager : SingleInstance<CharacterManager>
     }
 
     /// <summary>
-    /// Drops every unit, the main character too: the scene that held them is gone.
+    /// Drops every unit, the main character too: the scene that held them is gone, and the target
+    /// with them (its head hides).
     /// </summary>
     public void ClearScene()
     {
         Clear();
         m_units.Clear();
         SingleInstance<GameGlobalData>.instance.m_seleteChatacter = null;
+        SingleInstance<Scene.SceneEventManager>.instance.OnEvent<MessageCharacterController>(Scene.SceneEventEnum.SeleteCharacterChange, null);
     }
 
     /// <summary>

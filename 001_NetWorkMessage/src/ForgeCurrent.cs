@@ -148,7 +148,7 @@ public class ForgeCurrent : MonoBehaviour
         else if (index == 6)
             SetFlag(RecostBtn);
         else if (index == 4)
-            SetFlag(InlayBtn);
+            SetFlag(CompountBtn);
         else if (index == 7)
             SetFlag(StartUpBtn);
         

@@ -159,6 +159,8 @@ public static class SceneHelper
 
         Vector3 pos = data.m_changeMapType == ChangeMapTypeEnum.Port ? map.m_nextPos : global.playerData.m_info.m_pos;
         pos = MonoSingleInstanceDontDestroy<SceneInfo>.instance.GetRealVec(pos.x, pos.z);
+        // The role stands there now (a line change that follows keeps it there).
+        global.playerData.m_info.m_pos = pos;
         GameObject go = new GameObject("MainCharacter");
         data.m_mainCharacter = go.AddComponent<MainCharacter>();
         MainCharacterController control = go.AddComponent<MainCharacterController>();
@@ -178,6 +180,9 @@ public static class SceneHelper
         {
             auto.FindNextWay();
         }
+        // What the server sent while the scene loaded is taken on the new map before its panels
+        // show (the dreamland's time sent with its map change).
+        SingleInstance<MapServer>.instance.Update();
         OpenCopyPanels(map.m_mapID);
     }
 }

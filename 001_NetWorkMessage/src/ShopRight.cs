@@ -611,12 +611,11 @@ public class ShopRight : MonoBehaviour
         switch (UIShopData.m_CurrentType)
         {
             case 1:
-                // The player's bound and unbound coins together divided by the unit BuyValue,
-                // using integer division. For example, 300 bound and 200 unbound coins and a price
-                // of 50 give 500 / 50 = 10. A BuyValue of 0 throws
-                // DivideByZeroException, and a null current item throws before the division.
+                // The player's coins (m_bindCoin) divided by the unit BuyValue, using integer
+                // division. For example, 470 coins and a price of 50 give 470 / 50 = 9. A BuyValue
+                // of 0 throws DivideByZeroException, and a null current item throws before the division.
                 // UpdateNumPicker then caps the result at maxNum, which is 999 on this tab.
-                numPicker = (SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_bindCoin + SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_coin) / UIShopData.m_CurrentShopItem.m_Item.BuyValue;
+                numPicker = SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_bindCoin / UIShopData.m_CurrentShopItem.m_Item.BuyValue;
                 break;
 
             case 3:

@@ -13,4 +13,15 @@ public class UIMap : UIPanelBase<UIPanelControl, UIDataInfoBase>
         name = Name;
         InitResource(Name);
     }
+
+    /// <summary>
+    /// The window is kept across map loads: shown again, it shows the map the role is on.
+    /// </summary>
+    public override void Show()
+    {
+        MapCurrent current = GetComponentInChildren<MapCurrent>(true);
+        if (current != null)
+            current.CurrentMapBtnCallBack();
+        base.Show();
+    }
 }

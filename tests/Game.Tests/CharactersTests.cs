@@ -152,6 +152,12 @@ public class CharactersTests
     public void TeleportAndPortalChangeTheMap()
     {
         EnterGame();
+        // On the first map its window is opened and closed, and a monster is chosen.
+        MainUITests.Click("Map/WorldMap");
+        MainUITests.WaitFor(() => MainUITests.Find("MapTexture/Npcs/N8") != null);
+        MainUITests.Click("UIMap(Clone)/Map/Close");
+        UICamera.Notify(Monster(201, 9200, 9000).gameObject, "OnClick", null);
+        Assert.NotNull(MainUITests.Find("OtherHeadInfo/Root"));
         ServerHost.Push("gs2c_teleport", "{'id':7,'pos_x':17900,'pos_y':10000,'pos_z':0}");
         Assert.Equal(new Vector3(179, 0, 100), MainCharacter.instance.m_control.transform.position);
         Assert.Equal("{\"transport_id\":1}", ServerHost.Request("c2gs_pre_changemap_at_transport"));
@@ -160,6 +166,21 @@ public class CharactersTests
         ServerHost.Push("gs2c_change_map", "{'map_id':1002,'line_id':1}");
         ServerHost.Until(() => MainCharacter.instance != null && SingleInstance<GameGlobalData>.instance.mapData.m_mapID == 1002 && !SingleInstance<GameGlobalData>.instance.mapData.m_isChangingMap);
         Assert.Equal(CommonEnum.Map_Type.World_Map, SceneHelper.s_currentMapType);
+        Assert.Equal(new Vector3(50, 0, 40), MainCharacter.instance.m_control.transform.position);
+        // The old map's target goes with it; the map window shows the new map, which has no NPCs.
+        Assert.Null(MainUITests.Find("OtherHeadInfo/Root"));
+        MainUITests.Click("Map/WorldMap");
+        Assert.Equal(Helpers.Language(9001002), MainUITests.Label("Map/Current/Name"));
+        Assert.Null(MainUITests.Find("MapTexture/Npcs/N0"));
+        MainUITests.Click("UIMap(Clone)/Map/Close");
+
+        // A line change keeps the role where the portal put it.
+        MainUITests.Click("Map/Lines");
+        ServerHost.Push("gs2c_get_lines", "{'lines':2,'line_infos':[{'line_id':1,'state':0},{'line_id':2,'state':0}]}");
+        MainUITests.Click("Lines/Grid/2");
+        Assert.Equal("{\"line_id\":2}", ServerHost.Request("c2gs_change_line"));
+        ServerHost.Push("gs2c_change_map", "{'map_id':1002,'line_id':2}");
+        ServerHost.Until(() => MainCharacter.instance != null && !SingleInstance<GameGlobalData>.instance.mapData.m_isChangingMap);
         Assert.Equal(new Vector3(50, 0, 40), MainCharacter.instance.m_control.transform.position);
     }
 

@@ -65,13 +65,15 @@ public class DreamlandWorldBossTests : System.IDisposable
         Assert.Equal(string.Format(Helpers.Language(920714), 1, 2), Text(fairy, "UIFairyland(Clone)/Left/Info/Boss/List/Text"));
         Assert.Equal(string.Format(Helpers.Language(30053), 25), Text(fairy, "UIFairyland(Clone)/CountDown"));
 
-        // Left, then a tab 1 dreamland entered: the panel shows again with this entry's time and layout.
-        Push("gs2c_pre_leave_copy_map", "{'copy_id':3,'x':9000,'y':9000,'z':0}");
+        // Left, then a tab 1 dreamland entered: the panel shows again with this entry's time and
+        // layout, the time sent with the map change (it comes while the map loads).
+        Push("gs2c_pre_leave_copy_map", "{'copy_id':1001,'x':9000,'y':9000,'z':0}");
         Push("gs2c_change_map", "{'map_id':1001,'line_id':1,'end_time':0}");
         Until(() => !fairy.gameObject.activeSelf);
-        Push("gs2c_copy_left_time", "{'time':720}");
         Push("gs2c_pre_enter_copy_map", "{'ret':1,'copy_id':2,'x':6000,'y':0,'z':6000}");
-        Push("gs2c_change_map", "{'map_id':2002,'line_id':1,'end_time':0}");
+        Push("gs2c_change_map", "{'map_id':2002,'line_id':1,'end_time':0}", 0);
+        Assert.True(SceneHelper.s_loading);
+        Push("gs2c_copy_left_time", "{'time':720}");
         Until(() => fairy.gameObject.activeSelf);
         Frames(3);
         Assert.True(View(fairy, "UIFairyland(Clone)/Left/Info/Simple").activeSelf);

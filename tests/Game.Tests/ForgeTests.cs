@@ -151,8 +151,9 @@ public class ForgeTests
     [Fact]
     public void CompoundSendsTheRecipeAndHowMany()
     {
-        UIForge ui = OpenForge(1, 30000101, 7);
-        Click(ui, Forge + "Tabs/Compount");
+        // Page 4, as the smith's 合成 opens it, is the compound page.
+        UIForge ui = OpenForge(4, 30000101, 7);
+        Assert.True(View(ui, Forge + "Compount").activeSelf);
         Transform first = View(ui, Forge + "Compount/Right/Grid").transform.GetChild(0);
         // The recipe the bag can make says so; the grid's cells past the two recipes are closed and say nothing.
         Assert.True(first.Find("Can").gameObject.activeSelf);

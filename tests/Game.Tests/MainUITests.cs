@@ -197,28 +197,6 @@ public class MainUITests
         Assert.False(UGuideData.instance.IsGuideIng);
     }
 
-    [Fact]
-    public void HangUpSettingsAreKeptPerAccount()
-    {
-        LocallySaveFile save = LocallySaveFile.instance;
-        save.account = "keep01";
-        save.bBlueSell = true;
-        save.m_SellList.Clear();
-        save.m_SellList.Add(2);
-        save.EquGoldPickup = false;
-        SystemSettingManager.instance.SetSellState();
-        SystemSettingManager.instance.SetSells();
-        SystemSettingManager.instance.SetPicks();
-
-        save.bBlueSell = false;
-        save.m_SellList.Clear();
-        save.EquGoldPickup = true;
-        SystemSettingManager.instance.GetSellDecoState();
-        Assert.True(save.bBlueSell);
-        Assert.Equal(new[] { 2 }, save.m_SellList.ToArray());
-        Assert.False(save.EquGoldPickup);
-    }
-
     /// <summary>
     /// The server opens activities from now on for an hour.
     /// </summary>

@@ -61,11 +61,7 @@ public class SettingsAuctionTests
         SingleInstance<LocallySaveFile>.instance.Destroy();
         MainUITests.EnterGame();
         SingleInstance<LocallySaveFile>.instance.account = "newhangup";
-        MainUITests.Click("BottomBtn/Butns/Setting");
-        UISystem ui = null;
-        Until(() => (ui = UI.GetUI<UISystem>()) != null && View(ui, "UISystem(Clone)/HangUp/Sell/0") != null);
-        MainUITests.Click("UISystem(Clone)/Tabs/HangUp");
-        const string HangUp = "UISystem(Clone)/HangUp/";
+        UISystem ui = HangUpPage();
         for (int i = 0; i < 5; i++)
         {
             Assert.False(View(ui, HangUp + "Sell/" + i).GetComponent<UIToggle>().value);
@@ -81,15 +77,67 @@ public class SettingsAuctionTests
         Assert.Equal("{\"sell_infos\":[{\"index\":0,\"num\":1}]}", Request("c2gs_bag_sell_items"));
     }
 
+    const string HangUp = "UISystem(Clone)/HangUp/";
+
+    static UISystem HangUpPage()
+    {
+        MainUITests.Click("BottomBtn/Butns/Setting");
+        UISystem ui = null;
+        Until(() => (ui = UI.GetUI<UISystem>()) != null && View(ui, HangUp + "Sell/0") != null);
+        MainUITests.Click("UISystem(Clone)/Tabs/HangUp");
+        return ui;
+    }
+
+    // The game started again: the account's login takes back its settings.
+    static LocallySaveFile StartAgain()
+    {
+        SingleInstance<LocallySaveFile>.instance.Destroy();
+        SingleInstance<LocallySaveFile>.instance.GetAcc("keep42");
+        return SingleInstance<LocallySaveFile>.instance;
+    }
+
+    [Fact]
+    public void HangUpFollowsTheLastTicksWhicheverWayTheGameWasLeft()
+    {
+        SingleInstance<LocallySaveFile>.instance.Destroy();
+        MainUITests.EnterGame();
+        SingleInstance<LocallySaveFile>.instance.account = "keep42";
+        HangUpPage();
+        MainUITests.Click(HangUp + "Sell/0");
+        // White ticked just before 切换服务器: after a start hang-up sells white.
+        MainUITests.Click("UISystem(Clone)/Close");
+        MainUITests.Click("BottomBtn/Open");
+        MainUITests.Click("BottomBtn/Butns/Setting");
+        Until(() => MainUITests.Find("UISystem(Clone)/Bottom/ChangeServer") != null);
+        MainUITests.Click("UISystem(Clone)/Bottom/ChangeServer");
+        Until(() => MainUITests.Find("UICommonHint(Clone)/Right") != null);
+        MainUITests.Click("UICommonHint(Clone)/Right");
+        Assert.Equal(new[] { 0 }, StartAgain().m_SellList.ToArray());
+
+        // Blue only, then quit: after a start the window and hang-up have blue only.
+        MainUITests.EnterGame();
+        UISystem ui = HangUpPage();
+        Assert.True(View(ui, HangUp + "Sell/0").GetComponent<UIToggle>().value);
+        MainUITests.Click(HangUp + "Sell/0");
+        MainUITests.Click(HangUp + "Sell/2");
+        EngineHost.Quit();
+        LocallySaveFile save = StartAgain();
+        MainUITests.EnterGame();
+        ui = HangUpPage();
+        Assert.False(View(ui, HangUp + "Sell/0").GetComponent<UIToggle>().value);
+        Assert.True(View(ui, HangUp + "Sell/2").GetComponent<UIToggle>().value);
+        Assert.Equal(new[] { 2 }, save.m_SellList.ToArray());
+    }
+
     [Fact]
     public void HangUpTogglesKeepOneChoicePerRarityAndTheBottomButtonsLeaveTheGame()
     {
         MainUITests.EnterGame();
         LocallySaveFile save = SingleInstance<LocallySaveFile>.instance;
         save.account = "v1hangup";
-        save.bBlueSell = false;
-        save.bBlueDeco = true;
-        SingleInstance<SystemSettingManager>.instance.SetSellState();
+        save.m_SellList.Clear();
+        save.m_SellList.Add(2);
+        save.m_DecoList.Clear();
         // The main screen's settings button opens the base page; the hang-up tab shows its page.
         MainUITests.Click("BottomBtn/Butns/Setting");
         UISystem ui = null;
@@ -100,7 +148,6 @@ public class SettingsAuctionTests
         MainUITests.Click("UISystem(Clone)/Tabs/HangUp");
         Assert.False(View(ui, "UISystem(Clone)/Base").activeSelf);
         Assert.False(View(ui, "UISystem(Clone)/Bottom").activeSelf);
-        const string HangUp = "UISystem(Clone)/HangUp/";
         // A checked box stands for a flag that is off: blue equipment is sold, not decomposed.
         Assert.True(View(ui, HangUp + "Sell/2").GetComponent<UIToggle>().value);
         Assert.False(View(ui, HangUp + "Decompose/2").GetComponent<UIToggle>().value);
@@ -111,8 +158,11 @@ public class SettingsAuctionTests
         Assert.True(save.bBlueSell);
         Assert.False(View(ui, HangUp + "Sell/2").GetComponent<UIToggle>().value);
 
-        // Closed, it opens again on its base page; changing role asks first, then goes back to the role choice.
+        // Closed, it opens again on its base page; changing role asks first, then goes back to the
+        // role choice, and hang-up, which was on, is off when the game is entered again.
         MainUITests.Click("UISystem(Clone)/Close");
+        MainUITests.Click("RightButtons/GJ(Button)");
+        Assert.True(SingleInstance<RoleAutoAction.AutoRealize>.instance.AutoFightState);
         Assert.False(ui.gameObject.activeSelf);
         MainUITests.Click("BottomBtn/Open");
         MainUITests.Click("BottomBtn/Butns/Setting");
@@ -136,6 +186,7 @@ public class SettingsAuctionTests
         Push("gs2c_change_map", "{'map_id':1001,'line_id':1}");
         MainUITests.WaitFor(() => MainUITests.Find("BottomBtn/Butns/Setting") != null && MainUITests.Find("HeadInfo/Name") != null);
         Frames(5);
+        Assert.False(SingleInstance<RoleAutoAction.AutoRealize>.instance.AutoFightState);
         MainUITests.Click("BottomBtn/Butns/Setting");
         Until(() => MainUITests.Find("UISystem(Clone)/Bottom/ChangeRole") != null);
         Assert.NotNull(MainUITests.Find("UISystem(Clone)/Bottom/ChangeRole"));

@@ -80,12 +80,12 @@ public class ShopTests
         Click(ui, Shop + "Right/Sure/Bottom/Add");
         Click(ui, Shop + "Right/Sure/Bottom/BuyBtn");
         Assert.Contains("{\"npc_data_id\":5,\"item_data_id\":40000001,\"num\":3}", Request("c2gs_npc_buy"));
-        // Max buys what the bound and unbound coins together pay for (price 100).
-        Player.m_coin = 200;
-        Player.m_bindCoin = 350;
+        // Max buys what the coins pay for (price 100); the 灵玉 (m_coin) are no coins.
+        Player.m_coin = 230;
+        Player.m_bindCoin = 470;
         Click(ui, Shop + "List/Grid/Item1");
         Click(ui, Shop + "Right/Sure/Bottom/Max");
-        Assert.Equal("5", Text(ui, Shop + "Right/Sure/Bottom/Num/Label"));
+        Assert.Equal("4", Text(ui, Shop + "Right/Sure/Bottom/Num/Label"));
 
         // The gold shown follows the server's money change.
         Push("gs2c_money_changed", "{'money_type':2,'money_value':7}");
