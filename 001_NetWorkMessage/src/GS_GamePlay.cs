@@ -37,11 +37,11 @@ public class GS_GamePlay : GameState
     public override void Exit(Game game)
     {
         SingleInstance<NetWorkEventMananger>.instance.RemoveEvent(NetWorkEventEnum.ChangeMap_MessageGet, MapChanged);
-        // The map is left as for a map change: its units, character and camera go with its scene,
-        // and the main screen goes too (entering again builds a new one).
         // Leaving the play ends hang-up, which a map change only pauses.
         if (SingleInstance<RoleAutoAction.AutoRealize>.instance.AutoFightState)
             SingleInstance<RoleAutoAction.AutoRealize>.instance.BeginAutoFight(false);
+        // The map is left as for a map change: its units, character and camera go with its scene,
+        // and the main screen goes too (entering again builds a new one).
         SceneHelper.LeaveScene();
         SceneHelper.s_loading = false;
         Application.LoadLevelAsync(Define.EMPTYSCENE);
