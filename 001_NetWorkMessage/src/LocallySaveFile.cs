@@ -33,20 +33,16 @@ public class LocallySaveFile : SingleInstance<LocallySaveFile>
     public bool EquPurplePickup = true;
     public bool EquGoldPickup = true;
 
-    /// <summary>
-    /// A false flag is a ticked box of the hang-up panel; a new account ticks none (a quality is
-    /// sold or decomposed, never both).
-    /// </summary>
-    public bool bWhiteSell = true;
-    public bool bGreenSell = true;
-    public bool bBlueSell = true;
-    public bool bPurpleSell = true;
-    public bool bGoldSell = true;
-    public bool bWhiteDeco = true;
-    public bool bGreenDeco = true;
-    public bool bBlueDeco = true;
-    public bool bPurpleDeco = true;
-    public bool bGoldDeco = true;
+    public bool bWhiteSell;
+    public bool bGreenSell;
+    public bool bBlueSell;
+    public bool bPurpleSell;
+    public bool bGoldSell;
+    public bool bWhiteDeco;
+    public bool bGreenDeco;
+    public bool bBlueDeco;
+    public bool bPurpleDeco;
+    public bool bGoldDeco;
 
     /// <summary>
     /// Qualities (0 white .. 4 gold) whose items hang-up sells or decomposes.
