@@ -50,14 +50,15 @@ public class ActionList : SingleInstance.SingleInstance<ActionList>
 
         if (m_actionArgs.Count > 0)
         {
-            foreach (var item in m_actionArgs)
+            var pending = new List<KeyValuePair<Action<object>, object>>(m_actionArgs);
+            m_actionArgs.Clear();
+            foreach (var item in pending)
             {
                 if (item.Key != null)
                 {
                     item.Key(item.Value);
                 }
             }
-            m_actionArgs.Clear();
         }
     }
 
