@@ -37,6 +37,11 @@ public class BaseSettingPanel : MonoBehaviour
         SingleInstance.SingleInstance<UISystemSettingBroadcastEvent>.instance.OnEvent(SettingBroadcast.Update_Music);
     }
 
+    private void OnDisable()
+    {
+        SingleInstance.SingleInstance<UISystemSettingBroadcastEvent>.instance.RemoveEvent(SettingBroadcast.Update_Music, FindAudioManager);
+    }
+
     private void FindAudioManager()
     {
         this.m_musicSlider.value = SingleInstance.SingleInstance<LocallySaveFile>.instance.soundVolume;
@@ -81,7 +86,7 @@ public class BaseSettingPanel : MonoBehaviour
     }
     /// <summary>
     /// Only the Init and render-change handlers are removed here. The Update_Music handler added in
-    /// OnEnable stays registered.
+    /// OnEnable is removed in OnDisable.
     /// </summary>
     void OnDestroy() {
         SingleInstance.SingleInstance<UISystemSettingBroadcastEvent>.instance.RemoveEvent(SettingBroadcast.Init, InitPanel);
