@@ -32,9 +32,9 @@ public class BottomBtn : MonoBehaviour
     //切换服务器按钮点击回调
     public void ChangeServerBtnClick()
     {
-        // The displayed text and the action passed here are both the exit-game ones.
-        strHint = STR_EXITGAME;
-        ShowHintUI(SettingBtnType.ExitGame);
+        // The displayed text and the action passed here are both the change-server ones.
+        strHint = STR_CHANGE_SERVER;
+        ShowHintUI(SettingBtnType.ChangeServer);
     }
     public void ExitGameBtnClick()
     {

@@ -111,7 +111,10 @@ public class SettingsAuctionTests
         Until(() => MainUITests.Find("UISystem(Clone)/Bottom/ChangeServer") != null);
         MainUITests.Click("UISystem(Clone)/Bottom/ChangeServer");
         Until(() => MainUITests.Find("UICommonHint(Clone)/Right") != null);
+        Assert.Equal(Helpers.Language(950170), MainUITests.Label("UICommonHint(Clone)/Text"));
         MainUITests.Click("UICommonHint(Clone)/Right");
+        // It leads back to the server's screen, not to the login.
+        Assert.Equal(GameStateEnum.Recent_Server, SingleInstance<GameStateMachine>.instance.CurrentState);
         Assert.Equal(new[] { 0 }, StartAgain().m_SellList.ToArray());
 
         // Blue only, then quit: after a start the window and hang-up have blue only.
