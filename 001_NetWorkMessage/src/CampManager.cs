@@ -115,6 +115,8 @@ public class CampManager:SingleInstance<CampManager>
         // against the current rank.
         id = level + 1 + 12 * (m_campID - 1);
         m_nextDef = Military_rankDefManager.instance.GetDataByID(id);
+        if (m_nextDef != null && m_nextDef.m_camp_type != m_campID)
+            m_nextDef = null;
     }
     /// <summary>
     /// 设置leader名字
