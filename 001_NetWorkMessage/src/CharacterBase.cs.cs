@@ -981,10 +981,9 @@ public abstract class CharacterBase : GameUnitBase<PlayerMeshControl, GamePlayer
         Shield(false);
         SkillCrazy(false);
 
-        // XOR flips these bits instead of clearing them. The bit ends up cleared only if it was
-        // set before.
-        m_info.m_state = m_info.m_state ^ GameDefaultSet.POISON_STATE;
-        m_info.m_state = m_info.m_state ^ GameDefaultSet.SHIELD_STATE;
+        // These bits are cleared whether or not they were set before.
+        m_info.m_state = m_info.m_state & ~GameDefaultSet.POISON_STATE;
+        m_info.m_state = m_info.m_state & ~GameDefaultSet.SHIELD_STATE;
     }
     #endregion
     /// <summary>
