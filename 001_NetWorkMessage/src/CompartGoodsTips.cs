@@ -441,7 +441,7 @@ public class CompartGoodsTips : MonoBehaviour
         {
             var stone_info_ = stone_List[i];
 
-            if (stone_info_.hole_id <= max_hole)
+            if (stone_info_.hole_id <= max_hole && max_hole <= m_gemBacks.Count)
             {
                 // hole_id is 1-based, so hole 1 maps to slot 0. Only stones with hole_id up to
                 // max_hole are drawn, which keeps the index inside the slots that were enabled
