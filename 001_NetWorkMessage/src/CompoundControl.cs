@@ -59,6 +59,9 @@ public class CompoundControl : MonoBehaviour
         des_label.gameObject.SetActive(true);
         RefList();
         SetTogle(0);
+        sprite_Q.SetActive(true);
+        sprite_Z.SetActive(false);
+        sprite_D.SetActive(false);
     }
     /// <summary>
     /// Builds cells once for the full recipe table. Later filtering only fills or closes cells and
