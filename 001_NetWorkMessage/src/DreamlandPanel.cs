@@ -95,7 +95,7 @@ using UnityEngine;
 			this.StopCoroutine("RefreshLeft");
 			this.StartCoroutine("RefreshLeft");
 			
-			this.transform.localPosition = Vector3.zero;
+			this.m_panel.transform.localPosition = Vector3.zero;
 			this.m_panel.clipOffset = Vector2.zero;
 			SpringPanel sp = this.m_panel.GetComponent<SpringPanel>();
 			if (sp != null)
