@@ -167,7 +167,7 @@ public class EquipMent
         // item's own dictionary below.
         m_baseAttribute = null;
         m_baseStrongAttribute.Clear();
-        m_baseStoneAttribute.Clear();
+        AssemblyStoneAttribute();
         if (m_Item == null)
         {
             m_EquipStartID = 0;
@@ -277,9 +277,12 @@ public class EquipMent
     /// <param name="strongLevel">强化等级</param>
     public void ChangeEquipStrongAttribute(IList<properity> list, int strongLevel)
     {
-        foreach (var item in m_baseAttribute)
+        if (m_baseAttribute != null)
         {
-            m_baseStrongAttribute[item.Key] = CalculateAttribute(item.Value, strongLevel);
+            foreach (var item in m_baseAttribute)
+            {
+                m_baseStrongAttribute[item.Key] = CalculateAttribute(item.Value, strongLevel);
+            }
         }
         m_curStrongLv = strongLevel;
     }
