@@ -60,12 +60,9 @@ public class EquipUpStartItem : MonoBehaviour
             m_level.gameObject.SetActive(true);
             m_levelLabel.text = m_item.EquipLevel.ToString();
 
-            // The bind marker is only switched on here, never off, so a reused slot keeps it from
+            // The bind marker follows the item's bind flag, so a reused slot does not keep it from
             // an earlier bound item.
-            if (m_item.Bind == 1)
-            {
-                m_bind.SetActive(true);
-            }
+            m_bind.SetActive(m_item.Bind == 1);
         }
 
         if (_isEquip)
