@@ -133,7 +133,7 @@ public class FashionModel : MonoBehaviour {
         }
         _freeItemDef = FreestyleDefManager.Instance.GetDataByID(ID);
         ItemDef defaultDef = ItemDefManager.instance.GetDataByID(GameGlobalData.Instance.playerData.m_info.m_weaponConfigID);
-        if (_freeItemDef == null) {
+        if (_freeItemDef == null && defaultDef == null) {
             Debug.LogError("Freestyle配置表中没有ID为" + ID + "的数据");
             return;
         }
