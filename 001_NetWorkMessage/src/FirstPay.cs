@@ -50,7 +50,7 @@ public class FirstPay : MonoBehaviour
         {
             m_firstpayData = SingleInstance.SingleInstance<VIPHelper>.instance.FirstpayPrizeData;
         }
-        if (m_firstpayData != null)
+        if (m_firstpayData != null && m_firstpayData.def != null)
         {
             // Tier id 1 uses the first top-up title and text; any other id uses the second-tier
             // title and text.
