@@ -29,7 +29,8 @@ public abstract class GameUnitBase<T> : UnitBase where T : MeshControllerBase
 
 	/// <summary>
 	/// Write-only. A null value falls back to a T on this unit's own GameObject; the old
-	/// controller's GameObject is always destroyed first.
+	/// controller's GameObject (only the component when it sits on this unit's own object) is
+	/// destroyed first.
 	/// </summary>
 	public T MeshController
 	{
@@ -38,7 +39,10 @@ public abstract class GameUnitBase<T> : UnitBase where T : MeshControllerBase
 		{
 			if(m_meshController != null)
 			{
-				GameObject.Destroy(m_meshController.gameObject);
+				if (m_meshController.gameObject == gameObject)
+					GameObject.Destroy(m_meshController);
+				else
+					GameObject.Destroy(m_meshController.gameObject);
 				m_meshController = null;
 			}
           

@@ -21,7 +21,8 @@ public abstract class GameUnitBase <T ,U>: UnitBase where T:MeshControllerBase w
 
 
 	/// <summary>
-	/// Write-only. Destroys the old controller's whole GameObject before replacing it; a null value
+	/// Write-only. Destroys the old controller's whole GameObject (only the component when it sits
+	/// on this unit's own object) before replacing it; a null value
 	/// adds a T on this unit's own object instead.
 	/// </summary>
 	public T MeshController
@@ -30,7 +31,10 @@ public abstract class GameUnitBase <T ,U>: UnitBase where T:MeshControllerBase w
 		{
 			if(m_meshController != null)
 			{
-				GameObject.Destroy(m_meshController.gameObject);
+				if (m_meshController.gameObject == gameObject)
+					GameObject.Destroy(m_meshController);
+				else
+					GameObject.Destroy(m_meshController.gameObject);
 				m_meshController = null;
 			}
 
