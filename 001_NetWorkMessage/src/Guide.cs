@@ -321,8 +321,15 @@ public class Guide : MonoBehaviour
             // The arrow's y and the label's visibility are applied after 0.2 seconds, once the
             // reparented widgets have been laid out under the target; the arrow is set to y 0
             // first and then to y 1 here.
+            var stepIndex = UGuideData.instance.CurrentIndex;
             new Timer(0.2f, () =>
             {
+                // Skips the layout when the overlay is gone or the step has already ended.
+                if (!this || !DescLabel || !UGuideData.instance.CurrentIndex.Equals(stepIndex))
+                {
+                    return;
+                }
+
                 // The overlay may be destroyed before the timer fires, so the Unity null check on
                 // ArrowsBox stops the callback from touching a destroyed sprite.
                 if (ArrowsBox)
