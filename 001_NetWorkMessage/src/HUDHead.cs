@@ -73,15 +73,27 @@ public class HUDHead : MonoBehaviour
         // These are global broadcasts, so every live head receives them. OnDestroy removes the
         // same three handlers so destroyed heads are no longer called.
         SingleInstance<UIEventManager>.instance.AddEvent <int,int>(UIEventEnum.BindMonsterHpInfoChang, ChangeHpInfo);
-        SingleInstance<UIEventManager>.instance.AddEvent<int>(UIEventEnum.BindCampState, SetCampState);
-        SingleInstance<UIEventManager>.instance.AddEvent<string>(UIEventEnum.BindLeagueChange, SetFactionName);
+        SingleInstance<UIEventManager>.instance.AddEvent<int>(UIEventEnum.BindCampState, OnCampStateBroadcast);
+        SingleInstance<UIEventManager>.instance.AddEvent<string>(UIEventEnum.BindLeagueChange, OnLeagueChangeBroadcast);
     }
 
     void OnDestroy()
     {
         SingleInstance<UIEventManager>.instance.RemoveEvent<int, int>(UIEventEnum.BindMonsterHpInfoChang, ChangeHpInfo);
-        SingleInstance<UIEventManager>.instance.RemoveEvent<int>(UIEventEnum.BindCampState, SetCampState);
-        SingleInstance<UIEventManager>.instance.RemoveEvent<string>(UIEventEnum.BindLeagueChange, SetFactionName);
+        SingleInstance<UIEventManager>.instance.RemoveEvent<int>(UIEventEnum.BindCampState, OnCampStateBroadcast);
+        SingleInstance<UIEventManager>.instance.RemoveEvent<string>(UIEventEnum.BindLeagueChange, OnLeagueChangeBroadcast);
+    }
+
+    private void OnCampStateBroadcast(int camp)
+    {
+        if (m_currentInfo != null && m_currentInfo.m_ID == Helpers.playerData.m_info.m_ID)
+            SetCampState(camp);
+    }
+
+    private void OnLeagueChangeBroadcast(string facName)
+    {
+        if (m_currentInfo != null && m_currentInfo.m_ID == Helpers.playerData.m_info.m_ID)
+            SetFactionName(facName);
     }
 
     void FixedUpdate()
