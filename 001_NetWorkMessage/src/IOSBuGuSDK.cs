@@ -103,7 +103,7 @@ public class IOSBuGuSDK : IOSSDKBase
         return 1;
     }
     /// <summary>
-    /// Expects "code-{k=v, ...}". Spaces and braces are stripped. A value with '-', ',' or '='
+    /// Expects "code-{k=v, ...}". Spaces and braces are stripped. A value with '-' or ','
     /// breaks parsing, a message with no '-' throws, and a repeated key throws on Add.
     /// </summary>
     private TimeMessageData ParseData(string data)
@@ -117,10 +117,11 @@ public class IOSBuGuSDK : IOSSDKBase
         string s = pp[1].Replace(" ", string.Empty);
         s = s.Replace("{", string.Empty);
         s = s.Replace("}", string.Empty);
+        if (string.IsNullOrEmpty(s)) return timeData;
         string[] allparam = s.Split(',');
         foreach (string ss in allparam)
         {
-            string[] param = ss.Split('=');
+            string[] param = ss.Split(new char[] { '=' }, 2);
             timeData.m_data.Add(param[0], param[1]);
 
         }
