@@ -128,10 +128,10 @@ public class IOSTimeSDK : IOSSDKBase
         string s = pp[1].Replace(" ", string.Empty);
         s = s.Replace("{", string.Empty);
         s = s.Replace("}", string.Empty);
-        string[] allparam = s.Split(',');
+        string[] allparam = s.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
         foreach (string ss in allparam)
         {
-            string[] param = ss.Split('=');
+            string[] param = ss.Split(new char[] { '=' }, 2);
             timeData.m_data.Add(param[0], param[1]);
 
         }
