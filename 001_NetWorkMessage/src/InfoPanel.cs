@@ -257,8 +257,9 @@ public class InfoPanel : MonoBehaviour
     public void UpdateStartGrid(int nowID)
     {
         FashionData.Fashion fd = SingleInstance<FashionData>.Instance.GetFashionDataByID(nowID);
-        // Unlike UpdateAttributeByitemID this does not check freestyleDef for null before reading
-        // it.
+        // Like UpdateAttributeByitemID this returns early when freestyleDef is null.
+        if (fd.freestyleDef == null)
+            return;
         _nowStartGrid.SetStart(fd.freestyleDef.m_level, fd.freestyleDef.m_max_level);
 
         if (fd.freestyleDef.m_next_id == 0)
@@ -272,6 +273,8 @@ public class InfoPanel : MonoBehaviour
     private void UpdateMaterialBtn(int fashionItemID)
     {
         FreestyleDef fd = SingleInstance<FreestyleDefManager>.Instance.GetDataByID(fashionItemID);
+        if (fd == null)
+            return;
         // A material id of 0 means that slot is unused; in that case the slot view is not
         // refreshed.
         Helpers.GetMaterialID(fd.m_cost_item, out _materialLeftID, out _materialRightID, out _materialLeftNum, out _materialRightNum);
