@@ -92,6 +92,7 @@ public class LargeReword : MonoBehaviour
             }
         }
         //更改页面
+        _nowPage = 0;
         UpdatePage(0);
     }
     #region 删除方法 销毁所有物品
