@@ -346,6 +346,7 @@ public class MainHeadInfo : MonoBehaviour {
 
         switch (SceneHelper.s_currentMapType) {
             case Map_Type.KungFu:
+            case Map_Type.SpecialCopy:
                 StateRefresh(false, false, true, true, false);
                 break;
             case Map_Type.Feast:
