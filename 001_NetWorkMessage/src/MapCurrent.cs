@@ -225,8 +225,8 @@ public class MapCurrent : MonoBehaviour
         pos = Helpers.RotatePoint(center, rotationY, pos);
         pos -= LeftBottom;
         //現在地図の寸法は画像ピクセルより小さく、寸法と画像ピクセルと関係する;進行座標を
-        pos.x = pos.x * mapScaleHight;
-        pos.y = pos.y * mapScaleWhidt;
+        pos.x = pos.x * mapScaleWhidt;
+        pos.y = pos.y * mapScaleHight;
         pos /= WinMain.instance.ScreenScale;
         // A tap on the map is a direct walk, so shoe use is set to direct with no item id.
         RoleAutoAction.AutoRealize.instance.m_useType = ShoesUse_Type.UT_Direct;
