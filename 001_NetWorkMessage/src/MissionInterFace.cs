@@ -153,10 +153,10 @@ public class MissionInterFace : MonoBehaviour {
 		List<Task> type_List = new List<Task>() ;
 
 		taskList.ForEach ( (x) => {
-			type_List.Add ( x ) ;
+			if ( x.taskMainType == _type ) type_List.Add ( x ) ;
 		});
 		canList.ForEach ( (x) => {
-			type_List.Add ( x ) ;
+			if ( x.taskMainType == _type ) type_List.Add ( x ) ;
 		});
 
 		// Passed to every row: the first accepted task if it is Main, otherwise null.

@@ -93,6 +93,8 @@ public class TasksTests
     static void Going(int taskId)
     {
         Push("gs2c_task_list", "{'tasks':[{'task_id':" + taskId + ",'progress':0}],'complete_ids':[]}");
+        // The tasks pushed are side (Feeder) tasks, listed on the side tab.
+        Click("MissionInterFace/Branch");
         Click("List/Button");
     }
 
@@ -102,6 +104,10 @@ public class TasksTests
         EnterGame();
         Npcs();
         Push("gs2c_all_copy_cd_info", "{'copy_cd_infos':[]}");
+        // The main tab lists the main tasks only, not a side task taken.
+        Push("gs2c_task_list", "{'tasks':[{'task_id':100007,'progress':0}],'complete_ids':[]}");
+        Click("MissionInterFace/Main");
+        Assert.Equal(Helpers.Language(800001), Label("List/Button/Name"));
         // A player with no camp is offered the camp choice.
         Going(100007);
         Until(() => Find("UISeleteCamp(Clone)/Close") != null);
