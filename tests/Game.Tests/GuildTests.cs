@@ -146,6 +146,10 @@ public class GuildTests
         Assert.Null(Guild.GetMember(9));
         Push("gs2c_op_role_league", "{'role_id':11,'type':4}");
         Assert.NotNull(Request("c2gs_get_league_member"));
+        // A member who leaves is taken off the list, and the leader is told.
+        Push("gs2c_op_role_league", "{'role_id':11,'type':2}");
+        Assert.Null(Guild.GetMember(11));
+        Assert.Equal(string.Format(Helpers.Language(70171), "Cid"), MainUITests.Label("UICommonHint(Clone)/Text"));
     }
 
     [Fact]

@@ -44,7 +44,7 @@ namespace NetWorkMessage
 
 
             //开除类型
-            if( m_ProtoObj.type == 5 || m_ProtoObj.type == 3 || m_ProtoObj.type == 2 && m_ProtoObj.role_id == SingleInstance<GameGlobalData>.instance.playerData.m_info.m_ID )
+            if( m_ProtoObj.type == 5 || m_ProtoObj.type == 3 || m_ProtoObj.type == 2 )
             {
 
                 if (m_ProtoObj.type == 5 )
@@ -98,12 +98,11 @@ namespace NetWorkMessage
                     }
                     else
                     {
-                        if(SingleInstance<GuildInfo>.instance.m_role == 2)
+                        // The member is looked up before RemoveMember below, since the name is
+                        // needed for the notice; a member list not loaded yet gives no notice.
+                        GuildMemberInfo mInfo = SingleInstance<GuildInfo>.instance.GetMember(m_ProtoObj.role_id);
+                        if(SingleInstance<GuildInfo>.instance.m_role == 2 && mInfo != null)
                         {
-                            // The member is looked up before RemoveMember below, since the name is
-                            // needed for the notice.
-                            GuildMemberInfo mInfo = SingleInstance<GuildInfo>.instance.GetMember(m_ProtoObj.role_id);
-
                             string content = string.Format( SingleInstance<LanguageManager>.instance.GetValueById(70171), mInfo.m_name);
                             string buttonTitle = SingleInstance<LanguageManager>.instance.GetValueById(70001);
                             SingleInstance<UIManager>.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint(HintType.OneButtonOneLabel, content, buttonTitle, () =>
