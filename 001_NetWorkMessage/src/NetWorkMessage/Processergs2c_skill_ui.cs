@@ -55,7 +55,7 @@ namespace NetWorkMessage
 			
 			CharacterBase caster = SingleInstance<CharacterManager>.instance.GetCharacter(m_ProtoObj.casterid);
 			// Show is only used for other players while their meshes are hidden.
-			if (caster != null && m_ProtoObj.casterid != MainCharacter.instance.m_control.m_info.m_ID && caster.m_info.m_objType == OBJECT_TYPE.NTYPE_PLAYER && 
+			if (caster != null && MainCharacter.instance.m_control != null && m_ProtoObj.casterid != MainCharacter.instance.m_control.m_info.m_ID && caster.m_info.m_objType == OBJECT_TYPE.NTYPE_PLAYER && 
 				!SingleInstance<GameGlobalData>.instance.m_isShowPlayerMesh)
 			{
 				SingleInstance<SkillUseCheckManager>.instance.Show(m_ProtoObj.casterid, m_ProtoObj.skillid, m_ProtoObj.time);
