@@ -42,6 +42,7 @@ namespace ObroNor {
 				StartTimer(time, endFunction);
 				return;
 			}
+			StopTimer(timerid);
 			mTimerMap[timerid] = StartCoroutine(EndTimerInterval(endFunction, time));
 		}
 
