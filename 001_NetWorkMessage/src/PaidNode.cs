@@ -65,12 +65,11 @@ public class PaidNode : MonoBehaviour
 		{
 			if(_itemList[i].Param4 == info.m_realMoney)
 			{
-				// str_con is overwritten with the formatted text, so a second click formats an
-				// already-filled string and the placeholders are gone. The two later branches do
-				// the same.
-				str_con = string.Format(str_con, info.m_name, info.m_realMoney);
+				// The formatted text goes into a local, so str_con keeps its placeholders for
+				// later clicks. The two later branches do the same.
+				string _con = string.Format(str_con, info.m_name, info.m_realMoney);
 				//轮翻卷
-				string _str = (str_con + string.Format(Helpers.Language(901431), _itemList[i].Name, info.m_gameMoney));
+				string _str = (_con + string.Format(Helpers.Language(901431), _itemList[i].Name, info.m_gameMoney));
 				UICommonHint _hint = UIManager.instance.OpenUI<UICommonHint>();
 				// The config text uses a literal "/n" for line breaks, turned into real newlines
 				// here.
@@ -98,8 +97,8 @@ public class PaidNode : MonoBehaviour
 		if(_itemList.Count>0)
 		{
 			//万能轮翻卷
-			str_con = string.Format(str_con, info.m_name, info.m_realMoney);
-			string _str = (str_con + string.Format(Helpers.Language(901431), _itemList[0].Name, info.m_gameMoney));
+			string _con = string.Format(str_con, info.m_name, info.m_realMoney);
+			string _str = (_con + string.Format(Helpers.Language(901431), _itemList[0].Name, info.m_gameMoney));
 			UICommonHint _hint = UIManager.instance.OpenUI<UICommonHint>();
 			_hint.SetHint(HintType.AlertBox, _str.Replace("/n", "\n"), Helpers.Language(10030), ()=>
             {
@@ -114,9 +113,9 @@ public class PaidNode : MonoBehaviour
 		}
 		else
 		{
-			str_con = string.Format(str_con, info.m_name, info.m_realMoney);
+			string _con = string.Format(str_con, info.m_name, info.m_realMoney);
 			UICommonHint _hint = UIManager.instance.OpenUI<UICommonHint>();
-			_hint.SetHint(HintType.AlertBox, str_con, str_buy, ()=>
+			_hint.SetHint(HintType.AlertBox, _con, str_buy, ()=>
             {
                 UIManager.instance.CloseUI<UICommonHint>();
                 Paid();
