@@ -235,7 +235,7 @@ public class PropertieDateCount : SingleInstance.SingleInstance<PropertieDateCou
 
         // With no gems at all, tier 0 is shown as the goal, the same as being below the first
         // threshold.
-        if (GemNumLevel > 0)
+        if (GemNumLevel > 0 && gemTerm.Count > 0)
         {
             if (GemNumLevel < gemTerm[0])
             {
@@ -270,7 +270,7 @@ public class PropertieDateCount : SingleInstance.SingleInstance<PropertieDateCou
             TargetInt[i] = 0;
             ExpectInt[i] = -1;
         }
-        if (TargetInt[i] > -1)
+        if (TargetInt[i] > -1 && TargetInt[i] < gemTerm.Count)
         {
             // ID built as "2" + career + gem threshold.
             def1[i] = SingleInstance.SingleInstance<Suit_propsDefManager>.instance.GetDataByID(int.Parse(string.Format("{0}{1}{2}", i + 1, Career, gemTerm[TargetInt[i]])));
@@ -326,7 +326,7 @@ public class PropertieDateCount : SingleInstance.SingleInstance<PropertieDateCou
             lvList.Add(EquipItems[t].EquipStart + EquipItems[t].EquipQuality * 10);
         }
 
-        if (isAllEquip[i])
+        if (isAllEquip[i] && startTerm.Count > 0)
         {
             lvList.Sort((t1, t2) => { return t1 == t2 ? 0 : t1.CompareTo(t2); });
             var t3 = lvList[0];
@@ -361,7 +361,7 @@ public class PropertieDateCount : SingleInstance.SingleInstance<PropertieDateCou
             TargetInt[i] = 0;
             ExpectInt[i] = -1;
         }
-        if (TargetInt[i] > -1)
+        if (TargetInt[i] > -1 && TargetInt[i] < startTerm.Count)
         {
             // ID built as "3" + career + star threshold.
             def1[i] = SingleInstance.SingleInstance<Suit_propsDefManager>.instance.GetDataByID(int.Parse(string.Format("{0}{1}{2}", i + 1, Career, startTerm[TargetInt[i]])));
