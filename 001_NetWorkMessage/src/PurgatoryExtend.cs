@@ -98,7 +98,7 @@ public class PurgatoryExtend : MonoBehaviour
         foreach (KeyValuePair<int, bool> s in m_state)
         {
             ++i;
-            if (s.Key == index)
+            if (s.Key <= index)
             {
                 if (s.Value == false)
                 {
