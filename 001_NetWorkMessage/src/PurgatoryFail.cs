@@ -47,6 +47,7 @@ public class PurgatoryFail : MonoBehaviour {
 		// Started by name, so it can also be stopped by name with StopCoroutine.
 		StartCoroutine ("ChangePosition");
 		m_time = Time.realtimeSinceStartup;
+		enabled = true;
 	}
 
 	/// <summary>
@@ -81,10 +82,11 @@ public class PurgatoryFail : MonoBehaviour {
 		// Whole seconds left out of 10, rounded up. At 0.5 s elapsed this is 10; at 10.3 s it is
 		// ceil(-0.3) = 0; it reaches -1 only once more than 11 s have passed.
 		int interval = Mathf.CeilToInt(10f - (Time.realtimeSinceStartup - m_time));
-		// Only the exact value -1 triggers the leave; until then the label shows the count,
+		// Any value of -1 or below triggers the leave once; until then the label shows the count,
 		// including 0.
-		if (interval == -1)
+		if (interval <= -1)
 		{
+			enabled = false;
 			LeaveOnClick();
 		}
 		else 
