@@ -56,11 +56,15 @@ public class ResFindBackCrl : MonoBehaviour
 
     void Awake()
     {
-        // These listeners are removed only in Destory. Unity never calls a method by that name, so
-        // the removal runs only if something else calls it.
+        // These listeners are removed in Destory, which OnDestroy calls when the panel is destroyed.
         SingleInstance<UIEventManager>.instance.AddEvent(UIEventEnum.RefResPanel, Ref);
         SingleInstance<UIEventManager>.instance.AddEvent<int, int,int>(UIEventEnum.OpenResHint, SetHint);
         UIEventListener.Get(m_close).onClick = Close;
+    }
+
+    void OnDestroy()
+    {
+        Destory();
     }
 
     void Destory()
@@ -103,7 +107,8 @@ public class ResFindBackCrl : MonoBehaviour
             }
             m_itemList[i].SetData(m_list[i], T);
         }
-        RefOnceInfo(T);
+        if (m_list.Count > 0)
+            RefOnceInfo(T);
         m_itemGrid.Reposition();
     }
 
