@@ -206,9 +206,9 @@ public class ResMap {
 					int.TryParse(s2[0], out a);
 					int.TryParse(s2[1], out b);
 					int.TryParse(s2[2], out c);
-					// Perfect drops with a missing, unparsable or zero field are skipped instead
-					// of throwing.
-					if (a==0||b==0||c==0)
+					// Perfect drops with a missing field, or an unparsable or zero id or amount,
+					// are skipped instead of throwing.
+					if (a==0||b==0)
 					{
 						continue;
 					}

@@ -357,7 +357,7 @@ public class ActivityTests
         const string Item = "UIResFindBack(Clone)/List/Grid/Item/";
         Until(() => View(ui, Item + "Name") != null && Text(ui, Item + "Name") != string.Empty);
         Assert.Equal("经验", Text(ui, Item + "Name"));
-        Assert.Equal("200", Text(ui, Item + "Pros/Pro/Count"));
+        Assert.Equal("600", Text(ui, Item + "Pros/Pro/Count"));
         Click(ui, Item + "Button");
         Assert.True(View(ui, "UIResFindBack(Clone)/Hint").activeSelf);
     }
