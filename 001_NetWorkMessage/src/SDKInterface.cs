@@ -176,8 +176,8 @@ public class SDKInterface
 
         SingleInstance.SingleInstance<GlobalServer>.instance.Send(msg, GameCode.CMD_C2LS_Login_Test);
 
-        // The token is logged in plain text after sending.
-        Debug.LogError("发送登陆回调到服务器:msg.account:" + guid + "|||tokenData:" + tokenData);
+        // A confirmation is logged after sending.
+        Debug.LogError("发送登陆回调到服务器");
     }
 
     virtual public void GetLoginReturn(int PlatForm, string uid, string token, string channel_id, string productcode)
