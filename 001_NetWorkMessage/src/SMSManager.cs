@@ -11,7 +11,7 @@ using UnityEngine;
 /// </summary>
 public class SMSManager : SingleInstance<SMSManager> {
     /// <summary>
-    /// One ChannelData per channel type, created only in the constructor.
+    /// One ChannelData per channel type, created in the constructor and renewed by Clear.
     /// </summary>
     Dictionary<ChatChannel_Type, ChannelData> m_data;
     ChatChannel_Type m_showChannel = ChatChannel_Type.General;
@@ -330,9 +330,11 @@ public class SMSManager : SingleInstance<SMSManager> {
     /// 清理
     /// </summary>
     public void Clear() {
-        // This removes the per-channel entries themselves, which only the constructor creates.
-        // Afterwards Get returns null for every type.
-        m_data.Clear();
+        // This replaces each per-channel entry with an empty one, so Get still returns an entry
+        // for every type.
+        foreach (ChatChannel_Type type in new List<ChatChannel_Type>(m_data.Keys)) {
+            m_data[type] = new ChannelData(type);
+        }
         m_privateData.Clear();
 
         m_showChannel = ChatChannel_Type.General;
