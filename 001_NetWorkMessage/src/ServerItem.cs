@@ -92,9 +92,10 @@ public class ServerItem : MonoBehaviour {
         }
         Normal();
         gameObject.SetActive(true);
-        // The currently chosen server is drawn in the disabled style. This reads choiceServer.id
-        // and data.id even when either is null.
-        if (SingleInstance<ServerDataManager>.instance.choiceServer.id == data.id)
+        // The currently chosen server is drawn in the disabled style. The check is skipped when
+        // either choiceServer or data is null.
+        if (data != null && SingleInstance<ServerDataManager>.instance.choiceServer != null
+            && SingleInstance<ServerDataManager>.instance.choiceServer.id == data.id)
         {
             Disabled();
         }
