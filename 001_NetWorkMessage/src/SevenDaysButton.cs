@@ -75,10 +75,12 @@ public class SevenDaysButton : MonoBehaviour {
             Normal();
         }
         gameObject.SetActive(true);
-        // Runs even when data is null, and m_data.day then throws. Refresh lock and dot after
-        // activation, because both handlers ignore inactive objects.
-        Unlock(m_data.day);
-        Reminder(m_data.day);
+        // Refresh lock and dot after activation, because both handlers ignore inactive objects.
+        if (m_data != null)
+        {
+            Unlock(m_data.day);
+            Reminder(m_data.day);
+        }
     }
 
     public void UnInit()
