@@ -65,7 +65,7 @@ public class Skill
 
     public bool CanLevelUp()
     {
-        return m_info.m_max_lv >= m_info.m_level;
+        return m_info.m_max_lv > m_info.m_level;
     }
 
     public bool IsLearn()
