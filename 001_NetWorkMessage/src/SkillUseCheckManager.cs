@@ -75,7 +75,7 @@ public class SkillUseCheckManager : SingleInstance.SingleInstance<SkillUseCheckM
         bool Check()
         {
             // Runs only once both parts are present. After playing, it clears its state and
-            // returns true so the caller drops the caster's entries.
+            // returns true so the caller drops this cast's entry.
             if (m_show && m_effectList.Count > 0)
             {
                 SkillDef skillDef = SingleInstance.SingleInstance<SkillDefManager>.instance.GetDataByID(m_skillID);
@@ -313,8 +313,8 @@ public class SkillUseCheckManager : SingleInstance.SingleInstance<SkillUseCheckM
             if (info.Effect(effect, casterID))
             {
                 SingleInstance.SingleInstance<TimeTaskManager>.instance.RemoveTask(info.m_timeTask);
-                // Removes every pending cast of this caster, not only this one.
-                m_dic.Remove(casterID);
+                // Removes only this cast; other pending casts of this caster stay.
+                charInfoDic.Remove(time);
             }
         }
     }
@@ -328,7 +328,7 @@ public class SkillUseCheckManager : SingleInstance.SingleInstance<SkillUseCheckM
             if (info.OnShow())
             {
                 SingleInstance.SingleInstance<TimeTaskManager>.instance.RemoveTask(info.m_timeTask);
-                m_dic.Remove(casterID);
+                charInfoDic.Remove(time);
             }
         }
     }

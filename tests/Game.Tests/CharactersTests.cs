@@ -325,6 +325,19 @@ public class CharactersTests
         Assert.DoesNotContain(hurt.entries, e => (string)e.text == "-30");
         check.Show(201, 10011, 5);
         Assert.Contains(hurt.entries, e => (string)e.text == "-30");
+
+        // Of two casts in flight, the first one shown leaves the second waiting for its own.
+        List<ProtoNetWorkMessage.skill_effect> second = new List<ProtoNetWorkMessage.skill_effect>();
+        ProtoNetWorkMessage.skill_effect hit2 = new ProtoNetWorkMessage.skill_effect { targetid = Me };
+        hit2.effects.Add(new ProtoNetWorkMessage.role_effect_info { effect_type = 2, data = 40 });
+        second.Add(hit2);
+        check.Use(201, 10011, 6);
+        check.Use(201, 10011, 7);
+        check.Effect(201, 10011, 6, effects);
+        check.Show(201, 10011, 6);
+        check.Effect(201, 10011, 7, second);
+        check.Show(201, 10011, 7);
+        Assert.Contains(hurt.entries, e => (string)e.text == "-40");
     }
 
     [Fact]
