@@ -771,8 +771,8 @@ public class MainTaskItem : MonoBehaviour
             Debug.LogError("Language 表没有ID :" + int.Parse(m_data.def.m_simpleDes.Split(',')[0]) + "   或者 Task表 simpleDes字段有误");
             return;
         }
-        m_headItem.gameObject.SetActive(!(str[0] == string.Empty || str[0] == string.Empty));
-        if (str[0] != string.Empty || str[0] != string.Empty) {
+        m_headItem.gameObject.SetActive(!(index < 0 || index >= str.Length || str[index] == string.Empty));
+        if (index >= 0 && index < str.Length && str[index] != string.Empty) {
             m_headItem.SetInfo (int.Parse (str [index]));
         }
 
