@@ -87,10 +87,9 @@ public class TaskJump : MonoBehaviour {
         {
             m_items[i].Init(jumps[i]);
         }
-        // The title comes from the first item. If every id was filtered out, this depends on
-        // m_items[0] still existing, and its data may be stale or null. The fallback text id is
-        // 109.
-        m_title.text = m_items[0].parentName;
+        // The title comes from the first item. If every id was filtered out, the fallback text
+        // id 109 is used.
+        m_title.text = jumps.Count > 0 ? m_items[0].parentName : Helpers.Language(109);
         m_grid.repositionNow = true;
         if (m_panel != null)
         {
