@@ -75,9 +75,9 @@ public class TimeMessageRecv : MonoSingleInstanceDontDestroy<TimeMessageRecv>
 
     private TimeMessageData ParseData(string data)
     {
-        // Splitting on every '-' means any '-' inside a value cuts the payload at that point.
+        // Only the first '-' separates the code from the payload; later '-' stay in the values.
         // Input without a '-' throws IndexOutOfRange at datas_t[1].
-        string[] datas_t = data.Split('-');//分离出 编码方式和 编码
+        string[] datas_t = data.Split(new char[] { '-' }, 2);//分离出 编码方式和 编码
         TimeMessageData t = new TimeMessageData();
         t.iret = int.Parse(datas_t[0]);
         t.m_data = new Dictionary<string, string>();
@@ -94,7 +94,7 @@ public class TimeMessageRecv : MonoSingleInstanceDontDestroy<TimeMessageRecv>
 
         foreach(string val in datas)
         {
-            string[] data_t = val.Split('=');
+            string[] data_t = val.Split(new char[] { '=' }, 2);
             // An entry without '=' throws, and a repeated key makes Add throw ArgumentException.
             t.m_data.Add(data_t[0], data_t[1]);
         }
