@@ -586,10 +586,11 @@ public class TipsManager : SingleInstance<TipsManager>
                 }
                 else
                 {
-                    // When the level is past the range, the first def is added. A repeat of its
-                    // end id makes Add throw.
+                    // When the level is past the range, the first def is added if its end id is
+                    // not already present.
                     UnlockTipsDef def = defDic.First().Value;
-                    m_showDic.Add(def.m_endId, def.m_beginId);
+                    if (!m_showDic.ContainsKey(def.m_endId))
+                        m_showDic.Add(def.m_endId, def.m_beginId);
                 }
             }
         }
