@@ -489,7 +489,9 @@ public class UGuideData : SingleInstance<UGuideData>
 
         for (int i = 2; i < arrCount.Length; i++)
         {
-            PropGuidNum.Add(int.Parse(arrCount[i]));
+            if (i - 2 < PropGuidNum.Count)
+                PropGuidNum[i - 2] = int.Parse(arrCount[i]);
+            else
 			ChangeTargetGuideList.Add(int.Parse(arrCount[i]));
         }
 
