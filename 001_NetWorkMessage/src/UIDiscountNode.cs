@@ -27,20 +27,27 @@ public class UIDiscountNode : MonoBehaviour
     void Start()
     {
         
-        // Subscribed in Start and removed in OnDestroy, so every live node redraws whenever a
-        // DiscountBuy is raised.
-        SingleInstance<UIEventManager>.instance.AddEvent<DiscountDatas>(UIEventEnum.DiscountBuy, SetData);
+        // Subscribed in Start and removed in OnDestroy, so a live node redraws when a
+        // DiscountBuy is raised for its own entry.
+        SingleInstance<UIEventManager>.instance.AddEvent<DiscountDatas>(UIEventEnum.DiscountBuy, OnDiscountBuy);
     }
     void OnDestroy()
     {
-        SingleInstance<UIEventManager>.instance.RemoveEvent<DiscountDatas>(UIEventEnum.DiscountBuy,SetData);
+        SingleInstance<UIEventManager>.instance.RemoveEvent<DiscountDatas>(UIEventEnum.DiscountBuy,OnDiscountBuy);
+    }
+    private void OnDiscountBuy(DiscountDatas data)
+    {
+        if (m_data != null && data.m_id == m_data.m_id)
+        {
+            SetData(data);
+        }
     }
     void Ref()
     {
         SetData(m_data);
     }
     /// <summary>
-    /// Both the DiscountBuy event and Ref come through here. Data is required: a null data throws
+    /// Both the DiscountBuy handler and Ref come through here. Data is required: a null data throws
     /// on its first field access.
     /// </summary>
     public void SetData(DiscountDatas data)
