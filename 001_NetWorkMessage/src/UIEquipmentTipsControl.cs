@@ -245,10 +245,11 @@ public class UIEquipmentTipsControl : UIPanelControl
                 else if (abc < 0)
                 {
                     // A weaker item is skipped: Next shows the following entry at once, and this
-                    // method's later lines then write the item's name and quality over that entry.
-                    Next();
+                    // method stops there so that entry keeps its own text.
                     m_text.text = (-abc).ToString();
                     m_text.color = new Color(224f / 255f, 90f / 255f, 9f / 255f);
+                    Next();
+                    return;
                 }
                 else
                 {
