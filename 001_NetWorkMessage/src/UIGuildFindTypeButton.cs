@@ -94,6 +94,9 @@ public class UIGuildFindTypeButton : MonoBehaviour {
 			return;
 		}
 		// Every new query starts again at page 0.
+		if(m_type != GuildButtonType.Find){
+			SingleInstance.SingleInstance<GuildFindInfoManager>.instance.m_findType = m_type;
+		}
 		SingleInstance.SingleInstance<GuildFindInfoManager>.instance.m_page = 0;
 		SingleInstance.SingleInstance<GuildFindInfoManager>.instance.SendGuildFindInfo ();
 		// Find sends its request but keeps the highlight on the current filter tab.
