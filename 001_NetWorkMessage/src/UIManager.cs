@@ -58,9 +58,8 @@ public class UIManager : SingleInstance<UIManager>
         // The key is T's panel and the value is W's panel, so closing T brings W back.
         IUIPanel panel = m_table[parentType] as IUIPanel;
         IUIPanel parent = m_table[panelType] as IUIPanel;
-        // Dictionary.Add throws if this panel already has an entry; the string overload below
-        // overwrites instead.
-        m_relevanStack.Add(panel, parent);
+        // Re-registering a panel replaces its return target, as the string overload below does.
+        m_relevanStack[panel] = parent;
     }
 
     public void PushRelevan(string panelname, string panelnameW)
@@ -526,12 +525,13 @@ public class UIManager : SingleInstance<UIManager>
         }
         else
         {
-            // The object is deactivated right away when closing, and the finish callback
-            // deactivates it again after the return target is restored.
+            // The object is deactivated right away when closing, so the tween never runs to its
+            // finish callback; the return target is restored here instead.
             _senderObj.SetActive(false);
             _UIPanelTween.to = Vector3.zero;
             _UIPanelTween.from = Vector3.one;
             _sender.Hide();
+            this.CheakRecaver(_sender);
         }
         _UIPanelTween.duration = 0.6f;
         _UIPanelTween.method = UITweener.Method.EaseInOut;

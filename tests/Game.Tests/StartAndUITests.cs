@@ -95,6 +95,15 @@ public class StartAndUITests
         UI.OpenUI<UICommonProgress>();
         UI.CloseUI<UICommonProgress>();
         Assert.False(login.gameObject.activeSelf);
+
+        // Registered again, the relation is replaced; a close with the scale animation brings the
+        // target back too.
+        UI.OpenUI<UICommonProgress>();
+        UI.PushRelevan<UICommonProgress, UIRegister>();
+        UI.PushRelevan<UICommonProgress, UIRegister>();
+        UI.CloseUI<UICommonProgress>(PanelShowStyle.CenterScaleBigNomal);
+        Frames(30);
+        Assert.True(login.gameObject.activeSelf);
     }
 
     [Fact]
