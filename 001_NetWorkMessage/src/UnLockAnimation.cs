@@ -97,10 +97,14 @@ public class UnLockAnimation
         {
             Debug.LogError("没有此图片的Icon");
         }
+        if (icon == null || UnityCommon.SingleInstance.MonoSingleInstanceDontDestroy<UnLockAnimationControl>.instance.Parent == null)
+        {
+            Destory();
+            return;
+        }
         if (icon != null)
         {
-            // If the button has no "icon" child, this block is skipped and the lines after it
-            // throw on the null icon.
+            // A button without an "icon" child, or a missing parent, ends the animation above.
             G_showIcon = GameObject.Instantiate(icon.gameObject, new Vector3(0, 200, 0), Quaternion.identity) as GameObject;
             if (UnityCommon.SingleInstance.MonoSingleInstanceDontDestroy<UnLockAnimationControl>.instance.Parent)
             {
@@ -121,7 +125,7 @@ public class UnLockAnimation
 
             //创建背景 
             G_showBg = GameObject.Instantiate(UnityCommon.SingleInstance.MonoSingleInstanceDontDestroy<UnLockAnimationControl>.instance.AniBg, Vector3.zero, Quaternion.identity) as GameObject;
-            // Unlike the icon, this does not check Parent, so a missing parent throws here.
+            // Parent is known to exist here, as it was checked above.
             G_showBg.transform.SetParent(UnityCommon.SingleInstance.MonoSingleInstanceDontDestroy<UnLockAnimationControl>.instance.Parent.transform);
 
             G_showBg.transform.localPosition = new Vector3(0, 46, 0);
