@@ -123,9 +123,9 @@ public class WorldBossNodeInfo : MonoBehaviour
         RefRewards();
 
         ModelPos.transform.localScale = new Vector3(info.m_def.m_model_scale, info.m_def.m_model_scale, info.m_def.m_model_scale);
-        // DestroyImmediate removes each child at once, so childCount drops and GetChild(i) skips
-        // every other child; with three children, one is left.
-        for (int i = 0; i < ModelPos.transform.childCount; i++)
+        // DestroyImmediate removes each child at once, so childCount drops; the loop runs from the
+        // last child down so that every child is removed.
+        for (int i = ModelPos.transform.childCount - 1; i >= 0; i--)
         {
             GameObject.DestroyImmediate(ModelPos.transform.GetChild(i).gameObject);
         }
