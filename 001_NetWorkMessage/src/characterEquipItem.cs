@@ -155,15 +155,13 @@ public class characterEquipItem : MonoBehaviour
                         // slot is empty the default "better" mark stays.
                         if (equips[3].m_Item == null || equips[8].m_Item == null)
                             break;
-                        // When slot 3 is stronger than slot 8, the item is compared with the
-                        // weaker ring in slot 8 first, then with slot 3.
-                        if (equips[3].m_Item.Fighting > equips[8].m_Item.Fighting&& item.Fighting - equips[8].m_Item.Fighting < 0)
-                            m_mark.spriteName = "icon_jiang";
-                        else if (item.Fighting - equips[3].m_Item.Fighting < 0)
+                        // The item is compared with the weaker of the two equipped rings.
+                        var weakRing = equips[3].m_Item.Fighting > equips[8].m_Item.Fighting ? equips[8].m_Item : equips[3].m_Item;
+                        if (item.Fighting - weakRing.Fighting < 0)
                         {
                             m_mark.spriteName = "icon_jiang";
                         }
-                        else if (item.Fighting - equips[3].m_Item.Fighting == 0)
+                        else if (item.Fighting - weakRing.Fighting == 0)
                         {
                             m_mark.spriteName = string.Empty;
                         }
@@ -173,13 +171,12 @@ public class characterEquipItem : MonoBehaviour
                     {
                         if (equips[4].m_Item == null || equips[7].m_Item == null)
                             break;
-                        if (equips[4].m_Item.Fighting > equips[7].m_Item.Fighting && item.Fighting - equips[7].m_Item.Fighting < 0)
-                            m_mark.spriteName = "icon_jiang";
-                        else if (item.Fighting - equips[4].m_Item.Fighting < 0)//战斗力小于佩戴中装备
+                        var weakBangle = equips[4].m_Item.Fighting > equips[7].m_Item.Fighting ? equips[7].m_Item : equips[4].m_Item;
+                        if (item.Fighting - weakBangle.Fighting < 0)//战斗力小于佩戴中装备
                         {
                             m_mark.spriteName = "icon_jiang";
                         }
-                        else if (item.Fighting - equips[4].m_Item.Fighting == 0)//战斗力等于佩戴中装备
+                        else if (item.Fighting - weakBangle.Fighting == 0)//战斗力等于佩戴中装备
                         {
                             m_mark.spriteName = string.Empty;
                         }
