@@ -338,9 +338,9 @@ public class characterWHousePanel : MonoBehaviour
         else
         {
             m_OldPage = m_CurrentTable;
-            // The page count is CurBoxNum / 20 using integer division. For example, 45 slots give
-            // 2 pages, so a partly filled page beyond that cannot be reached.
-            SetPps(ref m_CurrentTable, SingleInstance<GameGlobalData>.instance.playerData.m_items.CurBoxNum / MaxEquipItem);         
+            // The page count is CurBoxNum / 20 rounded up, and at least 1. For example, 45 slots
+            // give 3 pages, so a partly filled last page can be reached.
+            SetPps(ref m_CurrentTable, Mathf.Max(1, (SingleInstance<GameGlobalData>.instance.playerData.m_items.CurBoxNum + MaxEquipItem - 1) / MaxEquipItem));         
             if (m_OldPage != m_CurrentTable)
             {
                  // The page-turn sound plays only when the page actually changed, not when the
