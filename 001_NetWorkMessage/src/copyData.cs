@@ -319,9 +319,9 @@ public class CopyMapManager : SingleInstance<CopyMapManager>
                 if(item.m_mapType == (int)CopyMapType.DeviceLvUp)
                 {
                     Prerogativedata.instance.copyCount = map.m_remainCount;
-                    // break stops the whole scan, so every row after the device-upgrade row is
-                    // skipped and that row itself is never stored in m_dic.
-                    break;
+                    // The device-upgrade row itself is never stored in m_dic; the scan goes on
+                    // with the following rows.
+                    continue;
                 }
                 // A duplicate id would throw here.
                 m_dic.Add(item.m_id, map);
