@@ -136,10 +136,10 @@ namespace UnityCommon
 
 			public void Pause()
 			{
-				// Looks up this.name, the GameObject name, not the playing track name.
-				if( m_data.ContainsKey( this.name) )
+				// Looks up the playing track name.
+				if( m_data.ContainsKey( m_playMusicName) )
 				{
-					m_data[ this.name].Pause();
+					m_data[ m_playMusicName].Pause();
 				}
 			}
 
@@ -182,8 +182,8 @@ namespace UnityCommon
 			{
 				foreach( var kv in m_sfx )
 				{
-					// Destroys the SFXPlayer component, not its GameObject, unlike ClearMusic.
-					GameObject.DestroyImmediate( kv );
+					// Destroys the SFXPlayer's GameObject, like ClearMusic.
+					GameObject.DestroyImmediate( kv.gameObject );
 				}
 				m_sfx.Clear();
 			}
