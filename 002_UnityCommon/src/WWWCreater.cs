@@ -32,9 +32,9 @@ namespace UnityCommon
 					else
 					{
                         Object o  = m_loader.GetData().assetBundle.Load(name);
-                        // If the named asset is missing, o is null and this line throws.
-                        DebugHelper.LogError(DebugTypeEnum.ResourseLog, "o " + o.GetType(), true);
-                        if (o.GetType() == typeof(GameObject))
+                        // If the named asset is missing, o is null.
+                        DebugHelper.LogError(DebugTypeEnum.ResourseLog, "o " + (o != null ? o.GetType() : null), true);
+                        if (o != null && o.GetType() == typeof(GameObject))
                         {
                             m_o = o;
                         }
