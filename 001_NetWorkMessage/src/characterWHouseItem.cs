@@ -165,15 +165,13 @@ public class characterWHouseItem : MonoBehaviour
                         {
                             break;
                         }
-                        else if (equips[3].m_Item.Fighting > equips[8].m_Item.Fighting && item.Fighting - equips[8].m_Item.Fighting < 0) // 左大右小
+                        // The item is compared with the weaker of the two equipped pieces.
+                        Item weakRing = equips[3].m_Item.Fighting > equips[8].m_Item.Fighting ? equips[8].m_Item : equips[3].m_Item;
+                        if (item.Fighting - weakRing.Fighting < 0)
                         {
                             this.m_mark.spriteName = "icon_jiang";
                         }
-                        else if (item.Fighting - equips[3].m_Item.Fighting < 0)
-                        {
-                            this.m_mark.spriteName = "icon_jiang";
-                        }
-                        else if (item.Fighting - equips[3].m_Item.Fighting == 0)
+                        else if (item.Fighting - weakRing.Fighting == 0)
                         {
                             this.m_mark.spriteName = string.Empty;
                         }
@@ -186,15 +184,13 @@ public class characterWHouseItem : MonoBehaviour
                         {
                             break;
                         }
-                        else if (equips[4].m_Item.Fighting > equips[7].m_Item.Fighting && item.Fighting - equips[7].m_Item.Fighting < 0) // 左大右小
+                        // The item is compared with the weaker of the two equipped pieces.
+                        Item weakBangle = equips[4].m_Item.Fighting > equips[7].m_Item.Fighting ? equips[7].m_Item : equips[4].m_Item;
+                        if (item.Fighting - weakBangle.Fighting < 0)
                         {
                             this.m_mark.spriteName = "icon_jiang";
                         }
-                        else if (item.Fighting - equips[4].m_Item.Fighting < 0)
-                        {
-                            this.m_mark.spriteName = "icon_jiang";
-                        }
-                        else if (item.Fighting - equips[4].m_Item.Fighting == 0)
+                        else if (item.Fighting - weakBangle.Fighting == 0)
                         {
                             this.m_mark.spriteName = string.Empty;
                         }
