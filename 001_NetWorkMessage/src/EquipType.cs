@@ -1,8 +1,9 @@
 /// <summary>
-/// Item.Equipment of the two-slot kinds, the same numbers as CommonDefine.ITEM_TYPE.
+/// Item.Equipment of the two-slot kinds, as characterWHouseItem numbers them: a ring (8) is worn in
+/// slots 3 and 8, a bangle (9) in slots 4 and 7.
 /// </summary>
 public enum EquipType
 {
-    EquipType_Bangle = 8,
-    EquipType_Ring = 9,
+    EquipType_Ring = 8,
+    EquipType_Bangle = 9,
 }
