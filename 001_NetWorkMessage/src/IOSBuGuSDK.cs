@@ -103,12 +103,12 @@ public class IOSBuGuSDK : IOSSDKBase
         return 1;
     }
     /// <summary>
-    /// Expects "code-{k=v, ...}". Spaces and braces are stripped. A value with '-' or ','
+    /// Expects "code-{k=v, ...}". Spaces and braces are stripped. A value with ','
     /// breaks parsing, a message with no '-' throws, and a repeated key throws on Add.
     /// </summary>
     private TimeMessageData ParseData(string data)
     {
-        string[] pp = data.Split('-');
+        string[] pp = data.Split(new char[] { '-' }, 2);
 
         TimeMessageData timeData = new TimeMessageData();
         timeData.iret = int.Parse(pp[0]);

@@ -195,8 +195,8 @@ public class IOSR2SDK : IOSSDKBase
         }
 
         /// <summary>
-        /// Same format as the other adapters but split on '@', so values may contain '-'. A ',' or
-        /// '=' inside a value still breaks parsing, and a duplicate key throws.
+        /// Same format as the other adapters but split on '@', so values may contain '-'. A ','
+        /// inside a value still breaks parsing, and a duplicate key throws.
         /// </summary>
         private TimeMessageData ParseData(string data)
         {
@@ -209,10 +209,11 @@ public class IOSR2SDK : IOSSDKBase
                 string s = pp[1].Replace(" ", string.Empty);
                 s = s.Replace("{", string.Empty);
                 s = s.Replace("}", string.Empty);
+                if (string.IsNullOrEmpty(s)) return timeData;
                 string[] allparam = s.Split(',');
                 foreach (string ss in allparam)
                 {
-                        string[] param = ss.Split('=');
+                        string[] param = ss.Split(new char[] { '=' }, 2);
                         timeData.m_data.Add(param[0], param[1]);
 
                 }

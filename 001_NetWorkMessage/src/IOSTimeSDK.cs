@@ -115,12 +115,12 @@ public class IOSTimeSDK : IOSSDKBase
     }
 
     /// <summary>
-    /// Code and payload are split by '-'; any '-' inside a value breaks parsing and a message
+    /// Code and payload are split by the first '-', so a '-' inside a value stays; a message
     /// without '-' throws.
     /// </summary>
     private TimeMessageData ParseData(string data)
     {
-        string[] pp = data.Split('-');
+        string[] pp = data.Split(new char[] { '-' }, 2);
         TimeMessageData timeData = new TimeMessageData();
         timeData.iret = int.Parse(pp[0]);
         timeData.m_data = new Dictionary<string, string>();

@@ -89,7 +89,10 @@ public class TimeMessageRecv : MonoSingleInstanceDontDestroy<TimeMessageRecv>
         string str = datas_t[1].Replace(" ", string.Empty);
         str = str.Replace("{", string.Empty);
         str = str.Replace("}", string.Empty);
-        
+        if (string.IsNullOrEmpty(str))
+        {
+            return t;
+        }
         string[] datas = str.Split(',');
 
         foreach(string val in datas)
