@@ -112,7 +112,7 @@ namespace UnityEngine
             foreach (Invocation inv in s_invokes.ToArray())
             {
                 if (!s_invokes.Contains(inv) || Time.time < inv.m_at) continue;
-                if (inv.m_rate >= 0f) inv.m_at += Math.Max(inv.m_rate, 1e-4f);
+                if (inv.m_rate > 0f) inv.m_at += Math.Max(inv.m_rate, 1e-4f);
                 else s_invokes.Remove(inv);
                 if (inv.m_owner.m_destroyed) { s_invokes.Remove(inv); continue; }
                 var m = Life.FindMethod(inv.m_owner.GetType(), inv.m_method, null);
