@@ -275,9 +275,7 @@ public abstract class CharacterBase : GameUnitBase<PlayerMeshControl, GamePlayer
                     // 1900 ≈ 0.105, so the factor is 1 / 1.105 ≈ 0.905. The 1.0f keeps the
                     // division in floating point.
                     m_info.m_attackSpeedPer = 1/(1+ (1.0f*m_info.m_attackSpeed) / ((m_info.m_attackSpeed + m_info.m_level * m_info.m_level) * 3 + 1000));
-                    // The current animation speed is scaled by the new factor rather than set from
-                    // a fixed base value.
-                    m_info.m_animationSpeed = m_info.m_animationSpeed * m_info.m_attackSpeedPer;
+                    m_info.m_animationSpeed = 1f / m_info.m_attackSpeedPer;
                 }
                 
                 //人物

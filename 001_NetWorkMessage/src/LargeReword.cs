@@ -38,6 +38,11 @@ public class LargeReword : MonoBehaviour
         SingleInstance.SingleInstance<UIEventManager>.instance.AddEvent<GameObject, Vector2>(UIEventEnum.MainPlayerOpenDragRewordBox, BoxDragCallBack);
     }
 
+    void OnDestroy()
+    {
+        SingleInstance.SingleInstance<UIEventManager>.instance.RemoveEvent<GameObject, Vector2>(UIEventEnum.MainPlayerOpenDragRewordBox, BoxDragCallBack);
+    }
+
     void Update()
     {
     }

@@ -938,14 +938,13 @@ public class MosaicRight : MonoBehaviour {
     /// <param name="b"></param>
     private void SetAutoGemUPState(bool b)
     {
-        // The flag is set before the checks, so with no gems left bAutoUP stays true even though
-        // this returns early and AutoOrStop is skipped.
         bAutoUP = b;
         if (b)
         {
             if (ml.Count == 0)
             {
                 SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.NewMessage, Helpers.Language(853016));
+                SetAutoGemUPState(false);
                 return;
             }
             // Selection is cleared by the caller, so each auto round sends exactly one pile.
@@ -968,7 +967,8 @@ public class MosaicRight : MonoBehaviour {
             gemUPSeleteGemsClear();
         }
 
-        AutoOrStop(b);
+        // A failed first round has already stopped auto mode through SetAutoGemUPState(false).
+        AutoOrStop(bAutoUP);
     }
 
     /// <summary>

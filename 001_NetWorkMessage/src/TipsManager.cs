@@ -582,7 +582,7 @@ public class TipsManager : SingleInstance<TipsManager>
                 else if (SingleInstance<GameGlobalData>.instance.playerData.m_info.m_level < item.Value.m_endId)
                 {
                     isOpenPre = false;
-                    return;
+                    break;
                 }
                 else
                 {

@@ -477,6 +477,32 @@ public class ActivityTests
     }
 
     [Fact]
+    public void ABoxOfTwelveTurnsItsPagesByDragEvenAfterAnEarlierBoxWasDestroyed()
+    {
+        Begin();
+        Transform pages = null;
+        for (int box = 0; box < 2; box++)
+        {
+            // The first box goes with its screen (as a map change deletes the panels); the second is dragged.
+            if (box == 1)
+                UI.DelUI<UIRewordPanel>();
+            UIRewordPanel ui = UI.OpenUI<UIRewordPanel>();
+            Until(() => View(ui, "UIRewordPanel(Clone)/LargeRewordPanel") != null);
+            Frames(2);
+            for (int i = 0; i < 12; i++)
+                ui.OpenRewordPanel(new Item(20000001), i + 1);
+            ui.OpenLargePanel();
+            Frames(2);
+            pages = View(ui, "UIRewordPanel(Clone)/LargeRewordPanel/Grids").transform;
+        }
+        Assert.Equal(2, pages.childCount);
+        Transform item = pages.GetChild(0).Find("IconGrid").GetChild(0);
+        UICamera.Notify(item.gameObject, "OnDrag", new Vector2(-20, 0));
+        Assert.False(pages.GetChild(0).gameObject.activeSelf);
+        Assert.True(pages.GetChild(1).gameObject.activeSelf);
+    }
+
+    [Fact]
     public void PrizeTiersFollowTheProgressAndTheTakenBits()
     {
         Begin();

@@ -353,6 +353,17 @@ public class CharactersTests
     }
 
     [Fact]
+    public void EachLevelChangeSetsTheAnimationSpeedFromTheAttackSpeed()
+    {
+        MainCharacterController me = EnterGame();
+        me.m_info.m_attackSpeed = 200;
+        ServerHost.Push("gs2c_player_single_property", "{'type':1,'value':11}");
+        ServerHost.Push("gs2c_player_single_property", "{'type':1,'value':12}");
+        // At level 12, 200 / ((200 + 144) * 3 + 1000) slows the attack to 1 / 1.0984: the animation runs at 1.0984, however many changes came.
+        Assert.Equal(1.0984f, me.m_info.m_animationSpeed, 4);
+    }
+
+    [Fact]
     public void AReachedDropIsAskedForOnce()
     {
         EnterGame();

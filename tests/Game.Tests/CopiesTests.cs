@@ -102,8 +102,13 @@ public class CopiesTests : System.IDisposable
         Push("gs2c_copy_monster_count", "{'type':0,'count':1}");
         Assert.Equal(Helpers.Language(30001) + " [ff0000]1/10", info.transform.Find("Info/Number1").GetComponent<UILabel>().text);
 
+        // The screens' refresh comes with the new time already kept.
+        float seen = 0;
+        System.Action refresh = () => seen = GameGlobalData.instance.copyData.m_fairyTime;
+        UIEventManager.instance.AddEvent(UIEventEnum.CopyMap_Refresh, refresh);
         Push("gs2c_copy_left_time", "{'time':150}");
-        Assert.Equal(150f, GameGlobalData.instance.copyData.m_fairyTime);
+        UIEventManager.instance.RemoveEvent(UIEventEnum.CopyMap_Refresh, refresh);
+        Assert.Equal(150f, seen);
 
         // The copy is done: two seconds later the finish face shows its rewards and the win.
         Push("gs2c_copy_complete", "{}");

@@ -149,6 +149,33 @@ public class ForgeTests
     }
 
     [Fact]
+    public void AutoGemUpgradeEndsWhenARoundCannotBePaidOrNoGemIsLeft()
+    {
+        UIForge ui = OpenForge(3, 30000101, 3);
+        Push("gs2c_stone_inlay", "{'result':0,'stone_id':30000101,'equip_id':900,'stones':[{'hole_id':1,'type':2,'stone_data_id':30000101,'bind':0,'exp':0}]}");
+        string up = Forge + "Inlay/Right/Up/";
+        Click(ui, up + "Toggle");
+        // Three gems cost 300 coins: with 10 the first round is refused and auto mode is off again.
+        Player.m_bindCoin = 10;
+        Click(ui, up + "Gems/0");
+        Click(ui, up + "AutoBtn");
+        Assert.True(View(ui, up + "AutoBtn").activeSelf);
+        Assert.False(View(ui, up + "StopAutoBtn").activeSelf);
+        UI.CloseUI<UICommonHint>();
+        // Paid, the round goes out; its answer comes after the last gems are used, and auto mode ends.
+        Player.m_bindCoin = 10000;
+        Click(ui, up + "Gems/0");
+        Click(ui, up + "AutoBtn");
+        Assert.Equal("{\"op_type\":1,\"equip_id\":900,\"hole_id\":1,\"stone_data\":[{\"bind\":0,\"number\":3,\"stone_id\":30000101}]}", Request("c2gs_stone_inlay"));
+        Assert.True(View(ui, up + "StopAutoBtn").activeSelf);
+        Push("gs2c_bag_items", "{'type':1,'items':[]}");
+        Push("gs2c_stone_inlay", "{'result':0,'stone_id':30000101,'equip_id':900,'stones':[{'hole_id':1,'type':2,'stone_data_id':30000101,'bind':0,'exp':3}]}");
+        Assert.True(View(ui, up + "AutoBtn").activeSelf);
+        Assert.False(View(ui, up + "StopAutoBtn").activeSelf);
+        Assert.False(Sent("c2gs_stone_inlay"));
+    }
+
+    [Fact]
     public void CompoundSendsTheRecipeAndHowMany()
     {
         // Page 4, as the smith's 合成 opens it, is the compound page.

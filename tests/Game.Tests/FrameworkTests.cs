@@ -139,6 +139,15 @@ public class FrameworkTests
         Click("TipsBounced/Panel/Close");
         Frames(15);
         Assert.Null(Find("TipsBounced/Panel"));
+
+        // Back to the role choice and in again, the task's tip is still the one shown.
+        Push("gs2c_return_select_role", "{'player_list':[{'player_id':101,'name':'Hero','level':1,'career':1}]}");
+        MainUITests.WaitFor(() => Find("UIChoiceRole(Clone)") != null);
+        Push("gs2c_enter_game_ret", "{'map_data_id':1001,'x':9000,'y':9000,'z':0}");
+        Push("gs2c_change_map", "{'map_id':1001,'line_id':1}");
+        MainUITests.WaitFor(() => Find("TipsBounced/Bt/Icon") != null);
+        Frames(5);
+        Assert.Equal("unlock_skill", Find("TipsBounced/Bt/Icon").GetComponent<UISprite>().spriteName);
     }
 
     [Fact]

@@ -24,10 +24,8 @@ namespace NetWorkMessage
         public override void process()
         {
             DebugHelper.Log(DebugTypeEnum.NetWork, m_ProtoObj.GetType().Name + " : " + m_ProtoObj.ToString(), true);
-            // The refresh event fires before the new time is stored, so a listener that reads it
-            // at once sees the previous value.
-            SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.CopyMap_Refresh);
             SingleInstance<GameGlobalData>.instance.copyData.m_fairyTime = m_ProtoObj.time;
+            SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.CopyMap_Refresh);
         }
     }
 }
