@@ -480,12 +480,8 @@ public class ActivityTests
     public void ABoxOfTwelveTurnsItsPagesByDragEvenAfterAnEarlierBoxWasDestroyed()
     {
         Begin();
-        Transform pages = null;
-        for (int box = 0; box < 2; box++)
+        System.Func<Transform> openBoxOfTwelve = () =>
         {
-            // The first box goes with its screen (as a map change deletes the panels); the second is dragged.
-            if (box == 1)
-                UI.DelUI<UIRewordPanel>();
             UIRewordPanel ui = UI.OpenUI<UIRewordPanel>();
             Until(() => View(ui, "UIRewordPanel(Clone)/LargeRewordPanel") != null);
             Frames(2);
@@ -493,8 +489,12 @@ public class ActivityTests
                 ui.OpenRewordPanel(new Item(20000001), i + 1);
             ui.OpenLargePanel();
             Frames(2);
-            pages = View(ui, "UIRewordPanel(Clone)/LargeRewordPanel/Grids").transform;
-        }
+            return View(ui, "UIRewordPanel(Clone)/LargeRewordPanel/Grids").transform;
+        };
+        // The first box goes with its screen (as a map change deletes the panels); the second is dragged.
+        openBoxOfTwelve();
+        UI.DelUI<UIRewordPanel>();
+        Transform pages = openBoxOfTwelve();
         Assert.Equal(2, pages.childCount);
         Transform item = pages.GetChild(0).Find("IconGrid").GetChild(0);
         UICamera.Notify(item.gameObject, "OnDrag", new Vector2(-20, 0));
